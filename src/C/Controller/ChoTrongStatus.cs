@@ -1,0 +1,14 @@
+using System.Windows;
+
+namespace LorveLio.C.Controller
+{
+    public enum ChoTrongStatus
+    {
+        thanhcong,
+        thatbai,
+        trungmathe,
+        trungten,
+        trungkyhieu,
+    }
+
+}
