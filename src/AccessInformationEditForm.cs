@@ -7,14 +7,12 @@
  * owns the picture box image: ReplaceImage disposes every replaced image and closing clears the
  * last one.
  */
-using DevComponents.DotNetBar;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
-using VietANPR.Helpers;
 
 namespace LorveLio
 {

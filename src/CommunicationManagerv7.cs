@@ -11,8 +11,6 @@ using System.IO.Ports;
 using System.Linq;
 using LorveLio.C.Other.RfidInterface;
 using System.Windows.Forms;
-using LorveLio.Class;
-using LorveLio.Class.Helpper;
 using System.Threading;
 namespace LorveLio
 {

@@ -10,7 +10,6 @@
 using System;
 using System.ComponentModel;
 using System.Windows.Forms;
-using DevComponents.DotNetBar;
 
 namespace LorveLio
 {

@@ -5,7 +5,6 @@
  * before updating the record. All values travel as strings: pricing kind codes "0" to "3", flags
  * as "True"/"False", and numbers that pass through Number, which turns bad text into 0.
  */
-using DevComponents.DotNetBar;
 using System;
 using System.Drawing;
 using System.Windows.Forms;

@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using Excel = Microsoft.Office.Interop.Excel;
 using System.Threading;
 using System.Globalization;
-using DevComponents.DotNetBar;
 
 namespace LorveLio
 {

@@ -2,7 +2,6 @@ using System;
 
 using Excel = Microsoft.Office.Interop.Excel;
 using System.Data;
-using LorveLio.Entity;
 using System.Threading;
 using System.Globalization;
 using System.Drawing.Printing;

@@ -5,7 +5,6 @@ using System.Reflection;
 using System.Data;
 using System.Threading;
 using System.Globalization;
-using QualeTro;
 
 namespace LorveLio
 {

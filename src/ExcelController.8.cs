@@ -3,7 +3,6 @@ using System.Linq;
 using Excel = Microsoft.Office.Interop.Excel;
 using DocumentFormat.OpenXml.Office2010.Excel;
 using System.Data;
-using HACHI.Data;
 
 namespace LorveLio
 {

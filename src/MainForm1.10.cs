@@ -3,27 +3,15 @@ using System.Collections.Generic;
 using System.IO;
 using System.Windows.Forms;
 using System.Net.Http;
-using DevComponents.DotNetBar.Controls;
 using DevComponents.DotNetBar;
 using LorveLio.C.Controller;
 using System.Data;
 using System.Threading;
 using System.Drawing;
-using LorveLio.C.Udp;
-using LorveLio.MainUI;
-using DevComponents.DotNetBar;
 using LorveLio.C.Other;
 using LorveLio.C.Other.Printer;
-using LorveLio.C.Other.ServoXe;
-using LorveLio.C.Other.DieuKhienRaVao;
-using LorveLio.C.Other.Cog_SolroZa;
-using LorveLio.C.Controller.Excel;
-using DevComponents.DotNetBar.SuperGrid;
-using PlaySDKCS;
-using LorveLio.C.Controller.SevereImages;
 using System.Collections.Generic;
 using System.Threading;
-using LorveLio.Client.HeThongG7;
 
 namespace LorveLio
 {

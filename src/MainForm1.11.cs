@@ -7,18 +7,10 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using System.Diagnostics;
 using System.Data.SqlClient;
-using DevComponents.DotNetBar;
 
-using NetSDKCS;
 using LorveLio.C;
-using LorveLio.Task;
-using LorveLio.C.Entity;
-using LorveLio.C.Report;
-using LorveLio.C.Config;
 using LorveLio.C.Controller;
-using LorveLio.C.Anpr;
 using LorveLio.V;
-using DevComponents.Editors;
 
 namespace LorveLio
 {

@@ -2,17 +2,11 @@ using System;
 using System.ComponentModel;
 using System.Data;
 using System.Windows.Forms;
-using DevComponents.DotNetBar.Controls;
-using DevComponents.DotNetBar;
 using System.Management;
 using System.IO.Ports;
 using LorveLio.C.Controller;
-using DevComponents.DotNetBar.Rendering;
-using LorveLio.Business;
-using DevComponents.Instrumentation;
 using System.Net.Http;
 using Newtonsoft.Json;
-using DevComponents.Editors.DateTimeAdv;
 namespace LorveLio
 {
     public partial class MainForm1 : Form

@@ -2,13 +2,8 @@ using System.Windows.Forms;
 using System;
 using System.Collections.Generic;
 using System.Data;
-using LorveLio.Model;
-using DevComponents.DotNetBar;
 using System.Threading;
-using LorveLio.Helper;
-using LorveLio.Controller;
 using System.Net.Sockets;
-using LorveLio.mail;
 namespace LorveLio
 {
     public partial class MainForm1 : Form

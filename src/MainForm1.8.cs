@@ -1,5 +1,3 @@
-using DevComponents.DotNetBar;
-using DevComponents.DotNetBar.Controls;
 using System;
 using System.Collections.Generic;
 using System.Data;

@@ -5,21 +5,11 @@ using System.Windows.Forms;
 using System.Data;
 using System.Diagnostics;
 using System.IO;
-using VariousUtils;
-using DevComponents.DotNetBar.SuperGrid;
 using System.Threading;
 using System.Media;
-using SqlProcess.UsingSql;
-using LorveLio.Excel;
 using System.Management;
-using DevComponents.DotNetBar.Controls;
 using System.Drawing;
-using DevComponents.DotNetBar;
-using DevComponents.Editors;
-using LorveLio.SqlProcess;
 using LorveLio.Properties;
-using LorveLio.SqlProcess.UsingSql;
-using LorveLio.Excel2;
 
 namespace LorveLio
 {

@@ -5,7 +5,6 @@ using System.IO.Ports;
 using System.Data;
 using System.Windows.Forms;
 using System.Media;
-using DevComponents.Editors;
 using System.ServiceModel;
 using System.ServiceModel.Description;
 using System.ServiceModel.Channels;
@@ -14,16 +13,11 @@ using System.Threading;
 using System.Xml.XPath;
 using System.Data.OleDb;
 using System.Management;
-using DevComponents.DotNetBar.Controls;
 using System.Security.Cryptography;
 using System.Net.Http;
 using System.Net.Http.Headers;
-using static LorveLio.ParkerService;
 using DocumentFormat.OpenXml.Drawing.Diagrams;
 using System.Web.Security;
-using VietANPR;
-using LorveLio.NetSdk;
-using LorveLio.PlaySdk;
 
 namespace LorveLio
 {

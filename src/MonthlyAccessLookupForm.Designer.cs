@@ -2,12 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
-using DevComponents.DotNetBar.Controls;
-using GardeNex.C.Controller;
 using LorveLio.C.Controller;
-using LorveLio.C.DAO;
-using LorveLio.C.Helper;
-using DevComponents.DotNetBar;
 namespace LorveLio
 {
     partial class MonthlyAccessLookupForm

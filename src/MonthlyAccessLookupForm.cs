@@ -10,11 +10,7 @@ using System.Collections.Generic;
 using System.Data;
 using System.Diagnostics;
 using System.Windows.Forms;
-using DevComponents.DotNetBar.Controls;
-using GardeNex.C.Controller;
 using LorveLio.C.Controller;
-using LorveLio.C.DAO;
-using LorveLio.C.Helper;
 
 namespace LorveLio
 {

@@ -16,7 +16,6 @@ using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using LorveLio.C.Controller;
-using LorveLio.C.Modal;
 
 namespace LorveLio
 {

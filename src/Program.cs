@@ -1,8 +1,6 @@
 using System.Windows;
 using LorveLio;
 using LorveLio.C.Controller;
-using DevComponents.DotNetBar.Schedule;
-using DevComponents.DotNetBar;
 using LorveLio.C.Other.RfidInterface;
 
 namespace LorveLio

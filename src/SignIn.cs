@@ -1,9 +1,7 @@
-using DevComponents.DotNetBar;
 using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using LorveLio.RenvarexBOD;
 
 namespace LorveLio
 {

@@ -9,7 +9,6 @@ using System;
 using System.ComponentModel;
 using System.Data;
 using System.Windows.Forms;
-using DevComponents.DotNetBar;
 using LorveLio.C.Controller;
 
 namespace LorveLio
