@@ -502,7 +502,7 @@ namespace LorveLio
 
                                 a += " where rowid=" + datatemp["rowid"].ToString() + "\n";
                             }
-                            if (SqlProcess.UsingSql.UsingSql.Proccess(a) > 0)
+                            if (UsingSql.Proccess(a) > 0)
                             {
                                 loadriQuanlyVeThang(sender, e);
                                 selectedTextChanged();

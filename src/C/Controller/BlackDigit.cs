@@ -27,7 +27,7 @@ namespace LorveLio.C.Controller
             if (digit.Length <= 4)
                 return false;
             var strquery = "select * from biensoden where digit like N'%" + EscapeSql(digit).Replace("[", "[[]").Replace("%", "[%]").Replace("_", "[_]") + "%'";
-            DataTable data = LorveLio.C.Controller.UsingSql.GetQuery(strquery);
+            DataTable data = UsingSql.GetQuery(strquery);
             if (data != null && data.Rows.Count > 0)
                 return true;
             return false;
