@@ -304,7 +304,7 @@ namespace LorveLio
                 rangeFormatManyCells(oSheet, "C7", "C" + (6 + table.Tables[0].Rows.Count).ToString(), green, true);
                 Excel.Range oRng;
                 string[] yeu = new string[] { "A", "B", "C" };
-                index = 6;
+                int index = 6;
                 double soluong = 0;
                 double tien = 0;
                 foreach (DataRow dr in table.Tables[0].Rows)

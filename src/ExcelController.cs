@@ -10,8 +10,9 @@ namespace LorveLio
 {
     internal partial class ExcelController
     {
-    
-        private static Range rangeoneCell(Worksheet worksheet, string range, string formula, string color, int horizontal, bool bold)
+        private static readonly string blue = "0000FF", green = "008000", red = "FF0000";
+
+        private static Range rangeoneCell(_Worksheet worksheet, string range, string formula, string color, int horizontal = 3, bool bold = true)
         {
             Range expressionValue = (Range)worksheet.get_Range((object)range, (object)range);
             expressionValue.BorderAround((object)XlLineStyle.xlContinuous, XlBorderWeight.xlThin, XlColorIndex.xlColorIndexAutomatic, (object)XlColorIndex.xlColorIndexAutomatic);
@@ -25,7 +26,7 @@ namespace LorveLio
             expressionValue.Formula = (object)formula;
             return expressionValue;
         }
-        private static Range rangeoneCell(Worksheet worksheet, string range, string formula, string color, int horizontal, int width, int height, bool bold)
+        private static Range rangeoneCell(_Worksheet worksheet, string range, string formula, string color, int horizontal, int width, int height, bool bold = true)
         {
             Range expressionValue = (Range)worksheet.get_Range((object)range, (object)range);
             expressionValue.BorderAround((object)XlLineStyle.xlContinuous, XlBorderWeight.xlThin, XlColorIndex.xlColorIndexAutomatic, (object)XlColorIndex.xlColorIndexAutomatic);
@@ -41,20 +42,20 @@ namespace LorveLio
             expressionValue.RowHeight = (object)height;
             return expressionValue;
         }
-        private static Range rangeoneCell(Worksheet worksheet, string range, string formula, int width)
+        private static Range rangeoneCell(_Worksheet worksheet, string range, string formula, int width)
         {
             Range expressionValue = (Range)worksheet.get_Range((object)range, (object)range);
             expressionValue.Formula = (object)formula;
             expressionValue.ColumnWidth = (object)width;
             return expressionValue;
         }
-        private static Range rangeoneCell(Worksheet worksheet, string range, string formula)
+        private static Range rangeoneCell(_Worksheet worksheet, string range, string formula)
         {
             Range expressionValue = (Range)worksheet.get_Range((object)range, (object)range);
             expressionValue.Formula = (object)formula;
             return expressionValue;
         }
-        private static Range rangeoneCell(Worksheet worksheet, string range, int width, int height, string formula)
+        private static Range rangeoneCell(_Worksheet worksheet, string range, int width, int height, string formula)
         {
             Range expressionValue = (Range)worksheet.get_Range((object)range, (object)range);
             expressionValue.Formula = (object)formula;
@@ -62,7 +63,7 @@ namespace LorveLio
             expressionValue.RowHeight = (object)height;
             return expressionValue;
         }
-        private static Range rangeoneCell(Worksheet worksheet, string range, string formula, int horizontal, bool bold)
+        private static Range rangeoneCell(_Worksheet worksheet, string range, string formula, int horizontal, bool bold)
         {
             Range expressionValue = (Range)worksheet.get_Range((object)range, (object)range);
             expressionValue.HorizontalAlignment = (object)horizontal;
@@ -70,7 +71,7 @@ namespace LorveLio
             expressionValue.Formula = (object)formula;
             return expressionValue;
         }
-        private static Range rangeoneCell(Worksheet worksheet, string range, int fontSize, string color, bool fontBold, string formula, int horizontal)
+        private static Range rangeoneCell(_Worksheet worksheet, string range, int fontSize, string color, bool fontBold, string formula, int horizontal)
         {
             Range expressionValue = (Range)worksheet.get_Range((object)range, (object)range);
             expressionValue.BorderAround((object)XlLineStyle.xlContinuous, XlBorderWeight.xlThin, XlColorIndex.xlColorIndexAutomatic, (object)XlColorIndex.xlColorIndexAutomatic);
@@ -83,11 +84,11 @@ namespace LorveLio
             expressionValue.Formula = (object)formula;
             return expressionValue;
         }
-        private static Range rangeManyCells(Worksheet worksheet, string range, string range2, int fontSize, string color, bool fontBold, string formula, int vertical, int horizontal, bool isborder)
+        private static Range rangeManyCells(_Worksheet worksheet, string range, string range2, int fontSize, string color, bool fontBold, string formula, int vertical = 2, int tt = 3, bool isBorder = false)
         {
             ((Range)worksheet.get_Range((object)range, (object)range2)).Merge((object)false);
             Range expressionValue = (Range)worksheet.get_Range((object)range, (object)range2);
-            if (isborder)
+            if (isBorder)
             {
                 expressionValue.BorderAround((object)XlLineStyle.xlContinuous, XlBorderWeight.xlThin, XlColorIndex.xlColorIndexAutomatic, (object)XlColorIndex.xlColorIndexAutomatic);
             }
@@ -96,12 +97,12 @@ namespace LorveLio
             ColorConverter colorConverter = new ColorConverter();
             expressionValue.Font.Color = (object)ColorTranslator.ToOle((Color)colorConverter.ConvertFromString("#" + color));
             expressionValue.Font.Bold = (object)true;
-            expressionValue.HorizontalAlignment = (object)horizontal;
+            expressionValue.HorizontalAlignment = (object)tt;
             expressionValue.VerticalAlignment = (object)vertical;
             expressionValue.Formula = (object)formula;
             return expressionValue;
         }
-        private static Range rangeManyCells(Worksheet worksheet, string range, string range2, int fontSize, string color, bool fontBold, string formula, int vertical, int horizontal, int width, int height, bool isborder)
+        private static Range rangeManyCells(_Worksheet worksheet, string range, string range2, int fontSize, string color, bool fontBold, string formula, int vertical, int horizontal, int width, int height, bool isborder = false)
         {
             ((Range)worksheet.get_Range((object)range, (object)range2)).Merge((object)false);
             Range expressionValue = (Range)worksheet.get_Range((object)range, (object)range2);
@@ -121,7 +122,7 @@ namespace LorveLio
             expressionValue.Formula = (object)formula;
             return expressionValue;
         }
-        private static Range rangeFormatManyCells(Worksheet worksheet, string range, string range2, string color, bool isborder)
+        private static Range rangeFormatManyCells(_Worksheet worksheet, string range, string range2, string color, bool isborder)
         {
             ((Range)worksheet.get_Range((object)range, (object)range2)).Merge((object)true);
             Range volatile_Range = (Range)worksheet.get_Range((object)range, (object)range2);
@@ -134,7 +135,7 @@ namespace LorveLio
             volatile_Range.Font.Color = (object)ColorTranslator.ToOle((Color)colorConverter.ConvertFromString("#" + color));
             return volatile_Range;
         }
-        private static Range rangeFormatManyCells(Worksheet worksheet, string range, string range2, string color, int width, int height, bool isborder)
+        private static Range rangeFormatManyCells(_Worksheet worksheet, string range, string range2, string color, int width, int height, bool isborder)
         {
             ((Range)worksheet.get_Range((object)range, (object)range2)).Merge((object)true);
             Range volatile_Range = (Range)worksheet.get_Range((object)range, (object)range2);

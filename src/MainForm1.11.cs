@@ -85,7 +85,9 @@ namespace LorveLio
             if (dtExport != null)
             {
                 string title = "DANH SÁCH VÉ THÁNG NGÀY " + DateTime.Now.ToString("dd-MM-yyyy");
-                ExcelController.Excel_ExportVeThang(title, dtExport);
+                string path = System.IO.Path.Combine(System.IO.Path.GetTempPath(), title + ".xlsx");
+                ExcelFileController.Excel_ExportVeThang(title, dtExport, path);
+                Process.Start(path);
 
 
             }

@@ -546,7 +546,7 @@ namespace LorveLio
             if (tblKH != null)
             {
                 string MakeVariable = "EXCEL CHI TIẾT TÌNH HÌNH KHÓA THẺ THÁNG";
-                ExcelController.Excel_ThongKeKhoaThe(MakeVariable, tblKH);
+                ExcelController.Excel_ThongKeGiaHan(MakeVariable, tblKH);
             }
             SetVisible(false);
         }

@@ -1,0 +1,51 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.IO;
+using Xunit;
+
+namespace LorveLio.Tests
+{
+    public class ExcelReportTests : IDisposable
+    {
+        private readonly string folder = Path.Combine(Path.GetTempPath(), "lorvelio-excel-" + Guid.NewGuid().ToString("N"));
+
+        public ExcelReportTests() { Directory.CreateDirectory(folder); }
+
+        public void Dispose() { Directory.Delete(folder, true); }
+
+        [Fact]
+        public void XeChuaRa_WritesTitleSummaryTotalAndBothDetailLists()
+        {
+            DataTable cars = new DataTable();
+            foreach (string column in new[] { "IDTICKETMONTH", "sttthe", "id", "TIMESTART", "digit", "loaixe", "idin", "computer", "name", "company" })
+                cars.Columns.Add(column, column == "TIMESTART" ? typeof(DateTime) : typeof(string));
+            cars.Rows.Add("", "12", "0001234567", new DateTime(2026, 12, 18, 7, 30, 0), "59A-12345", "Ô tô", "nv1", "MAY1", "", "");
+            cars.Rows.Add("7", "3", "0007654321", new DateTime(2026, 12, 18, 8, 5, 0), "77N9-8618", "Xe máy", "nv2", "MAY2", "Lê Văn A", "Công ty B");
+            DataTable summary = new DataTable();
+            summary.Columns.Add("name");
+            summary.Columns.Add("ra");
+            summary.Rows.Add("Ô tô", "1");
+            summary.Rows.Add("Xe máy", "1");
+            summary.Rows.Add("Tổng", "2");
+            DataSet data = new DataSet();
+            data.Tables.Add(cars);
+            data.Tables.Add(summary);
+            string path = Path.Combine(folder, "xe-chua-ra.xlsx");
+
+            ExcelFileController.Excel_XeChuaRa(data, "18/12/2026 00:00", "18/12/2026 23:59", path);
+
+            Dictionary<string, string> cells = XlsxCells.Read(path);
+            Assert.Equal("THÔNG KÊ XE TỒN", cells["A1"]);
+            Assert.Equal("TỪ 18/12/2026 00:00 ĐẾN 18/12/2026 23:59", cells["A3"]);
+            Assert.Equal(new[] { "LOẠI XE", "LƯỢNG XE TỒN" }, new[] { cells["B5"], cells["C5"] });
+            Assert.Equal(new[] { "Tổng", "2" }, new[] { cells["B8"], cells["C8"] });
+            Assert.Equal(new[] { "CHI TIẾT", "XE VÃNG LAI", "STT THẺ" }, new[] { cells["A9"], cells["A10"], cells["B11"] });
+            Assert.Equal(new[] { "1", "12", "0001234567", "18/12/2026 07:30", "59A-12345", "Ô tô", "nv1", "MAY1" },
+                new[] { cells["A12"], cells["B12"], cells["C12"], cells["D12"], cells["E12"], cells["F12"], cells["G12"], cells["H12"] });
+            Assert.Equal("XE THÁNG", cells["A13"]);
+            Assert.Equal(new[] { "1", "3", "Lê Văn A", "Công ty B", "0007654321", "18/12/2026 08:05", "77N9-8618", "Xe máy", "nv2", "MAY2" },
+                new[] { cells["A15"], cells["B15"], cells["C15"], cells["D15"], cells["E15"], cells["F15"], cells["G15"], cells["H15"], cells["I15"], cells["J15"] });
+        }
+    }
+}
