@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.IO;
+using System.Windows.Forms;
 using Xunit;
 
 namespace LorveLio.Tests
@@ -46,6 +47,32 @@ namespace LorveLio.Tests
             Assert.Equal("XE THÁNG", cells["A13"]);
             Assert.Equal(new[] { "1", "3", "Lê Văn A", "Công ty B", "0007654321", "18/12/2026 08:05", "77N9-8618", "Xe máy", "nv2", "MAY2" },
                 new[] { cells["A15"], cells["B15"], cells["C15"], cells["D15"], cells["E15"], cells["F15"], cells["G15"], cells["H15"], cells["I15"], cells["J15"] });
+        }
+
+        [Fact]
+        public void GridExportReport_WritesTitleSummaryHeaderAndShownRows()
+        {
+            using (DataGridView grid = new DataGridView { AllowUserToAddRows = false })
+            {
+                grid.Columns.Add("digit", "Biển số");
+                grid.Columns.Add("amount", "Số tiền");
+                grid.Columns.Add("hidden", "Ẩn");
+                grid.Columns["hidden"].Visible = false;
+                grid.Rows.Add("59A-12345", 1500000m, "x");
+                grid.Rows.Add("77N9-8618", 250000m, "y");
+                string path = Path.Combine(folder, "grid.xlsx");
+
+                GridExcelExporter.ExportReport(grid, path, "Chi tiết", "TRA CỨU VÀO RA VÉ THÁNG", "Từ 01/12/2026 00:00 đến 18/12/2026 23:59",
+                    new List<KeyValuePair<string, string>> { new KeyValuePair<string, string>("Số lượt", "2") });
+
+                Dictionary<string, string> cells = XlsxCells.Read(path);
+                Assert.Equal("TRA CỨU VÀO RA VÉ THÁNG", cells["A1"]);
+                Assert.Equal("Từ 01/12/2026 00:00 đến 18/12/2026 23:59", cells["A2"]);
+                Assert.Equal(new[] { "Số lượt", "2" }, new[] { cells["A4"], cells["B4"] });
+                Assert.Equal(new[] { "Biển số", "Số tiền" }, new[] { cells["A6"], cells["B6"] });
+                Assert.Equal(new[] { "59A-12345", "1500000", "77N9-8618", "250000" }, new[] { cells["A7"], cells["B7"], cells["A8"], cells["B8"] });
+                Assert.False(cells.ContainsKey("C6"));
+            }
         }
     }
 }
