@@ -10,7 +10,7 @@ namespace DevComponents.DotNetBar
     public class TabItem : Component
     {
         private bool visible = true;
-        private string text = "";
+        private string text;
 
         public TabItem(IContainer container)
         {
@@ -24,7 +24,7 @@ namespace DevComponents.DotNetBar
         public string Text
         {
             get => text;
-            set { text = value ?? ""; Owner?.RefreshTabs(); }
+            set { text = value; Owner?.RefreshTabs(); }
         }
 
         public bool Visible
