@@ -14,7 +14,7 @@ namespace DevComponents.DotNetBar
 
         public TabItem(IContainer container)
         {
-            container?.Add(this);
+            container.Add(this);
         }
 
         public event EventHandler Click;
