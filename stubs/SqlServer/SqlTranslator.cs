@@ -321,6 +321,20 @@ namespace System.Data.SqlClient
                     i += 2;
                     continue;
                 }
+                if ((token.Is("outer") || token.Is("cross")) && i + 2 < tokens.Count && tokens[i + 1].Is("apply") && tokens[i + 2].IsSymbol("("))
+                {
+                    // OUTER APPLY (...) x  becomes  LEFT JOIN LATERAL (...) x ON true
+                    int end = Close(tokens, i + 2) + 1;
+                    if (end < tokens.Count && tokens[end].Is("as")) end++;
+                    if (end < tokens.Count && (tokens[end].Kind == Kind.Word || tokens[end].Kind == Kind.Quoted)) end++;
+                    bool outer = token.Is("outer");
+                    result.Add(new Token { Kind = Kind.Word, Text = outer ? "left join lateral" : "cross join lateral", Space = token.Space });
+                    result.AddRange(Rewrite(tokens.GetRange(i + 2, end - i - 2), false));
+                    if (outer)
+                        result.Add(Word("on true"));
+                    i = end - 1;
+                    continue;
+                }
                 if (call && token.Is("count_big"))
                 {
                     result.Add(new Token { Kind = Kind.Word, Text = "count", Space = token.Space });
