@@ -335,6 +335,13 @@ namespace System.Data.SqlClient
                     i = end - 1;
                     continue;
                 }
+                if (token.Is("like") && i + 1 < tokens.Count && tokens[i + 1].Kind == Kind.String)
+                {
+                    result.Add(token);
+                    result.Add(new Token { Kind = Kind.String, Text = LikePattern(tokens[i + 1].Text), Space = tokens[i + 1].Space });
+                    i++;
+                    continue;
+                }
                 if (call && token.Is("count_big"))
                 {
                     result.Add(new Token { Kind = Kind.Word, Text = "count", Space = token.Space });
@@ -385,6 +392,28 @@ namespace System.Data.SqlClient
                 result.Add(token);
             }
             return result;
+        }
+
+        /// <summary>
+        /// A LIKE pattern: T-SQL's one-character class [c] ("[[]", "[%]", "[_]") becomes PostgreSQL's
+        /// escaped character, and a backslash, plain in T-SQL, is escaped.
+        /// </summary>
+        private static string LikePattern(string literal)
+        {
+            var pattern = new StringBuilder();
+            for (int i = 0; i < literal.Length; i++)
+            {
+                char c = literal[i];
+                if (c == '[' && i + 2 < literal.Length && literal[i + 2] == ']' && literal[i + 1] != '\'')
+                {
+                    char inner = literal[i + 1];
+                    pattern.Append(inner == '%' || inner == '_' ? "\\" + inner : inner.ToString());
+                    i += 2;
+                }
+                else
+                    pattern.Append(c == '\\' ? "\\\\" : c.ToString());
+            }
+            return pattern.ToString();
         }
 
         private static bool IsHint(List<Token> tokens, int open)
