@@ -233,6 +233,15 @@ create table dbo.Invoice (
 );
 GO
 
+-- the software-update settings of each location (UpdateConfigurationProcess)
+create table dbo.AppUpdateConfig (
+    Location nvarchar(50) not null primary key,
+    ApiBaseUrl nvarchar(500) null,
+    AppCode nvarchar(100) null,
+    Enabled bit not null default 0
+);
+GO
+
 -- what a new installation needs: the roles, one administrator, the settings row
 insert into dbo.Functional (ID, [Name], Sec) values (N'Ad', N'Quản trị', N'');
 insert into dbo.Functional (ID, [Name], Sec) values (N'nh', N'Nhân viên', N'');

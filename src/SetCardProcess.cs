@@ -37,7 +37,7 @@ namespace LorveLio
                 TotalSpace = row["TotalSpace"].ToString(),
                 TicketSpace = row["TicketSpace"].ToString(),
                 TicketLimit = row["TicketLimitDay"].ToString(),
-                NightLitmit = row["NightLimit"].ToString(),
+                NightLitmit = row["NightLitmit"].ToString(),
                 TitleReport = row["TitleReport"].ToString(),
                 Logo = row["Logo"].ToString()
             };
@@ -48,7 +48,7 @@ namespace LorveLio
         {
             const string sql = @"update setcard set Title = @Title, Kind = @Kind, IsGetMoneyTicket = @IsGetMoneyTicket,
 IsEmSaveLostTicket = @IsEmSaveLostTicket, IsSeeReport = @IsSeeReport, NumberOfDay = @NumberOfDay, LostCard = @LostCard,
-TotalSpace = @TotalSpace, TicketSpace = @TicketSpace, TicketLimitDay = @TicketLimitDay, NightLimit = @NightLimit,
+TotalSpace = @TotalSpace, TicketSpace = @TicketSpace, TicketLimitDay = @TicketLimitDay, NightLitmit = @NightLimit,
 TitleReport = @TitleReport, Logo = @Logo";
             int affected = UsingSql.Execute(sql,
                 new SqlParameter("@Title", card.Title ?? string.Empty),

@@ -1,0 +1,173 @@
+using System;
+using System.Data;
+using LorveLio.C.Controller;
+using Xunit;
+
+namespace LorveLio.Tests
+{
+    // Each test runs the program's own data classes against the stand-in database that
+    // stubs/SqlServer/start made from db/schema.sql, with keys of its own.
+    public class DataLayerTests
+    {
+        static string NewKey(int length = 8)
+        {
+            return Guid.NewGuid().ToString("N").Substring(0, length).ToUpperInvariant();
+        }
+
+        // Vehicle type codes far above the few that SqlServerStandInTests inserts and rolls back.
+        static string NewPartId()
+        {
+            return (100000 + Math.Abs(Guid.NewGuid().GetHashCode()) % 900000).ToString();
+        }
+
+        static string NewPart(string amount = "100000")
+        {
+            PartProcess process = new PartProcess();
+            process.part.Id = NewPartId();
+            process.part.Name = "Loại " + NewKey();
+            process.part.Sign = NewKey(4);
+            process.part.Amount = amount;
+            process.part.Limit = "3";
+            Assert.Equal(PartStatus.thanhcong, process.InsertPart());
+            return process.part.Id;
+        }
+
+        [Fact]
+        public void SignIn_AcceptsTheRightPasswordOnly()
+        {
+            string name = "nv" + NewKey();
+            UserCarProcess staff = new UserCarProcess();
+            staff.UserCar = new UserCar { Id = NewKey(), Account = "Nhân viên", NameUser = name, Pass = "mk123", Sex = true, IdFunct = "nh" };
+            Assert.Equal(InserUserCarStatus.thanhcong, staff.InsertUserCar());
+
+            UserCar signedIn = new UserCarProcess(name.ToUpperInvariant(), "mk123").UserCar;
+            Assert.Equal(UserCarStatus.Exist, signedIn.Status);
+            Assert.True(signedIn.Sex);
+            Assert.Equal(UserCarStatus.NotExist, new UserCarProcess(name, "sai").UserCar.Status);
+        }
+
+        // A vehicle type priced by the official formula (kind 1): a stay under 30 minutes costs 1000.
+        static string NewPricedPart()
+        {
+            string idPart = NewPart();
+            ComputerProcess formula = new ComputerProcess();
+            formula.computer = new Computer
+            {
+                ID = "1", IdPart = idPart, Normal1 = "5000", Normal2 = "2000", Normal3 = "10000", Night = "4",
+                HourBegin = "18", HourEnd = "6", PhuThuBD = "30", PhuThuKT = "2", PhuThuCost = "1000",
+                IsCongDon = "0", UnitTicketLimit = "0", MoneyTicketLimit = "0"
+            };
+            Assert.Equal(ComputerProcess.computerStatus.themthanhcong, formula.accessData());
+            SetCard settings = SetCardProcess.getSetCard();
+            settings.Kind = "1";
+            Assert.True(SetCardProcess.updateSetCard(settings, new UserCar { NameUser = "test" }));
+            return idPart;
+        }
+
+        static CarProcess EnterAndLeave(string idPart, DateTime timeStart)
+        {
+            string card = NewKey();
+            CarProcess entry = new CarProcess(card, null);
+            entry.Car.TimeStart = timeStart;
+            entry.Car.Digit = "51A" + NewKey(5);
+            entry.Car.IdPart = idPart;
+            entry.Car.Cost = "0";
+            entry.Car.MatThe = "0";
+            Assert.NotEqual(CarStatus.Error, entry.Insert((System.Drawing.Bitmap)null, null));
+            Assert.Equal(CarStatus.DaSuDung, new CarProcess(card, null).checkExist(true));
+
+            CarProcess exit = new CarProcess(card, null);
+            exit.checkExist(false);
+            exit.Car.TimeEnd = timeStart.AddMinutes(10);
+            Assert.NotEqual(CarStatus.Error, exit.OutSert(null, null, new WorkAssign { UserName = "test" }));
+            Assert.Equal(CarStatus.KoTrongBai, new CarProcess(card, null).checkExist(true));
+            return exit;
+        }
+
+        [Fact]
+        public void CarEntersAndLeaves_WithTheShortStayFee()
+        {
+            CarProcess exit = EnterAndLeave(NewPricedPart(), DateTime.Now.AddMinutes(-10));
+            Assert.Equal("1000", exit.Car.Cost);
+        }
+
+        [Fact]
+        public void ReportTotal_CountsTheCarsOfTheDayAndTheirFees()
+        {
+            string idPart = NewPricedPart();
+            DateTime day = new DateTime(2000, 1, 1).AddDays(Math.Abs(Guid.NewGuid().GetHashCode()) % 3000);
+            EnterAndLeave(idPart, day.AddHours(8));
+            EnterAndLeave(idPart, day.AddHours(9));
+
+            DataTable report = CarProcess.getReportTotal(day.ToString("yyyy-MM-dd 00:00:00"), day.AddDays(1).ToString("yyyy-MM-dd 00:00:00"), "", "");
+            DataRow row = report.Select("id = '" + idPart + "'")[0];
+            Assert.Equal(2, int.Parse(row["xevao"].ToString()));
+            Assert.Equal(2000, int.Parse(row["tien"].ToString(), System.Globalization.NumberStyles.Any));
+        }
+
+        [Fact]
+        public void SmartCard_IsRegisteredOnceAndADuplicateIsRefused()
+        {
+            SmartCardProcess cards = new SmartCardProcess(NewKey());
+            cards.smartCard.Type = 1;
+            cards.smartCard.Identify = SmartCardProcess.getMaxSmartCard(1);
+            cards.smartCard.Using = true;
+            Assert.Equal(SmartCardStatus.thanhcong, cards.InsertSmartCard());
+            Assert.Equal(SmartCardStatus.trungmathe, cards.InsertSmartCard());
+            Assert.True(cards.CheckSmartCard());
+            Assert.True(cards.smartCard.Using);
+        }
+
+        [Fact]
+        public void VehicleType_IsAddedUpdatedAndDeleted_AndClashesAreNamed()
+        {
+            string id = NewPart();
+            DataRow row = PartProcess.getPart(id);
+            PartProcess clash = new PartProcess();
+            clash.part.Id = NewPartId();
+            clash.part.Name = row["name"].ToString();
+            clash.part.Sign = NewKey(4);
+            Assert.Equal(PartStatus.trungten, clash.InsertPart());
+            clash.part.Name = "Khác " + NewKey();
+            clash.part.Sign = row["sign"].ToString();
+            Assert.Equal(PartStatus.trungkyhieu, clash.InsertPart());
+
+            PartProcess update = new PartProcess();
+            update.part.Id = id;
+            update.part.Name = row["name"].ToString();
+            update.part.Sign = row["sign"].ToString();
+            update.part.Amount = "250000";
+            update.part.Limit = "5";
+            Assert.Equal(PartStatus.thanhcong, update.UpdatePart());
+            Assert.Equal("250000", PartProcess.getPart(id)["amount"].ToString());
+            Assert.Equal(PartStatus.thanhcong, update.DeletePart());
+            Assert.Null(PartProcess.getPart(id));
+        }
+
+        [Fact]
+        public void Role_KeepsItsPermissionCodes_AndIsRefusedWhileStaffHoldIt()
+        {
+            string role = NewKey(6);
+            Assert.True(FunctionalProcess.createFunctional(role, "Vai trò " + role));
+            Assert.True(FunctionalProcess.functionalExists(role, "bất kỳ"));
+            Assert.True(FunctionalProcess.updateSec(role, ";11;12"));
+            Assert.Equal(";11;12", FunctionalProcess.getFunctionalSec(role));
+
+            UserCarProcess staff = new UserCarProcess();
+            staff.UserCar = new UserCar { Id = NewKey(), Account = "x", NameUser = "nv" + NewKey(), Pass = "1", IdFunct = role };
+            staff.InsertUserCar();
+            Assert.Equal(1, FunctionalProcess.countUsersByFunctional(role));
+        }
+
+        [Fact]
+        public void Settings_AreReadAndSaved()
+        {
+            SetCard settings = SetCardProcess.getSetCard();
+            settings.TotalSpace = "321";
+            settings.IsSeeReport = "False";
+            Assert.True(SetCardProcess.updateSetCard(settings, new UserCar { NameUser = "test" }));
+            Assert.Equal("321", SetCardProcess.setCard.TotalSpace);
+            Assert.Equal("False", SetCardProcess.getSetCard().IsSeeReport);
+        }
+    }
+}
