@@ -80,8 +80,7 @@ namespace LorveLio
         {
             try
             {
-                string connectionString = myConfig != null ? myConfig.ConnectionString : myConn == null ? null : myConn.ConnectionString;
-                using (SqlConnection connection = new SqlConnection(connectionString))
+                using (SqlConnection connection = new SqlConnection(C.Controller.LogProcess.GetConnectionString()))
                 using (SqlCommand command = new SqlCommand(sql, connection))
                 {
                     if (parameters != null) command.Parameters.AddRange(parameters);
