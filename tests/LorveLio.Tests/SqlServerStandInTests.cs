@@ -17,8 +17,7 @@ namespace LorveLio.Tests
     /// </summary>
     public class SqlServerStandInTests : IDisposable
     {
-        const string ConnectionString = "Data Source=127.0.0.1,54329;Initial Catalog=lorvelio;User ID=lorvelio;Password=lorvelio";
-        readonly SqlConnection connection = new SqlConnection(ConnectionString);
+        readonly SqlConnection connection = new SqlConnection(System.Configuration.ConfigurationManager.ConnectionStrings["LorveLio"].ConnectionString);
         readonly SqlTransaction transaction;
 
         public SqlServerStandInTests()
