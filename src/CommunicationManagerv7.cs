@@ -10,6 +10,7 @@ using System;
 using System.IO.Ports;
 using System.Linq;
 using LorveLio.C.Other.RfidInterface;
+using MasterRDImprot = LorveLio.RfidSdk;
 using System.Windows.Forms;
 using System.Threading;
 namespace LorveLio

@@ -25,10 +25,10 @@ namespace LorveLio
         static extern int lib_ver(ref uint pVer);
 
         [DllImport("MasterRD.dll", EntryPoint = "rf_init_com")]
-        static extern int rf_init_com(int port, int baud);
+        internal static extern int rf_init_com(int port, int baud);
 
         [DllImport("MasterRD.dll", EntryPoint = "rf_ClosePort")]
-        static extern int rf_ClosePort();
+        internal static extern int rf_ClosePort();
         [DllImport("MasterRD.dll", EntryPoint = "rf_antenna_sta")]
         static extern int rf_antenna_sta(Int16 icdev, byte mode);
 
@@ -36,20 +36,20 @@ namespace LorveLio
         static extern int rf_init_type(Int16 icdev, byte type);
 
         [DllImport("MasterRD.dll", EntryPoint = "rf_request")]
-        static extern int rf_request(Int16 icdev, byte mode, ref UInt16 pTagType);
+        internal static extern int rf_request(Int16 icdev, byte mode, ref UInt16 pTagType);
 
         [DllImport("MasterRD.dll", EntryPoint = "rf_anticoll")]
-        static extern int rf_anticoll(Int16 icdev, byte bcnt, IntPtr pSnr, ref byte pRLength);
+        internal static extern int rf_anticoll(Int16 icdev, byte bcnt, IntPtr pSnr, ref byte pRLength);
 
         [DllImport("MasterRD.dll", EntryPoint = "rf_select")]
-        static extern int rf_select(Int16 icdev, IntPtr pSnr, byte srcLen, ref sbyte Size);
+        internal static extern int rf_select(Int16 icdev, IntPtr pSnr, byte srcLen, ref sbyte Size);
 
         [DllImport("MasterRD.dll", EntryPoint = "rf_halt")]
         static extern int rf_halt(Int16 icdev);
 
 
         [DllImport("MasterRD.dll", EntryPoint = "rf_M1_authentication2")]
-        static extern int rf_M1_authentication2(Int16 icdev, byte mode, byte secnr, IntPtr key);
+        internal static extern int rf_M1_authentication2(Int16 icdev, byte mode, byte secnr, IntPtr key);
 
         [DllImport("MasterRD.dll", EntryPoint = "rf_UC_authentication")]
         static extern int rf_UC_authentication(Int16 icdev, IntPtr key);
@@ -67,7 +67,7 @@ namespace LorveLio
         static extern int rf_M1_readval(Int16 icdev, byte adr, ref Int32 pValue);
 
         [DllImport("MasterRD.dll", EntryPoint = "rf_M1_read")]
-        static extern int rf_M1_read(Int16 icdev, byte adr, IntPtr pData, ref byte pLen);
+        internal static extern int rf_M1_read(Int16 icdev, byte adr, IntPtr pData, ref byte pLen);
 
         [DllImport("MasterRD.dll", EntryPoint = "rf_M1_write")]
         static extern int rf_M1_write(Int16 icdev, byte adr, IntPtr pData);
@@ -121,7 +121,7 @@ namespace LorveLio
             catch (Exception e) { }
             return strTemp;
         }
-        private static string ToHexString(byte[] bytes)
+        internal static string ToHexString(byte[] bytes)
         {
             string strResult = string.Empty;
             for (int i = 0; i < bytes.Length; i++)
@@ -129,7 +129,7 @@ namespace LorveLio
 
             return strResult;
         }
-        private static byte[] ToDigitsBytes(string theHex)
+        internal static byte[] ToDigitsBytes(string theHex)
         {
             byte[] result = new byte[theHex.Length / 2 + (theHex.Length % 2 > 0 ? 1 : 0)];
             for (int i = 0; i < result.Length; i++)
