@@ -287,7 +287,6 @@ namespace LorveLio
             gvNhanSu_ChamCong.AutoGenerateColumns = false;
             gvNhanSu_ChamCong.DataSource = UserCarProcess.getWorkAssign(id, begin, end);
         }
-        private DataTable tbChucVu = null;
         private void LoadFunctionalRelative()
         {
 

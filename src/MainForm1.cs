@@ -5,9 +5,6 @@ using System.IO.Ports;
 using System.Data;
 using System.Windows.Forms;
 using System.Media;
-using System.ServiceModel;
-using System.ServiceModel.Description;
-using System.ServiceModel.Channels;
 using System.Data.SqlClient;
 using System.Threading;
 using System.Xml.XPath;
@@ -17,14 +14,13 @@ using System.Security.Cryptography;
 using System.Net.Http;
 using System.Net.Http.Headers;
 using DocumentFormat.OpenXml.Drawing.Diagrams;
-using System.Web.Security;
 
 namespace LorveLio
 {
     public partial class MainForm1 : System.Windows.Forms.Form
     {
-        private CommunicationManager comm1 = new CommunicationManager();
-        private CommunicationManager comm2 = new CommunicationManager();
+        private CommunicationManager comm1 = new CommunicationManager("COM" + MyServerConfig.serverConfigObj.RFID1);
+        private CommunicationManager comm2 = new CommunicationManager("COM" + MyServerConfig.serverConfigObj.RFID2);
 
         int num = 0;
         UserCar nhanvien = new UserCar();
