@@ -903,7 +903,7 @@ namespace LorveLio
             treeNode26,
             treeNode27,
             treeNode28});
-            this.treeViewSec.Size = new System.Drawing.Size(1878, 893);
+            this.treeViewSec.Size = new System.Drawing.Size(1094, 411);
             this.treeViewSec.TabIndex = 43;
             // 
             // btLuuSec
@@ -923,7 +923,7 @@ namespace LorveLio
             this.btLuuSec.ColorTable = DevComponents.DotNetBar.eButtonColor.BlueOrb;
             this.btLuuSec.Cursor = System.Windows.Forms.Cursors.Hand;
             this.btLuuSec.Font = new System.Drawing.Font("Segoe UI Semibold", 11F, System.Drawing.FontStyle.Bold);
-            this.btLuuSec.Location = new System.Drawing.Point(1788, 999);
+            this.btLuuSec.Location = new System.Drawing.Point(1004, 519);
             this.btLuuSec.Name = "btLuuSec";
             this.btLuuSec.Size = new System.Drawing.Size(134, 38);
             this.btLuuSec.Style = DevComponents.DotNetBar.eDotNetBarStyle.Windows7;

@@ -30,12 +30,12 @@ namespace LorveLio
             lblMessage = new Label
             {
                 Location = new Point(12, 12),
-                Size = new Size(496, 48),
+                Size = new Size(496, 62),
                 Text = validation.Message + (validation.CanRepair
                     ? "\r\nChọn Cập nhật database để bổ sung các mục còn thiếu."
                     : string.Empty)
             };
-            lstMissing = new ListBox { Location = new Point(12, 66), Size = new Size(496, 210), IntegralHeight = false };
+            lstMissing = new ListBox { Location = new Point(12, 80), Size = new Size(496, 196), IntegralHeight = false };
             if (validation.MissingTables != null)
                 foreach (string table in validation.MissingTables)
                     lstMissing.Items.Add("Thiếu bảng dbo." + table);
