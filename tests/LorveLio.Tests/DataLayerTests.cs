@@ -7,6 +7,7 @@ namespace LorveLio.Tests
 {
     // Each test runs the program's own data classes against the stand-in database that
     // stubs/SqlServer/start made from db/schema.sql, with keys of its own.
+    [Collection("Settings row")]
     public class DataLayerTests
     {
         static string NewKey(int length = 8)

@@ -1,0 +1,206 @@
+extern alias lorvelio;
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Linq;
+using System.Windows.Forms;
+using Xunit;
+using SqlCommand = lorvelio::System.Data.SqlClient.SqlCommand;
+using SqlConnection = lorvelio::System.Data.SqlClient.SqlConnection;
+using SqlDataAdapter = lorvelio::System.Data.SqlClient.SqlDataAdapter;
+
+namespace LorveLio.Tests
+{
+    /// <summary>
+    /// The renewal, lost-card and group screens as ModernMainForm.CreateFeatureForm makes them,
+    /// driven through their controls on the stand-in database. Tickets go in with a plain INSERT
+    /// under a card code of their own, and everything under those codes is deleted afterwards.
+    /// </summary>
+    [Collection("Settings row")]
+    public class MonthlyTicketScreenTests : IDisposable
+    {
+        readonly string key = Guid.NewGuid().ToString("N").Substring(0, 8).ToUpperInvariant();
+        readonly int partId = 200000 + Math.Abs(Guid.NewGuid().GetHashCode()) % 700000;
+        readonly List<string> cards = new List<string>();
+
+        public MonthlyTicketScreenTests()
+        {
+            Exec("insert into Part (ID, Name, Amount, Sign, Limit) values (@p0, @p1, 300000, @p2, 3)", partId, "Loại " + key, key.Substring(0, 4));
+        }
+
+        public void Dispose()
+        {
+            foreach (string card in cards)
+            {
+                Exec("delete from TicketMonth where ID = @p0", card);
+                Exec("delete from TicketLog where ID = @p0", card);
+                Exec("delete from SmartCard where ID = @p0", card);
+            }
+            Exec("delete from Part where ID = @p0", partId);
+        }
+
+        static DataTable Query(string sql, params object[] values)
+        {
+            using (var connection = new SqlConnection(System.Configuration.ConfigurationManager.ConnectionStrings["LorveLio"].ConnectionString))
+            using (var command = new SqlCommand(sql, connection))
+            {
+                for (int i = 0; i < values.Length; i++) command.Parameters.AddWithValue("@p" + i, values[i]);
+                var table = new DataTable();
+                new SqlDataAdapter(command).Fill(table);
+                return table;
+            }
+        }
+
+        static void Exec(string sql, params object[] values) => Query(sql, values);
+
+        string Card(string name, bool inCatalogue = true)
+        {
+            string card = name + key;
+            cards.Add(card);
+            if (inCatalogue)
+                Exec("insert into SmartCard (Identify, ID, [Using], [Type]) values (@p0, @p1, 1, @p2)", Math.Abs(card.GetHashCode()) % 1000000 + 1000000, card, partId);
+            return card;
+        }
+
+        /// <summary>A current (status 1) ticket on the card, as insertVeThang would store it.</summary>
+        void Ticket(string card, DateTime dateEnd, string company = "", string address = "")
+        {
+            int rowId = Convert.ToInt32(Query("select isnull(max(RowID), 0) + 1 from TicketMonth").Rows[0][0]);
+            Exec(@"insert into TicketMonth (RowID, STT, ID, ProcessDate, Digit, TenKH, CMND, Company, EMail, Address, CarKind, IDPart,
+                   DateStart, DateEnd, Note, Amount, ChargesAmount, Status, Account, Images, DayUnLimit)
+                   values (@p0, 7, @p1, getdate(), @p2, N'Khách thử', '', @p3, '', @p4, '', @p5, @p6, @p7, '', '300000', '0', 1, 'test', '', @p6)",
+                rowId, card, "51A" + key.Substring(0, 5), company, address, partId, dateEnd.Date.AddDays(-30), dateEnd.Date.AddHours(23).AddMinutes(59).AddSeconds(59));
+        }
+
+        static T Find<T>(Control form, string name) where T : Control => form.Controls.Find(name, true).OfType<T>().Single();
+
+        static void Click(Control form, string button) => Find<Button>(form, button).PerformClick();
+
+        /// <summary>Clicks, answering Yes to each message box the click opens.</summary>
+        static void ClickAnsweringYes(Control form, string button)
+        {
+            using (var timer = new Timer { Interval = 100 })
+            {
+                timer.Tick += (sender, e) =>
+                {
+                    foreach (Form open in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name.Contains("MessageBox")).ToList())
+                        open.DialogResult = DialogResult.Yes;
+                };
+                timer.Start();
+                Click(form, button);
+            }
+        }
+
+        static void TickAll(DataGridView grid)
+        {
+            foreach (DataGridViewRow row in grid.Rows) row.Cells[0].Value = true;
+        }
+
+        DataRow Latest(string card) => Query("select top 1 * from TicketMonth where ID = @p0 order by RowID desc", card).Rows[0];
+
+        [Fact(Skip = "giahanVe sends DECLARE @p TABLE / OUTPUT INTO batches, which the stand-in runs once issue 5 is in")]
+        public void Renewal_ByDaysThenUpToADate_AddsTicketRowsAndLogRows()
+        {
+            string card = Card("GH");
+            DateTime end = DateTime.Today.AddDays(2);
+            Ticket(card, end);
+            using (var form = new MonthlyTicketRenewalForm())
+            {
+                form.Show();
+                form.ReceiveCardCode(card);
+                Find<TextBox>(form, "textBoxHH").Text = "5";
+                Click(form, "btTimHH");
+                var grid = Find<DataGridView>(form, "gridViewDT");
+                Assert.Equal(1, grid.Rows.Count);
+                // Each renewal searches again; without the day limit the renewed ticket stays listed.
+                Find<TextBox>(form, "textBoxHH").Text = "";
+
+                TickAll(grid);
+                Find<TextBox>(form, "tbAddMonth").Text = "30";
+                ClickAnsweringYes(form, "btGiaHanDonThang");
+                Assert.Equal(end.AddDays(30), Convert.ToDateTime(Latest(card)["DateEnd"]).Date);
+
+                TickAll(grid);
+                DateTime target = end.AddDays(75);
+                Find<DateTimePicker>(form, "comNgayHetHanDT").Value = target;
+                ClickAnsweringYes(form, "btGiaHanTNgay");
+                DataRow latest = Latest(card);
+                Assert.Equal(target, Convert.ToDateTime(latest["DateEnd"]).Date);
+                Assert.Equal(end.AddDays(31), Convert.ToDateTime(latest["DateStart"]).Date);
+            }
+            Assert.Equal(2, Query("select * from TicketLog where ID = @p0 and ProcessType = N'Gia hạn vé tháng'", card).Rows.Count);
+        }
+
+        [Fact]
+        public void LostCard_MovesTheTicketOntoAFreeCardOnly()
+        {
+            string old = Card("OLD"), free = Card("FREE"), taken = Card("USED");
+            Ticket(old, DateTime.Today.AddDays(20));
+            Ticket(taken, DateTime.Today.AddDays(20));
+            object fee = Query("select LostCard from SetCard").Rows[0][0];
+            Exec("update SetCard set LostCard = 50000");
+            try
+            {
+                using (var form = new MonthlyTicketLostCardForm(new UserCar { NameUser = "test" }))
+                {
+                    form.Show();
+                    Find<TextBox>(form, "textBoxTimVT").Text = old;
+                    Click(form, "buttonTimVT");
+                    var grid = Find<DataGridView>(form, "gridViewMatThe");
+                    Assert.Equal(1, grid.Rows.Count);
+                    grid.Rows[0].Selected = true;
+
+                    // A card that another ticket holds, and the lost card itself, are refused.
+                    foreach (string refused in new[] { taken, old })
+                    {
+                        form.ReceiveCardCode(refused);
+                        Assert.Contains("đã gắn với một vé tháng khác", Find<Control>(form, "labelX79").Text);
+                        ClickAnsweringYes(form, "btCapNhatVT");
+                        Assert.Equal(old, Latest(old)["ID"].ToString());
+                    }
+
+                    form.ReceiveCardCode(free);
+                    Assert.StartsWith("Thẻ sẵn sàng", Find<Control>(form, "labelX79").Text);
+                    ClickAnsweringYes(form, "btCapNhatVT");
+                    Assert.Equal(free, grid.Rows[0].Cells["IDMT"].Value.ToString());
+                }
+                Assert.Equal(0, Query("select * from TicketMonth where ID = @p0", old).Rows.Count);
+                Assert.Equal("1", Latest(free)["Status"].ToString());
+                Assert.Equal("False", Query("select [Using] from SmartCard where ID = @p0", old).Rows[0][0].ToString());
+                DataRow log = Query("select * from TicketLog where ID = @p0", free).Rows.Cast<DataRow>().Single();
+                Assert.Equal("Mất thẻ tháng / Đổi mã thẻ", log["ProcessType"].ToString());
+                Assert.Equal("50000", log["Amount"].ToString());
+            }
+            finally
+            {
+                Exec("update SetCard set LostCard = @p0", fee);
+            }
+        }
+
+        [Fact]
+        public void GroupScreen_CountsTicketsByCompanyAndShowsAGroupsTickets()
+        {
+            string company = "Cty " + key, a = Card("GA", false), b = Card("GB", false), none = Card("GN", false);
+            Ticket(a, DateTime.Today.AddDays(10), company, "A1");
+            Ticket(b, DateTime.Today.AddDays(10), " " + company + " ", "A2");
+            Ticket(none, DateTime.Today.AddDays(10), "", "A1");
+            using (var form = new MonthlyTicketGroupManagementForm())
+            {
+                form.Show();
+                var groups = Find<DataGridView>(form, "GridDsCty");
+                var tickets = Find<DataGridView>(form, "gridvtcompany");
+                Func<string, DataGridViewRow> group = name => groups.Rows.Cast<DataGridViewRow>().Single(r => r.Cells[0].Value.ToString() == name);
+                Func<string[]> shown = () => tickets.Rows.Cast<DataGridViewRow>().Select(r => r.Cells[1].Value.ToString()).ToArray();
+
+                Assert.Equal("2", group(company).Cells[1].Value.ToString());
+                group(company).Selected = true;
+                Assert.Equal(new[] { a, b }, shown().OrderBy(c => c));
+                Assert.Contains(company + " (2 vé)", Find<Control>(form, "groupPanel17").Text);
+
+                group("Chưa cập nhật").Selected = true;
+                Assert.Contains(none, shown());
+                Assert.DoesNotContain(a, shown());
+            }
+        }
+    }
+}
