@@ -339,9 +339,9 @@ namespace LorveLio
             this.g_TNV.Controls.Add(this.i_TNV_GioiTinh);
             this.g_TNV.Font = new System.Drawing.Font("Segoe UI Semibold", 9.75F, System.Drawing.FontStyle.Bold);
             this.g_TNV.ForeColor = System.Drawing.Color.FromArgb(17, 48, 83);
-            this.g_TNV.Location = new System.Drawing.Point(10, 10);
+            this.g_TNV.Location = new System.Drawing.Point(6, 6);
             this.g_TNV.Name = "g_TNV";
-            this.g_TNV.Size = new System.Drawing.Size(316, 250);
+            this.g_TNV.Size = new System.Drawing.Size(300, 250);
             this.g_TNV.TabIndex = 0;
             this.g_TNV.TabStop = false;
             this.g_TNV.Text = "Thông tin nhân viên mới";
@@ -350,83 +350,83 @@ namespace LorveLio
             // 
             this.labelX61.Location = new System.Drawing.Point(10, 30);
             this.labelX61.Name = "labelX61";
-            this.labelX61.Size = new System.Drawing.Size(90, 24);
+            this.labelX61.Size = new System.Drawing.Size(86, 24);
             this.labelX61.Text = "Mã thẻ";
             // 
             // i_TNV_MaThe
             // 
             this.i_TNV_MaThe.Font = new System.Drawing.Font("Segoe UI", 9.75F);
-            this.i_TNV_MaThe.Location = new System.Drawing.Point(105, 28);
+            this.i_TNV_MaThe.Location = new System.Drawing.Point(98, 28);
             this.i_TNV_MaThe.Name = "i_TNV_MaThe";
-            this.i_TNV_MaThe.Size = new System.Drawing.Size(195, 25);
+            this.i_TNV_MaThe.Size = new System.Drawing.Size(190, 25);
             this.i_TNV_MaThe.TabIndex = 1;
             // 
             // labelX62
             // 
             this.labelX62.Location = new System.Drawing.Point(10, 66);
             this.labelX62.Name = "labelX62";
-            this.labelX62.Size = new System.Drawing.Size(90, 24);
+            this.labelX62.Size = new System.Drawing.Size(86, 24);
             this.labelX62.Text = "Họ tên";
             // 
             // i_TNV_HoTen
             // 
             this.i_TNV_HoTen.Font = new System.Drawing.Font("Segoe UI", 9.75F);
-            this.i_TNV_HoTen.Location = new System.Drawing.Point(105, 64);
+            this.i_TNV_HoTen.Location = new System.Drawing.Point(98, 64);
             this.i_TNV_HoTen.Name = "i_TNV_HoTen";
-            this.i_TNV_HoTen.Size = new System.Drawing.Size(195, 25);
+            this.i_TNV_HoTen.Size = new System.Drawing.Size(190, 25);
             this.i_TNV_HoTen.TabIndex = 2;
             // 
             // labelX64
             // 
             this.labelX64.Location = new System.Drawing.Point(10, 102);
             this.labelX64.Name = "labelX64";
-            this.labelX64.Size = new System.Drawing.Size(90, 24);
+            this.labelX64.Size = new System.Drawing.Size(86, 24);
             this.labelX64.Text = "Tài khoản";
             // 
             // i_TNV_TaiKhoan
             // 
             this.i_TNV_TaiKhoan.Font = new System.Drawing.Font("Segoe UI", 9.75F);
-            this.i_TNV_TaiKhoan.Location = new System.Drawing.Point(105, 100);
+            this.i_TNV_TaiKhoan.Location = new System.Drawing.Point(98, 100);
             this.i_TNV_TaiKhoan.Name = "i_TNV_TaiKhoan";
-            this.i_TNV_TaiKhoan.Size = new System.Drawing.Size(195, 25);
+            this.i_TNV_TaiKhoan.Size = new System.Drawing.Size(190, 25);
             this.i_TNV_TaiKhoan.TabIndex = 3;
             // 
             // labelX65
             // 
             this.labelX65.Location = new System.Drawing.Point(10, 138);
             this.labelX65.Name = "labelX65";
-            this.labelX65.Size = new System.Drawing.Size(90, 24);
+            this.labelX65.Size = new System.Drawing.Size(86, 24);
             this.labelX65.Text = "Mật khẩu";
             // 
             // i_TNV_MatKhau
             // 
             this.i_TNV_MatKhau.Font = new System.Drawing.Font("Segoe UI", 9.75F);
-            this.i_TNV_MatKhau.Location = new System.Drawing.Point(105, 136);
+            this.i_TNV_MatKhau.Location = new System.Drawing.Point(98, 136);
             this.i_TNV_MatKhau.Name = "i_TNV_MatKhau";
-            this.i_TNV_MatKhau.Size = new System.Drawing.Size(195, 25);
+            this.i_TNV_MatKhau.Size = new System.Drawing.Size(190, 25);
             this.i_TNV_MatKhau.TabIndex = 4;
             // 
             // labelX66
             // 
             this.labelX66.Location = new System.Drawing.Point(10, 174);
             this.labelX66.Name = "labelX66";
-            this.labelX66.Size = new System.Drawing.Size(90, 24);
+            this.labelX66.Size = new System.Drawing.Size(86, 24);
             this.labelX66.Text = "Chức vụ";
             // 
             // i_TNV_ChucVu
             // 
             this.i_TNV_ChucVu.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.i_TNV_ChucVu.Font = new System.Drawing.Font("Segoe UI", 9.75F);
-            this.i_TNV_ChucVu.Location = new System.Drawing.Point(105, 172);
+            this.i_TNV_ChucVu.Location = new System.Drawing.Point(98, 172);
             this.i_TNV_ChucVu.Name = "i_TNV_ChucVu";
-            this.i_TNV_ChucVu.Size = new System.Drawing.Size(195, 25);
+            this.i_TNV_ChucVu.Size = new System.Drawing.Size(190, 25);
             this.i_TNV_ChucVu.TabIndex = 5;
             // 
             // labelX67
             // 
             this.labelX67.Location = new System.Drawing.Point(10, 210);
             this.labelX67.Name = "labelX67";
-            this.labelX67.Size = new System.Drawing.Size(90, 24);
+            this.labelX67.Size = new System.Drawing.Size(86, 24);
             this.labelX67.Text = "Giới tính";
             // 
             // i_TNV_GioiTinh
@@ -434,9 +434,9 @@ namespace LorveLio
             this.i_TNV_GioiTinh.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.i_TNV_GioiTinh.Font = new System.Drawing.Font("Segoe UI", 9.75F);
             this.i_TNV_GioiTinh.Items.AddRange(new object[] { "Nam", "Nữ" });
-            this.i_TNV_GioiTinh.Location = new System.Drawing.Point(105, 208);
+            this.i_TNV_GioiTinh.Location = new System.Drawing.Point(98, 208);
             this.i_TNV_GioiTinh.Name = "i_TNV_GioiTinh";
-            this.i_TNV_GioiTinh.Size = new System.Drawing.Size(195, 25);
+            this.i_TNV_GioiTinh.Size = new System.Drawing.Size(190, 25);
             this.i_TNV_GioiTinh.TabIndex = 6;
             // 
             // btTaoNVThem
@@ -503,9 +503,9 @@ namespace LorveLio
             this.g_ChinhSuaNhanVien.Controls.Add(this.i_CSNV_GioiTinh);
             this.g_ChinhSuaNhanVien.Font = new System.Drawing.Font("Segoe UI Semibold", 9.75F, System.Drawing.FontStyle.Bold);
             this.g_ChinhSuaNhanVien.ForeColor = System.Drawing.Color.FromArgb(17, 48, 83);
-            this.g_ChinhSuaNhanVien.Location = new System.Drawing.Point(10, 10);
+            this.g_ChinhSuaNhanVien.Location = new System.Drawing.Point(6, 6);
             this.g_ChinhSuaNhanVien.Name = "g_ChinhSuaNhanVien";
-            this.g_ChinhSuaNhanVien.Size = new System.Drawing.Size(316, 250);
+            this.g_ChinhSuaNhanVien.Size = new System.Drawing.Size(300, 250);
             this.g_ChinhSuaNhanVien.TabIndex = 0;
             this.g_ChinhSuaNhanVien.TabStop = false;
             this.g_ChinhSuaNhanVien.Text = "Nhân viên đang chọn";
@@ -514,83 +514,83 @@ namespace LorveLio
             // 
             this.lbHumanCode.Location = new System.Drawing.Point(10, 30);
             this.lbHumanCode.Name = "lbHumanCode";
-            this.lbHumanCode.Size = new System.Drawing.Size(90, 24);
+            this.lbHumanCode.Size = new System.Drawing.Size(86, 24);
             this.lbHumanCode.Text = "Mã thẻ";
             // 
             // i_CSNV_MaThe
             // 
             this.i_CSNV_MaThe.Font = new System.Drawing.Font("Segoe UI", 9.75F);
-            this.i_CSNV_MaThe.Location = new System.Drawing.Point(105, 28);
+            this.i_CSNV_MaThe.Location = new System.Drawing.Point(98, 28);
             this.i_CSNV_MaThe.Name = "i_CSNV_MaThe";
-            this.i_CSNV_MaThe.Size = new System.Drawing.Size(195, 25);
+            this.i_CSNV_MaThe.Size = new System.Drawing.Size(190, 25);
             this.i_CSNV_MaThe.TabIndex = 1;
             // 
             // lbHumanFullName
             // 
             this.lbHumanFullName.Location = new System.Drawing.Point(10, 66);
             this.lbHumanFullName.Name = "lbHumanFullName";
-            this.lbHumanFullName.Size = new System.Drawing.Size(90, 24);
+            this.lbHumanFullName.Size = new System.Drawing.Size(86, 24);
             this.lbHumanFullName.Text = "Họ tên";
             // 
             // i_CSNV_HoTen
             // 
             this.i_CSNV_HoTen.Font = new System.Drawing.Font("Segoe UI", 9.75F);
-            this.i_CSNV_HoTen.Location = new System.Drawing.Point(105, 64);
+            this.i_CSNV_HoTen.Location = new System.Drawing.Point(98, 64);
             this.i_CSNV_HoTen.Name = "i_CSNV_HoTen";
-            this.i_CSNV_HoTen.Size = new System.Drawing.Size(195, 25);
+            this.i_CSNV_HoTen.Size = new System.Drawing.Size(190, 25);
             this.i_CSNV_HoTen.TabIndex = 2;
             // 
             // lbHumanUser
             // 
             this.lbHumanUser.Location = new System.Drawing.Point(10, 102);
             this.lbHumanUser.Name = "lbHumanUser";
-            this.lbHumanUser.Size = new System.Drawing.Size(90, 24);
+            this.lbHumanUser.Size = new System.Drawing.Size(86, 24);
             this.lbHumanUser.Text = "Tài khoản";
             // 
             // i_CSNV_TaiKhoan
             // 
             this.i_CSNV_TaiKhoan.Font = new System.Drawing.Font("Segoe UI", 9.75F);
-            this.i_CSNV_TaiKhoan.Location = new System.Drawing.Point(105, 100);
+            this.i_CSNV_TaiKhoan.Location = new System.Drawing.Point(98, 100);
             this.i_CSNV_TaiKhoan.Name = "i_CSNV_TaiKhoan";
-            this.i_CSNV_TaiKhoan.Size = new System.Drawing.Size(195, 25);
+            this.i_CSNV_TaiKhoan.Size = new System.Drawing.Size(190, 25);
             this.i_CSNV_TaiKhoan.TabIndex = 3;
             // 
             // lbHumanPass
             // 
             this.lbHumanPass.Location = new System.Drawing.Point(10, 138);
             this.lbHumanPass.Name = "lbHumanPass";
-            this.lbHumanPass.Size = new System.Drawing.Size(90, 24);
+            this.lbHumanPass.Size = new System.Drawing.Size(86, 24);
             this.lbHumanPass.Text = "Mật khẩu";
             // 
             // i_CSNV_MatKhau
             // 
             this.i_CSNV_MatKhau.Font = new System.Drawing.Font("Segoe UI", 9.75F);
-            this.i_CSNV_MatKhau.Location = new System.Drawing.Point(105, 136);
+            this.i_CSNV_MatKhau.Location = new System.Drawing.Point(98, 136);
             this.i_CSNV_MatKhau.Name = "i_CSNV_MatKhau";
-            this.i_CSNV_MatKhau.Size = new System.Drawing.Size(195, 25);
+            this.i_CSNV_MatKhau.Size = new System.Drawing.Size(190, 25);
             this.i_CSNV_MatKhau.TabIndex = 4;
             // 
             // lbHumanFunction
             // 
             this.lbHumanFunction.Location = new System.Drawing.Point(10, 174);
             this.lbHumanFunction.Name = "lbHumanFunction";
-            this.lbHumanFunction.Size = new System.Drawing.Size(90, 24);
+            this.lbHumanFunction.Size = new System.Drawing.Size(86, 24);
             this.lbHumanFunction.Text = "Chức vụ";
             // 
             // i_CSNV_ChucVu
             // 
             this.i_CSNV_ChucVu.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.i_CSNV_ChucVu.Font = new System.Drawing.Font("Segoe UI", 9.75F);
-            this.i_CSNV_ChucVu.Location = new System.Drawing.Point(105, 172);
+            this.i_CSNV_ChucVu.Location = new System.Drawing.Point(98, 172);
             this.i_CSNV_ChucVu.Name = "i_CSNV_ChucVu";
-            this.i_CSNV_ChucVu.Size = new System.Drawing.Size(195, 25);
+            this.i_CSNV_ChucVu.Size = new System.Drawing.Size(190, 25);
             this.i_CSNV_ChucVu.TabIndex = 5;
             // 
             // lbHumanSex
             // 
             this.lbHumanSex.Location = new System.Drawing.Point(10, 210);
             this.lbHumanSex.Name = "lbHumanSex";
-            this.lbHumanSex.Size = new System.Drawing.Size(90, 24);
+            this.lbHumanSex.Size = new System.Drawing.Size(86, 24);
             this.lbHumanSex.Text = "Giới tính";
             // 
             // i_CSNV_GioiTinh
@@ -598,16 +598,16 @@ namespace LorveLio
             this.i_CSNV_GioiTinh.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.i_CSNV_GioiTinh.Font = new System.Drawing.Font("Segoe UI", 9.75F);
             this.i_CSNV_GioiTinh.Items.AddRange(new object[] { "Nam", "Nữ" });
-            this.i_CSNV_GioiTinh.Location = new System.Drawing.Point(105, 208);
+            this.i_CSNV_GioiTinh.Location = new System.Drawing.Point(98, 208);
             this.i_CSNV_GioiTinh.Name = "i_CSNV_GioiTinh";
-            this.i_CSNV_GioiTinh.Size = new System.Drawing.Size(195, 25);
+            this.i_CSNV_GioiTinh.Size = new System.Drawing.Size(190, 25);
             this.i_CSNV_GioiTinh.TabIndex = 6;
             // 
             // btCSNVCapNhat
             // 
             this.btCSNVCapNhat.BackColor = System.Drawing.Color.FromArgb(25, 82, 145);
             this.btCSNVCapNhat.Font = new System.Drawing.Font("Segoe UI Semibold", 9.75F, System.Drawing.FontStyle.Bold);
-            this.btCSNVCapNhat.Location = new System.Drawing.Point(10, 270);
+            this.btCSNVCapNhat.Location = new System.Drawing.Point(6, 266);
             this.btCSNVCapNhat.Name = "btCSNVCapNhat";
             this.btCSNVCapNhat.Size = new System.Drawing.Size(115, 37);
             this.btCSNVCapNhat.TabIndex = 7;
@@ -618,7 +618,7 @@ namespace LorveLio
             // btCSNVHuy
             // 
             this.btCSNVHuy.Font = new System.Drawing.Font("Segoe UI Semibold", 9.75F, System.Drawing.FontStyle.Bold);
-            this.btCSNVHuy.Location = new System.Drawing.Point(135, 270);
+            this.btCSNVHuy.Location = new System.Drawing.Point(131, 266);
             this.btCSNVHuy.Name = "btCSNVHuy";
             this.btCSNVHuy.Size = new System.Drawing.Size(115, 37);
             this.btCSNVHuy.TabIndex = 8;
