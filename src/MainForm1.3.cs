@@ -109,7 +109,7 @@ namespace LorveLio
         #region eventByButton
         private void btnChangePassAdmin_Click(object sender, EventArgs e)
         {
-            new ChangePassAdmin().ShowDialog();
+            new ChangePasswordForm(nhanvien).ShowDialog();
         }
 
         private void btTaoNVThem_Click(object sender, EventArgs e)

@@ -1010,6 +1010,8 @@ namespace LorveLio
         private System.Windows.Forms.DataGridViewTextBoxColumn Column31;
         private DevComponents.DotNetBar.TabControlPanel tabControlPanel43;
         private DevComponents.DotNetBar.TabItem tab_quanlycanho;
+        private DevComponents.DotNetBar.TabItem tab_CongThucTinhTienEvleVan;
+        private System.Windows.Forms.RadioButton rbtn_EvleVan;
         private System.Windows.Forms.Panel panel1;
         private DevComponents.DotNetBar.Controls.DataGridViewX gridvtcompany;
         private DevComponents.DotNetBar.Controls.GroupPanel groupPanel17;

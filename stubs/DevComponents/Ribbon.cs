@@ -1,7 +1,8 @@
 // Stand-in for DevComponents DotNetBar's ribbon: RibbonControl is a ToolStrip that holds the
 // ribbon's tab items and buttons, RibbonPanel a Panel for a tab's content, and RibbonTabItem a
 // ToolStripButton. One RibbonTabItem of a RibbonControl is checked at a time: checking one (in code
-// or by a click) unchecks the others. Click, Checked and Visible are the ToolStripButton's own.
+// or by a click) unchecks the others, and its Panel is shown while it is checked. Click, Checked and
+// Visible are the ToolStripButton's own.
 using System;
 using System.Linq;
 using System.Windows.Forms;
@@ -18,6 +19,8 @@ namespace DevComponents.DotNetBar
 
     public class RibbonTabItem : ToolStripButton
     {
+        public RibbonPanel Panel { get; set; }
+
         protected override void OnClick(EventArgs e)
         {
             Checked = true;
@@ -29,6 +32,7 @@ namespace DevComponents.DotNetBar
             if (Checked && Owner != null)
                 foreach (RibbonTabItem other in Owner.Items.OfType<RibbonTabItem>().Where(i => i != this))
                     other.Checked = false;
+            if (Panel != null) Panel.Visible = Checked;
             base.OnCheckedChanged(e);
         }
     }
