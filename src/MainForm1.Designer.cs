@@ -1150,7 +1150,6 @@ namespace LorveLio
             this.tab_TKeDoanhThu.AttachedControl = this.tabControlPanel2;
             this.tab_TKeDoanhThu.Name = "tab_TKeDoanhThu";
             this.tab_TKeDoanhThu.Text = "Thống kê doanh thu";
-            this.tab_TKeDoanhThu.Visible = false;
             this.btExcelThuTienThang.AccessibleRole = System.Windows.Forms.AccessibleRole.PushButton;
             this.btExcelThuTienThang.BackColor = System.Drawing.Color.FromArgb(25, 82, 145);
             this.btExcelThuTienThang.ColorTable = DevComponents.DotNetBar.eButtonColor.Magenta;
@@ -1562,7 +1561,6 @@ namespace LorveLio
             this.tab_CongThucTinhTienThongThuong.AttachedControl = this.tabControlPanel3;
             this.tab_CongThucTinhTienThongThuong.Name = "tab_CongThucTinhTienThongThuong";
             this.tab_CongThucTinhTienThongThuong.Text = "Công thức tính tiền theo công văn";
-            this.tab_CongThucTinhTienThongThuong.Visible = false;
             this.tabControlPanel3.ResumeLayout(false);
             this.groupSearchSetCostNormal.ResumeLayout(false);
             this.groupBoxLoaiXe.ResumeLayout(false);
@@ -1771,6 +1769,7 @@ namespace LorveLio
             this.comLoaiXe_CapNhat = new DevComponents.DotNetBar.Controls.ComboBoxEx();
             this.txtGio2 = new DevComponents.DotNetBar.Controls.TextBoxX();
             this.txtGio1 = new DevComponents.DotNetBar.Controls.TextBoxX();
+            this.tab_CongThucTinhTienEvleVan = new DevComponents.DotNetBar.TabItem(this.components);
             this.tabControlPanel4.Controls.Add(this.group_tinh_tien);
             this.tabControlPanel4.DisabledBackColor = System.Drawing.Color.Empty;
             this.tabControlPanel4.Dock = System.Windows.Forms.DockStyle.Fill;
@@ -1785,6 +1784,7 @@ namespace LorveLio
             this.tabControlPanel4.Style.BorderSide = DevComponents.DotNetBar.eBorderSide.Left | DevComponents.DotNetBar.eBorderSide.Right | DevComponents.DotNetBar.eBorderSide.Bottom;
             this.tabControlPanel4.Style.GradientAngle = 90;
             this.tabControlPanel4.TabIndex = 5;
+            this.tabControlPanel4.TabItem = this.tab_CongThucTinhTienEvleVan;
             this.group_tinh_tien.BackColor = System.Drawing.Color.White;
             this.group_tinh_tien.Controls.Add(this.btChinhSuaTT2);
             this.group_tinh_tien.Controls.Add(this.group_2);
@@ -2013,6 +2013,9 @@ namespace LorveLio
             this.txtGio1.Name = "txtGio1";
             this.txtGio1.Size = new System.Drawing.Size(95, 22);
             this.txtGio1.TabIndex = 4;
+            this.tab_CongThucTinhTienEvleVan.AttachedControl = this.tabControlPanel4;
+            this.tab_CongThucTinhTienEvleVan.Name = "tab_CongThucTinhTienEvleVan";
+            this.tab_CongThucTinhTienEvleVan.Text = "Công thức tính tìền lũy tuyến";
             this.tabControlPanel4.Dock = System.Windows.Forms.DockStyle.Fill;
             this.tabControlPanel4.Location = new System.Drawing.Point(0, 0);
             this.tabControlPanel4.Visible = true;
@@ -2246,14 +2249,14 @@ namespace LorveLio
             }
             {
             // Quản lý loại xe: no feature screen carries this tab; the add and edit boxes on the left, the list on the right.
+            this.tab_QuanLyLoaiXe = new DevComponents.DotNetBar.TabItem(this.components);
+            this.tab_QuanLyLoaiXe.Name = "tab_QuanLyLoaiXe";
+            this.tab_QuanLyLoaiXe.Text = "Quản lý loại xe";
             this.tabControlPanel6 = new DevComponents.DotNetBar.TabControlPanel();
             this.tabControlPanel6.Name = "tabControlPanel6";
             this.tabControlPanel6.Dock = System.Windows.Forms.DockStyle.Fill;
             this.tabControlPanel6.TabItem = this.tab_QuanLyLoaiXe;
             this.tabControlPanel6.Style.BackColor1.Color = System.Drawing.Color.FromArgb(232, 241, 250);
-            this.tab_QuanLyLoaiXe = new DevComponents.DotNetBar.TabItem(this.components);
-            this.tab_QuanLyLoaiXe.Name = "tab_QuanLyLoaiXe";
-            this.tab_QuanLyLoaiXe.Text = "Quản lý loại xe";
             this.tab_QuanLyLoaiXe.AttachedControl = this.tabControlPanel6;
             this.tabControlXe.Controls.Add(this.tabControlPanel6);
             this.gridLoaiXe = new DevComponents.DotNetBar.Controls.DataGridViewX();
@@ -2273,14 +2276,14 @@ namespace LorveLio
             this.tabControl4.Dock = System.Windows.Forms.DockStyle.Left;
             this.tabControl4.Width = 390;
             this.tabControlPanel6.Controls.Add(this.tabControl4);
+            this.tabItem6 = new DevComponents.DotNetBar.TabItem(this.components);
+            this.tabItem6.Name = "tabItem6";
+            this.tabItem6.Text = "Thêm loại xe";
             this.tabControlPanel11 = new DevComponents.DotNetBar.TabControlPanel();
             this.tabControlPanel11.Name = "tabControlPanel11";
             this.tabControlPanel11.Dock = System.Windows.Forms.DockStyle.Fill;
             this.tabControlPanel11.TabItem = this.tabItem6;
             this.tabControlPanel11.Style.BackColor1.Color = System.Drawing.Color.FromArgb(232, 241, 250);
-            this.tabItem6 = new DevComponents.DotNetBar.TabItem(this.components);
-            this.tabItem6.Name = "tabItem6";
-            this.tabItem6.Text = "Thêm loại xe";
             this.tabItem6.AttachedControl = this.tabControlPanel11;
             this.tabControl4.Controls.Add(this.tabControlPanel11);
             this.i_TaoLoaiXe_Ma = new DevComponents.DotNetBar.Controls.TextBoxX();
@@ -2320,14 +2323,14 @@ namespace LorveLio
             this.buttonX27.Location = new System.Drawing.Point(138, 200);
             this.buttonX27.Size = new System.Drawing.Size(110, 30);
             this.tabControlPanel11.Controls.Add(this.buttonX27);
+            this.tabItem1 = new DevComponents.DotNetBar.TabItem(this.components);
+            this.tabItem1.Name = "tabItem1";
+            this.tabItem1.Text = "Chỉnh sửa loại xe";
             this.tabControlPanel5 = new DevComponents.DotNetBar.TabControlPanel();
             this.tabControlPanel5.Name = "tabControlPanel5";
             this.tabControlPanel5.Dock = System.Windows.Forms.DockStyle.Fill;
             this.tabControlPanel5.TabItem = this.tabItem1;
             this.tabControlPanel5.Style.BackColor1.Color = System.Drawing.Color.FromArgb(232, 241, 250);
-            this.tabItem1 = new DevComponents.DotNetBar.TabItem(this.components);
-            this.tabItem1.Name = "tabItem1";
-            this.tabItem1.Text = "Chỉnh sửa loại xe";
             this.tabItem1.AttachedControl = this.tabControlPanel5;
             this.tabControl4.Controls.Add(this.tabControlPanel5);
             this.g_QLLX_TimKiem = new System.Windows.Forms.GroupBox();
@@ -2390,14 +2393,14 @@ namespace LorveLio
             }
             {
             // Kích hoạt thẻ khách hàng: no feature screen carries this tab.
+            this.tab_KichHoatThe = new DevComponents.DotNetBar.TabItem(this.components);
+            this.tab_KichHoatThe.Name = "tab_KichHoatThe";
+            this.tab_KichHoatThe.Text = "Kích hoạt thẻ";
             this.tabControlPanel34 = new DevComponents.DotNetBar.TabControlPanel();
             this.tabControlPanel34.Name = "tabControlPanel34";
             this.tabControlPanel34.Dock = System.Windows.Forms.DockStyle.Fill;
             this.tabControlPanel34.TabItem = this.tab_KichHoatThe;
             this.tabControlPanel34.Style.BackColor1.Color = System.Drawing.Color.FromArgb(232, 241, 250);
-            this.tab_KichHoatThe = new DevComponents.DotNetBar.TabItem(this.components);
-            this.tab_KichHoatThe.Name = "tab_KichHoatThe";
-            this.tab_KichHoatThe.Text = "Kích hoạt thẻ";
             this.tab_KichHoatThe.AttachedControl = this.tabControlPanel34;
             this.tabControlXe.Controls.Add(this.tabControlPanel34);
             this.gridKHT = new DevComponents.DotNetBar.Controls.DataGridViewX();
@@ -2429,14 +2432,14 @@ namespace LorveLio
             }
             {
             // Tạo / tìm vé tháng: no feature screen carries this tab with these names; the two forms above, the ticket list below.
+            this.tabtaoVT = new DevComponents.DotNetBar.TabItem(this.components);
+            this.tabtaoVT.Name = "tabtaoVT";
+            this.tabtaoVT.Text = "Tạo vé tháng";
             this.tabControlPanel15 = new DevComponents.DotNetBar.TabControlPanel();
             this.tabControlPanel15.Name = "tabControlPanel15";
             this.tabControlPanel15.Dock = System.Windows.Forms.DockStyle.Fill;
             this.tabControlPanel15.TabItem = this.tabtaoVT;
             this.tabControlPanel15.Style.BackColor1.Color = System.Drawing.Color.FromArgb(232, 241, 250);
-            this.tabtaoVT = new DevComponents.DotNetBar.TabItem(this.components);
-            this.tabtaoVT.Name = "tabtaoVT";
-            this.tabtaoVT.Text = "Tạo vé tháng";
             this.tabtaoVT.AttachedControl = this.tabControlPanel15;
             this.tabControlVT.Controls.Add(this.tabControlPanel15);
             this.gridViewQLTT = new DevComponents.DotNetBar.Controls.DataGridViewX();
@@ -2551,14 +2554,14 @@ namespace LorveLio
             this.tabControl6.Dock = System.Windows.Forms.DockStyle.Top;
             this.tabControl6.Height = 330;
             this.tabControlPanel15.Controls.Add(this.tabControl6);
+            this.tabTaoVeThang = new DevComponents.DotNetBar.TabItem(this.components);
+            this.tabTaoVeThang.Name = "tabTaoVeThang";
+            this.tabTaoVeThang.Text = "Tạo vé tháng";
             this.tabControlPanel12 = new DevComponents.DotNetBar.TabControlPanel();
             this.tabControlPanel12.Name = "tabControlPanel12";
             this.tabControlPanel12.Dock = System.Windows.Forms.DockStyle.Fill;
             this.tabControlPanel12.TabItem = this.tabTaoVeThang;
             this.tabControlPanel12.Style.BackColor1.Color = System.Drawing.Color.FromArgb(232, 241, 250);
-            this.tabTaoVeThang = new DevComponents.DotNetBar.TabItem(this.components);
-            this.tabTaoVeThang.Name = "tabTaoVeThang";
-            this.tabTaoVeThang.Text = "Tạo vé tháng";
             this.tabTaoVeThang.AttachedControl = this.tabControlPanel12;
             this.tabControl6.Controls.Add(this.tabControlPanel12);
             this.tbTVT_STT = new DevComponents.DotNetBar.Controls.TextBoxX();
@@ -2650,14 +2653,14 @@ namespace LorveLio
             this.btnVeThangHuy.Location = new System.Drawing.Point(818, 200);
             this.btnVeThangHuy.Size = new System.Drawing.Size(110, 30);
             this.tabControlPanel12.Controls.Add(this.btnVeThangHuy);
+            this.tabTimVeThang = new DevComponents.DotNetBar.TabItem(this.components);
+            this.tabTimVeThang.Name = "tabTimVeThang";
+            this.tabTimVeThang.Text = "Tìm / chỉnh sửa vé tháng";
             this.tabControlPanel13 = new DevComponents.DotNetBar.TabControlPanel();
             this.tabControlPanel13.Name = "tabControlPanel13";
             this.tabControlPanel13.Dock = System.Windows.Forms.DockStyle.Fill;
             this.tabControlPanel13.TabItem = this.tabTimVeThang;
             this.tabControlPanel13.Style.BackColor1.Color = System.Drawing.Color.FromArgb(232, 241, 250);
-            this.tabTimVeThang = new DevComponents.DotNetBar.TabItem(this.components);
-            this.tabTimVeThang.Name = "tabTimVeThang";
-            this.tabTimVeThang.Text = "Tìm / chỉnh sửa vé tháng";
             this.tabTimVeThang.AttachedControl = this.tabControlPanel13;
             this.tabControl6.Controls.Add(this.tabControlPanel13);
             this.tbCSVT_TIM = new DevComponents.DotNetBar.Controls.TextBoxX();
@@ -3019,7 +3022,6 @@ namespace LorveLio
             this.tabTraCuuVeThang.AttachedControl = this.tabControlPanel18;
             this.tabTraCuuVeThang.Name = "tabTraCuuVeThang";
             this.tabTraCuuVeThang.Text = "Tra cứu / gia hạn vé tháng";
-            this.tabTraCuuVeThang.Visible = false;
             this.tabControlPanel18.ResumeLayout(false);
             ((System.ComponentModel.ISupportInitialize)(this.gridViewDT)).EndInit();
             this.tabControlVT.Controls.Add(this.tabControlPanel18);
@@ -3672,7 +3674,6 @@ namespace LorveLio
             this.tabNhatKyVeThang.AttachedControl = this.tabControlPanel19;
             this.tabNhatKyVeThang.Name = "tabNhatKyVeThang";
             this.tabNhatKyVeThang.Text = "Xem nhật ký vé tháng";
-            this.tabNhatKyVeThang.Visible = false;
             this.tabControlPanel19.ResumeLayout(false);
             this.gpVeThang_GiaHan.ResumeLayout(false);
             this.gpVeThang_GiaHan.PerformLayout();
@@ -3885,7 +3886,6 @@ namespace LorveLio
             this.tabMatTheThang.AttachedControl = this.tabControlPanel23;
             this.tabMatTheThang.Name = "tabMatTheThang";
             this.tabMatTheThang.Text = "Mất thẻ tháng";
-            this.tabMatTheThang.Visible = false;
             this.tabControlPanel23.ResumeLayout(false);
             this.tabControlPanel23.PerformLayout();
             ((System.ComponentModel.ISupportInitialize)(this.gridViewMatThe)).EndInit();
@@ -3893,14 +3893,14 @@ namespace LorveLio
             }
             {
             // Kích hoạt vé tháng (kept hidden by riQuanLyVeThang_Click): no feature screen carries this tab.
+            this.tabKichHoatTheThang = new DevComponents.DotNetBar.TabItem(this.components);
+            this.tabKichHoatTheThang.Name = "tabKichHoatTheThang";
+            this.tabKichHoatTheThang.Text = "Kích hoạt vé tháng";
             this.tabControlPanel32 = new DevComponents.DotNetBar.TabControlPanel();
             this.tabControlPanel32.Name = "tabControlPanel32";
             this.tabControlPanel32.Dock = System.Windows.Forms.DockStyle.Fill;
             this.tabControlPanel32.TabItem = this.tabKichHoatTheThang;
             this.tabControlPanel32.Style.BackColor1.Color = System.Drawing.Color.FromArgb(232, 241, 250);
-            this.tabKichHoatTheThang = new DevComponents.DotNetBar.TabItem(this.components);
-            this.tabKichHoatTheThang.Name = "tabKichHoatTheThang";
-            this.tabKichHoatTheThang.Text = "Kích hoạt vé tháng";
             this.tabKichHoatTheThang.AttachedControl = this.tabControlPanel32;
             this.tabControlVT.Controls.Add(this.tabControlPanel32);
             this.gridKH = new DevComponents.DotNetBar.Controls.DataGridViewX();
@@ -3976,20 +3976,19 @@ namespace LorveLio
             this.tab_quanlycanho.AttachedControl = this.tabControlPanel43;
             this.tab_quanlycanho.Name = "tab_quanlycanho";
             this.tab_quanlycanho.Text = "Quản lý vé theo công ty/căn hộ";
-            this.tab_quanlycanho.Visible = false;
             this.tabControlPanel43.ResumeLayout(false);
             this.tabControlVT.Controls.Add(this.tabControlPanel43);
             }
             {
             // Cấu hình cơ bản: the display and connection settings, each laid out as its feature screen.
+            this.tabCauHinhCoBan = new DevComponents.DotNetBar.TabItem(this.components);
+            this.tabCauHinhCoBan.Name = "tabCauHinhCoBan";
+            this.tabCauHinhCoBan.Text = "Cấu hình cơ bản";
             this.tabControlPanel20 = new DevComponents.DotNetBar.TabControlPanel();
             this.tabControlPanel20.Name = "tabControlPanel20";
             this.tabControlPanel20.Dock = System.Windows.Forms.DockStyle.Fill;
             this.tabControlPanel20.TabItem = this.tabCauHinhCoBan;
             this.tabControlPanel20.Style.BackColor1.Color = System.Drawing.Color.FromArgb(232, 241, 250);
-            this.tabCauHinhCoBan = new DevComponents.DotNetBar.TabItem(this.components);
-            this.tabCauHinhCoBan.Name = "tabCauHinhCoBan";
-            this.tabCauHinhCoBan.Text = "Cấu hình cơ bản";
             this.tabCauHinhCoBan.AttachedControl = this.tabControlPanel20;
             this.tabControlHT.Controls.Add(this.tabControlPanel20);
             this.tabControl1 = new DevComponents.DotNetBar.TabControl();
@@ -4023,6 +4022,7 @@ namespace LorveLio
             this.tbTienMatThe = new System.Windows.Forms.TextBox();
             this.radioButton1 = new System.Windows.Forms.RadioButton();
             this.rbtn_Free = new System.Windows.Forms.RadioButton();
+            this.rbtn_EvleVan = new System.Windows.Forms.RadioButton();
             this.rbtn_Normal = new System.Windows.Forms.RadioButton();
             this.lblTitle = new System.Windows.Forms.TextBox();
             this.tabItem8 = new DevComponents.DotNetBar.TabItem(this.components);
@@ -4216,6 +4216,7 @@ namespace LorveLio
             this.groupBox12.Controls.Add(this.groupBox14);
             this.groupBox12.Controls.Add(this.radioButton1);
             this.groupBox12.Controls.Add(this.rbtn_Free);
+            this.groupBox12.Controls.Add(this.rbtn_EvleVan);
             this.groupBox12.Controls.Add(this.rbtn_Normal);
             this.groupBox12.Font = new System.Drawing.Font("Segoe UI Semibold", 11F, System.Drawing.FontStyle.Bold);
             this.groupBox12.ForeColor = System.Drawing.Color.FromArgb(17, 48, 83);
@@ -4294,6 +4295,16 @@ namespace LorveLio
             this.rbtn_Free.TabIndex = 2;
             this.rbtn_Free.Text = "Giữ xe miễn phí";
             this.rbtn_Free.UseVisualStyleBackColor = true;
+            this.rbtn_EvleVan.AutoSize = true;
+            this.rbtn_EvleVan.Checked = true;
+            this.rbtn_EvleVan.Font = new System.Drawing.Font("Segoe UI", 9.75F);
+            this.rbtn_EvleVan.Location = new System.Drawing.Point(50, 52);
+            this.rbtn_EvleVan.Name = "rbtn_EvleVan";
+            this.rbtn_EvleVan.Size = new System.Drawing.Size(150, 21);
+            this.rbtn_EvleVan.TabIndex = 3;
+            this.rbtn_EvleVan.TabStop = true;
+            this.rbtn_EvleVan.Text = "Giữ xe theo công văn";
+            this.rbtn_EvleVan.UseVisualStyleBackColor = true;
             this.rbtn_Normal.AutoSize = true;
             this.rbtn_Normal.Font = new System.Drawing.Font("Segoe UI", 9.75F);
             this.rbtn_Normal.Location = new System.Drawing.Point(50, 80);
@@ -5035,7 +5046,6 @@ namespace LorveLio
             this.tabQuanLyTienThu.AttachedControl = this.tabControlPanel17;
             this.tabQuanLyTienThu.Name = "tabQuanLyTienThu";
             this.tabQuanLyTienThu.Text = "Quản lý thu tiền xe";
-            this.tabQuanLyTienThu.Visible = false;
             this.tabControlPanel17.ResumeLayout(false);
             ((System.ComponentModel.ISupportInitialize)this.pictureBox4).EndInit();
             ((System.ComponentModel.ISupportInitialize)this.GridViewR).EndInit();
@@ -5261,7 +5271,6 @@ namespace LorveLio
             this.tabPhanQuyenTruyCap.AttachedControl = this.tabControlPanel24;
             this.tabPhanQuyenTruyCap.Name = "tabPhanQuyenTruyCap";
             this.tabPhanQuyenTruyCap.Text = "Phân quyền truy cập";
-            this.tabPhanQuyenTruyCap.Visible = false;
             this.tabControlPanel24.ResumeLayout(false);
             tabRoleManagement.ResumeLayout(false);
             tabPermissions.ResumeLayout(false);
@@ -5682,7 +5691,6 @@ namespace LorveLio
             this.tabNhatKyHeThong.AttachedControl = this.tabControlPanel31;
             this.tabNhatKyHeThong.Name = "tabNhatKyHeThong";
             this.tabNhatKyHeThong.Text = "Nhật ký hệ thống";
-            this.tabNhatKyHeThong.Visible = false;
             this.tabControlPanel31.ResumeLayout(false);
             ((System.ComponentModel.ISupportInitialize)(this.pictureBox1)).EndInit();
             this.groupPanel6.ResumeLayout(false);
@@ -5696,14 +5704,14 @@ namespace LorveLio
             }
             {
             // Thiết lập chỗ trống: no feature screen carries this tab; new lot on top, the selected lot below, the lots on the right.
+            this.tabthietlapchotrong = new DevComponents.DotNetBar.TabItem(this.components);
+            this.tabthietlapchotrong.Name = "tabthietlapchotrong";
+            this.tabthietlapchotrong.Text = "Thiết lập chỗ trống";
             this.tabControlPanel41 = new DevComponents.DotNetBar.TabControlPanel();
             this.tabControlPanel41.Name = "tabControlPanel41";
             this.tabControlPanel41.Dock = System.Windows.Forms.DockStyle.Fill;
             this.tabControlPanel41.TabItem = this.tabthietlapchotrong;
             this.tabControlPanel41.Style.BackColor1.Color = System.Drawing.Color.FromArgb(232, 241, 250);
-            this.tabthietlapchotrong = new DevComponents.DotNetBar.TabItem(this.components);
-            this.tabthietlapchotrong.Name = "tabthietlapchotrong";
-            this.tabthietlapchotrong.Text = "Thiết lập chỗ trống";
             this.tabthietlapchotrong.AttachedControl = this.tabControlPanel41;
             this.tabControlHT.Controls.Add(this.tabControlPanel41);
             this.gridTLCT_DataTable = new DevComponents.DotNetBar.Controls.DataGridViewX();
@@ -5786,14 +5794,14 @@ namespace LorveLio
             }
             {
             // Thiết lập ra vào: no feature screen carries this tab; the capacity and limit boxes and their save button.
+            this.tabThietLapRaVao = new DevComponents.DotNetBar.TabItem(this.components);
+            this.tabThietLapRaVao.Name = "tabThietLapRaVao";
+            this.tabThietLapRaVao.Text = "Thiết lập ra vào";
             this.tabControlPanel33 = new DevComponents.DotNetBar.TabControlPanel();
             this.tabControlPanel33.Name = "tabControlPanel33";
             this.tabControlPanel33.Dock = System.Windows.Forms.DockStyle.Fill;
             this.tabControlPanel33.TabItem = this.tabThietLapRaVao;
             this.tabControlPanel33.Style.BackColor1.Color = System.Drawing.Color.FromArgb(232, 241, 250);
-            this.tabThietLapRaVao = new DevComponents.DotNetBar.TabItem(this.components);
-            this.tabThietLapRaVao.Name = "tabThietLapRaVao";
-            this.tabThietLapRaVao.Text = "Thiết lập ra vào";
             this.tabThietLapRaVao.AttachedControl = this.tabControlPanel33;
             this.tabControlTC.Controls.Add(this.tabControlPanel33);
             this.tbSucChua = new System.Windows.Forms.TextBox();
@@ -6044,7 +6052,6 @@ namespace LorveLio
             this.tabTraCuuRaVao.AttachedControl = this.tabControlPanel36;
             this.tabTraCuuRaVao.Name = "tabTraCuuRaVao";
             this.tabTraCuuRaVao.Text = "Tra cứu vào ra";
-            this.tabTraCuuRaVao.Visible = false;
             this.tabControlPanel36.ResumeLayout(false);
             ((System.ComponentModel.ISupportInitialize)(this.pictureBox8)).EndInit();
             this.groupPanel7.ResumeLayout(false);
@@ -6402,7 +6409,6 @@ namespace LorveLio
             this.TabTraCuuRaVaoVT.AttachedControl = this.tabControlPanel37;
             this.TabTraCuuRaVaoVT.Name = "TabTraCuuRaVaoVT";
             this.TabTraCuuRaVaoVT.Text = "Tra cứu vào ra vé tháng";
-            this.TabTraCuuRaVaoVT.Visible = false;
             this.tabControlPanel37.ResumeLayout(false);
             ((System.ComponentModel.ISupportInitialize)(this.pictureBox2)).EndInit();
             this.groupPanel14.ResumeLayout(false);
@@ -6899,7 +6905,6 @@ namespace LorveLio
             this.tabChangDigit.AttachedControl = this.tabControlPanel35;
             this.tabChangDigit.Name = "tabChangDigit";
             this.tabChangDigit.Text = "Chỉnh sửa thông tin ra vào";
-            this.tabChangDigit.Visible = false;
             this.tabControlPanel35.ResumeLayout(false);
             this.groupBox17.ResumeLayout(false);
             this.groupBox21.ResumeLayout(false);
@@ -7058,7 +7063,6 @@ namespace LorveLio
             this.gridViewQLTT.KeyDown += this.gridViewQLTT_KeyDown;
             this.gridViewQLTT.MouseClick += this.gridViewQLTT_MouseClick;
             this.gridViewQLTT.SelectionChanged += this.gridViewQLTT_SelectionChanged;
-            this.groupPanel2.Click += this.groupPanel2_Click;
             this.gvHeThong_XemThongTin.SelectionChanged += this.gvHeThong_XemThongTin_SelectionChanged;
             this.ntImportVt.Click += this.ntImportVt_Click;
             this.ptTVT_HinhAnh.MouseClick += this.ptTVT_HinhAnh_MouseClick;
