@@ -2772,6 +2772,8 @@ namespace LorveLio
             this.toolStripMenuItem2.Name = "toolStripMenuItem2";
             this.toolStripMenuItem2.Text = "Mở khóa thẻ";
             this.gridViewQLTTStrip.Items.AddRange(new System.Windows.Forms.ToolStripItem[] { this.toolStripMenuItem1, this.toolStripMenuItem2 });
+            // The pay entry has a handler but no field of its own.
+            this.gridViewQLTTStrip.Items.Add("Thanh toán", null, this.thanhToanToolStripMenuItem_Click);
             this.pictureBox5 = new System.Windows.Forms.PictureBox();
             this.pictureBox5.Name = "pictureBox5";
             this.pictureBox5.Dock = System.Windows.Forms.DockStyle.Bottom;
@@ -6982,6 +6984,7 @@ namespace LorveLio
             this.btGiaHanDonThang.Click += this.btGiaHanDonThang_Click;
             this.btGiaHanTNgay.Click += this.btGiaHanTheoNgay;
             this.btImportDSXe.KeyDown += this.btImportDSXe_KeyDown;
+            this.btImportDSXe.SelectionChanged += this.gridViewTheChipTim_SelectionChanged;
             this.btKH.Click += this.btKH_Click;
             this.btKichHoat.Click += this.btKichHoat_Click;
             this.btLuu.Click += this.btLuu_Click;
@@ -7089,6 +7092,7 @@ namespace LorveLio
             this.tabNhatKyVeThang.Click += this.tabNhatKyVeThang_Click;
             this.tabPhanQuyenTruyCap.Click += this.tabPhanQuyenTruyCap_Click;
             this.tabTaoThe.Click += this.tabTaoThe_Click;
+            this.tabTaoThe.Click += this.tabTaoThe_Click_1;
             this.tabTaoVeThang.Click += this.tabTaoVeThang_Click;
             this.tabThietLapRaVao.Click += this.tabThietLapRaVao_Click;
             this.tabTraCuuRaVao.Click += this.tabTraCuuRaVao_Click;
@@ -7105,6 +7109,7 @@ namespace LorveLio
             this.tbTVT_STT.TextChanged += this.tbTVT_STT_TextChanged;
             this.tbXuatExcelKH.Click += this.tbXuatExcelKH_Click;
             this.tb_timKiemTheChip.TextChanged += this.tb_timKiemTheChip_TextChanged;
+            this.textBoxTimVT.TextChanged += this.textBox1_TextChanged;
             this.thCapNhat.Click += this.thCapNhat_Click;
             this.thcomLoaiXe.SelectedValueChanged += this.thcomLoaiXe_SelectedValueChanged;
             this.timer1.Tick += this.timer1_Tick;

@@ -1,6 +1,5 @@
 extern alias lorvelio;
 using System;
-using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using System.Reflection;
@@ -23,25 +22,6 @@ namespace LorveLio.Tests
             return (T)typeof(MainForm1).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
         }
 
-        // Runs the action and closes each message box it shows; returns their texts in order.
-        static List<string> Answering(Action action)
-        {
-            var messages = new List<string>();
-            var answer = new Timer { Interval = 100 };
-            answer.Tick += (s, e) =>
-            {
-                Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "MessageBoxForm");
-                if (box == null) return;
-                FieldInfo text = box.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic);
-                messages.Add(text == null ? box.Text : (string)text.GetValue(box));
-                box.Close();
-            };
-            answer.Start();
-            try { action(); }
-            finally { answer.Stop(); answer.Dispose(); }
-            return messages;
-        }
-
         static void Open(UserCar user, Action<MainForm1> check)
         {
             ServerConfigObj saved = MyServerConfig.serverConfigObj;
@@ -58,7 +38,8 @@ namespace LorveLio.Tests
             }
             finally
             {
-                if (form != null) { Answering(form.Close); form.Dispose(); }
+                // Disposed without Close: closing asks whether to stay (MainForm1_FormClosing).
+                if (form != null) form.Dispose();
                 MyServerConfig.serverConfigObj = saved;
                 PorttableConfig.PorttableObj = savedPorts;
             }
@@ -92,33 +73,15 @@ namespace LorveLio.Tests
             return RibbonTabs.Where(name => Field<ToolStripItem>(form, name).Available).ToArray();
         }
 
-        [Fact]
-        public void OpenedForARole_ShowsOnlyTheRibbonTabsAndSubTabsItsCodesAllow()
+        // A role with the given permission codes and one user in it, both deleted afterwards with
+        // the sign-in and sign-out rows MainForm1 logs for that user.
+        static void AsUserWithCodes(string codes, Action<UserCar> act)
         {
             string key = Guid.NewGuid().ToString("N").Substring(0, 6).ToUpperInvariant();
             string role = "T18" + key, user = "mf1" + key.ToLowerInvariant();
-            // Monthly tickets (;4) with their log (41) and renewal (43) only.
-            Query("insert into Functional (ID, Name, Sec) values (@p0, @p1, ';4;41;43')", role, "Vai trò " + key);
+            Query("insert into Functional (ID, Name, Sec) values (@p0, @p1, @p2)", role, "Vai trò " + key, codes);
             Query("insert into UserCar (ID, Account, Pass, NameUser, Sex, Working, IDFunct) values (@p0, @p1, 'mk', @p2, 1, 1, @p3)", user, "Nhân viên " + key, user, role);
-            try
-            {
-                Open(new UserCarProcess(user, "mk").UserCar, form =>
-                {
-                    Shot(form, "role");
-                    Assert.Equal(new[] { "riQuanLyVeThang" }, ShownRibbonTabs(form));
-                    Assert.True(Field<Panel>(form, "ribbonPanel4").Visible);
-                    Assert.False(Field<Panel>(form, "ribbonPanel1").Visible);
-                    Assert.True(Field<TabItem>(form, "tabNhatKyVeThang").Visible);
-                    Assert.True(Field<TabItem>(form, "tabTraCuuVeThang").Visible);
-                    Assert.False(Field<TabItem>(form, "tabtaoVT").Visible);
-                    Assert.False(Field<TabItem>(form, "tabMatTheThang").Visible);
-                });
-                Open(new UserCarProcess("admin", "admin").UserCar, form =>
-                {
-                    Assert.Equal(RibbonTabs, ShownRibbonTabs(form));
-                    Assert.True(Field<TabItem>(form, "tabtaoVT").Visible);
-                });
-            }
+            try { act(new UserCarProcess(user, "mk").UserCar); }
             finally
             {
                 Query("delete from UserCar where ID = @p0", user);
@@ -127,18 +90,43 @@ namespace LorveLio.Tests
             }
         }
 
+        const string AllCodes = ";1;11;12;2;21;22;3;31;32;4;41;42;43;44;45;5;51;52;53;54;6;61;62;63";
+
+        [Fact]
+        public void OpenedForARole_ShowsOnlyTheRibbonTabsAndSubTabsItsCodesAllow()
+        {
+            // Monthly tickets (;4) with their log (41) and renewal (43) only.
+            AsUserWithCodes(";4;41;43", user => Open(user, form =>
+            {
+                Shot(form, "role");
+                Assert.Equal(new[] { "riQuanLyVeThang" }, ShownRibbonTabs(form));
+                Assert.True(Field<Panel>(form, "ribbonPanel4").Visible);
+                Assert.False(Field<Panel>(form, "ribbonPanel1").Visible);
+                Assert.True(Field<TabItem>(form, "tabNhatKyVeThang").Visible);
+                Assert.True(Field<TabItem>(form, "tabTraCuuVeThang").Visible);
+                Assert.False(Field<TabItem>(form, "tabtaoVT").Visible);
+                Assert.False(Field<TabItem>(form, "tabMatTheThang").Visible);
+            }));
+            AsUserWithCodes(AllCodes, user => Open(user, form =>
+            {
+                Assert.Equal(RibbonTabs, ShownRibbonTabs(form));
+                Assert.True(Field<TabItem>(form, "tabtaoVT").Visible);
+            }));
+        }
+
         [Fact]
         public void MonthlyTicketTab_ReloadListsTheTicketsFromTheDatabase()
         {
             string card = "MF1" + Guid.NewGuid().ToString("N").Substring(0, 7).ToUpperInvariant();
-            int rowId = Convert.ToInt32(Query("select isnull(max(RowID), 0) + 1 from TicketMonth").Rows[0][0]);
+            int rowId = 800000000 + Math.Abs(Guid.NewGuid().GetHashCode()) % 100000000;
+            // A ticket not yet paid (status 0) that ran out long ago: it is listed, and counts nowhere else.
             Query(@"insert into TicketMonth (RowID, STT, ID, ProcessDate, Digit, TenKH, CMND, Company, EMail, Address, CarKind, IDPart,
                     DateStart, DateEnd, Note, Amount, ChargesAmount, Status, Account, Images, DayUnLimit)
-                    values (@p0, 1, @p1, getdate(), '51A99999', N'Khách MainForm1', '', '', '', '', '', 1, getdate(), getdate() + 30, '', '0', '0', 1, 'admin', '', getdate())",
+                    values (@p0, 1, @p1, '2020-01-01', '51A99999', N'Khách MainForm1', '', '', '', '', '', 1, '2020-01-01', '2020-01-31', '', '0', '0', 0, 'mf1', '', '2020-01-01')",
                 rowId, card);
             try
             {
-                Open(new UserCarProcess("admin", "admin").UserCar, form =>
+                AsUserWithCodes(AllCodes, user => Open(user, form =>
                 {
                     Field<ToolStripItem>(form, "riQuanLyVeThang").PerformClick();
                     Field<TabControl>(form, "tabControlVT").SelectedTab = Field<TabItem>(form, "tabtaoVT");
@@ -147,7 +135,7 @@ namespace LorveLio.Tests
                     DataGridView grid = Field<DataGridView>(form, "gridViewQLTT");
                     DataGridViewRow row = grid.Rows.Cast<DataGridViewRow>().Single(r => Convert.ToString(r.Cells["ID"].Value) == card);
                     Assert.Equal("Khách MainForm1", row.Cells["tenkh"].Value);
-                });
+                }));
             }
             finally
             {
