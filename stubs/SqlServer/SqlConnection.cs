@@ -75,7 +75,14 @@ namespace System.Data.SqlClient
 
         public SqlTransaction BeginTransaction(IsolationLevel isolationLevel)
         {
-            return new SqlTransaction(this, Inner.BeginTransaction(isolationLevel));
+            if (isolationLevel != IsolationLevel.Serializable)
+                return new SqlTransaction(this, Inner.BeginTransaction(isolationLevel), isolationLevel);
+            // SQL Server's serializable transactions wait for each other's range locks, where PostgreSQL's
+            // would fail with a serialization error: here they wait for each other behind one advisory lock.
+            var transaction = new SqlTransaction(this, Inner.BeginTransaction(IsolationLevel.ReadCommitted), isolationLevel);
+            using (var command = new NpgsqlCommand("select pg_advisory_xact_lock(1433)", Inner, transaction.Inner))
+                SqlCommand.Run(() => command.ExecuteNonQuery());
+            return transaction;
         }
 
         /// <summary>

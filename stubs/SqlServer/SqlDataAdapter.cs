@@ -29,6 +29,14 @@ namespace System.Data.SqlClient
 
         public int Fill(DataTable dataTable)
         {
+            if (SelectCommand.Procedural)
+            {
+                DataSet results = SqlBatch.Run(SelectCommand).Results;
+                if (results.Tables.Count == 0)
+                    return 0;
+                dataTable.Merge(results.Tables[0]);
+                return results.Tables[0].Rows.Count;
+            }
             using (NpgsqlCommand command = SelectCommand.ToNpgsql())
             using (var adapter = new NpgsqlDataAdapter(command))
                 return SqlCommand.Run(() => adapter.Fill(dataTable));
@@ -41,6 +49,18 @@ namespace System.Data.SqlClient
 
         public int Fill(DataSet dataSet, string srcTable)
         {
+            if (SelectCommand.Procedural)
+            {
+                int rows = 0;
+                foreach (DataTable table in SqlBatch.Run(SelectCommand).Results.Tables)
+                {
+                    DataTable copy = table.Copy();
+                    copy.TableName = (srcTable ?? "Table") + (dataSet.Tables.Count == 0 ? "" : dataSet.Tables.Count.ToString());
+                    dataSet.Tables.Add(copy);
+                    rows += copy.Rows.Count;
+                }
+                return rows;
+            }
             using (NpgsqlCommand command = SelectCommand.ToNpgsql())
             using (var adapter = new NpgsqlDataAdapter(command))
                 return SqlCommand.Run(() => adapter.Fill(dataSet, srcTable ?? "Table"));

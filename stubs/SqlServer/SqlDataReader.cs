@@ -1,4 +1,5 @@
-// Stand-in for System.Data.SqlClient.SqlDataReader: reads the PostgreSQL result sets of a command.
+// Stand-in for System.Data.SqlClient.SqlDataReader: reads the PostgreSQL result sets of a command
+// (or those a procedural batch collected).
 using System.Collections;
 using System.Data.Common;
 using Npgsql;
@@ -7,10 +8,10 @@ namespace System.Data.SqlClient
 {
     public sealed class SqlDataReader : DbDataReader
     {
-        private readonly NpgsqlDataReader inner;
+        private readonly DbDataReader inner;
         private readonly NpgsqlCommand command;
 
-        internal SqlDataReader(NpgsqlDataReader inner, NpgsqlCommand command)
+        internal SqlDataReader(DbDataReader inner, NpgsqlCommand command)
         {
             this.inner = inner;
             this.command = command;
@@ -68,7 +69,8 @@ namespace System.Data.SqlClient
             if (disposing)
             {
                 inner.Dispose();
-                command.Dispose();
+                if (command != null)
+                    command.Dispose();
             }
             base.Dispose(disposing);
         }

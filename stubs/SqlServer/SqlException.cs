@@ -14,6 +14,12 @@ namespace System.Data.SqlClient
 
         public int Number { get; private set; }
 
+        /// <summary>An error the batch itself raises (RAISERROR is 50000).</summary>
+        internal static SqlException Raise(string message, int number)
+        {
+            return new SqlException(message, number, null);
+        }
+
         internal static SqlException From(NpgsqlException e)
         {
             var postgres = e as PostgresException;

@@ -1,4 +1,5 @@
-// Stand-in for System.Data.SqlClient.SqlTransaction: a PostgreSQL transaction at the requested isolation level.
+// Stand-in for System.Data.SqlClient.SqlTransaction: a PostgreSQL transaction at the requested isolation level
+// (a serializable one waits for the others, see SqlConnection.BeginTransaction).
 using Npgsql;
 
 namespace System.Data.SqlClient
@@ -7,18 +8,16 @@ namespace System.Data.SqlClient
     {
         internal NpgsqlTransaction Inner { get; private set; }
 
-        internal SqlTransaction(SqlConnection connection, NpgsqlTransaction inner)
+        internal SqlTransaction(SqlConnection connection, NpgsqlTransaction inner, IsolationLevel isolationLevel)
         {
             Connection = connection;
             Inner = inner;
+            IsolationLevel = isolationLevel;
         }
 
         public SqlConnection Connection { get; private set; }
 
-        public IsolationLevel IsolationLevel
-        {
-            get { return Inner.IsolationLevel; }
-        }
+        public IsolationLevel IsolationLevel { get; private set; }
 
         public void Commit()
         {

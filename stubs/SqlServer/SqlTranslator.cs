@@ -41,18 +41,41 @@ namespace System.Data.SqlClient
             { "float", "double precision" }, { "uniqueidentifier", "uuid" }, { "image", "bytea" }, { "varbinary", "bytea" }
         };
 
-        public static string Translate(string sql)
+        /// <summary>The PostgreSQL text of a T-SQL batch; names maps table variables and @@ROWCOUNT to what stands for them.</summary>
+        public static string Translate(string sql, IDictionary<string, string> names = null)
         {
             if (string.IsNullOrEmpty(sql))
                 return sql;
+            List<Token> lexed = Lex(sql);
+            string name;
+            foreach (Token token in lexed)
+                if (names != null && token.Kind == Kind.Word && names.TryGetValue(token.Text, out name))
+                    token.Text = name;
             var statements = new List<string>();
-            foreach (List<Token> statement in Split(Lex(sql)))
+            foreach (List<Token> statement in Split(lexed))
             {
                 List<Token> tokens = Statement(statement);
                 if (tokens.Count > 0)
                     statements.Add(Join(tokens).Trim());
             }
             return string.Join(";\n", statements);
+        }
+
+        /// <summary>Whether the batch needs SqlBatch: IF, DECLARE, RAISERROR, EXEC, @@ROWCOUNT or SELECT @v = ....</summary>
+        public static bool IsProcedural(string sql)
+        {
+            if (string.IsNullOrEmpty(sql))
+                return false;
+            List<Token> tokens = Lex(sql);
+            for (int i = 0; i < tokens.Count; i++)
+            {
+                Token token = tokens[i];
+                if (token.Is("if") || token.Is("declare") || token.Is("raiserror") || token.Is("exec") || token.Is("execute") || token.Is("@@rowcount"))
+                    return true;
+                if (token.Is("select") && i + 2 < tokens.Count && tokens[i + 1].Kind == Kind.Word && tokens[i + 1].Text.StartsWith("@") && tokens[i + 2].IsSymbol("="))
+                    return true;
+            }
+            return false;
         }
 
         private static List<Token> Lex(string sql)
@@ -115,7 +138,7 @@ namespace System.Data.SqlClient
                     while (i < sql.Length && (char.IsLetterOrDigit(sql[i]) || sql[i] == '_' || sql[i] == '@' || sql[i] == '#' || sql[i] == '$')) i++;
                     token = new Token { Kind = Kind.Word, Text = sql.Substring(start, i - start) };
                     // names T-SQL leaves bare that PostgreSQL reserves
-                    if (token.Is("using") || token.Is("limit") || token.Is("offset"))
+                    if (token.Is("using") || token.Is("limit") || token.Is("offset") || c == '#')
                         token = Quote(token.Text);
                 }
                 else if (char.IsDigit(c) || (c == '.' && i + 1 < sql.Length && char.IsDigit(sql[i + 1])))
@@ -166,18 +189,20 @@ namespace System.Data.SqlClient
             var current = new List<Token>();
             int depth = 0;
             bool sourceSeen = false;
+            string head = null;
             foreach (Token token in tokens)
             {
                 if (depth == 0 && current.Count > 0)
                 {
-                    string first = current[0].Lower;
                     Token previous = current[current.Count - 1];
-                    bool starts =
-                        (token.Kind == Kind.Word && StatementStarts.Contains(token.Lower))
+                    // WITH cte AS (...) goes on into the statement that uses it
+                    if (head == "with" && previous.IsSymbol(")") && (StatementStarts.Contains(token.Lower ?? "") || token.Is("select")))
+                        head = token.Lower;
+                    else if (token.IsSymbol(";")
+                        || (token.Kind == Kind.Word && StatementStarts.Contains(token.Lower))
                         || (token.Is("select") && !SetOperators.Contains(previous.Lower ?? "") && !previous.Is("all")
-                            && !(first == "insert" && !sourceSeen))
-                        || (token.Is("set") && first != "update");
-                    if (token.IsSymbol(";") || starts)
+                            && !(head == "insert" && !sourceSeen))
+                        || (token.Is("set") && head != "update"))
                     {
                         statements.Add(current);
                         current = new List<Token>();
@@ -186,7 +211,9 @@ namespace System.Data.SqlClient
                 }
                 if (token.IsSymbol(";"))
                     continue;
-                if (depth == 0 && current.Count > 0 && current[0].Is("insert") && (token.Is("select") || token.Is("values")))
+                if (current.Count == 0)
+                    head = token.Lower;
+                else if (depth == 0 && head == "insert" && (token.Is("select") || token.Is("values")))
                     sourceSeen = true;
                 if (token.IsSymbol("(")) depth++;
                 if (token.IsSymbol(")")) depth--;
@@ -210,6 +237,10 @@ namespace System.Data.SqlClient
                 tokens.Insert(1, Word("from"));
             else if (first.Is("insert") && tokens.Count > 1 && !tokens[1].Is("into"))
                 tokens.Insert(1, Word("into"));
+            // SELECT ... INTO #t makes a temporary table
+            int into = tokens.FindIndex(t => t.Is("into"));
+            if (first.Is("select") && into > 0 && into + 1 < tokens.Count && tokens[into + 1].Text.StartsWith("\"#"))
+                tokens.Insert(into + 1, Word("temp"));
             tokens = Rewrite(tokens, first.Is("create") || first.Is("alter") || first.Is("declare"));
             Top(tokens);
             return tokens;
@@ -337,8 +368,10 @@ namespace System.Data.SqlClient
                 }
                 if (token.Is("like") && i + 1 < tokens.Count && tokens[i + 1].Kind == Kind.String)
                 {
-                    result.Add(token);
-                    result.Add(new Token { Kind = Kind.String, Text = LikePattern(tokens[i + 1].Text), Space = tokens[i + 1].Space });
+                    string pattern = LikePattern(tokens[i + 1].Text);
+                    bool classes = pattern.IndexOf('[') >= 0;
+                    result.Add(classes ? new Token { Kind = Kind.Word, Text = "similar to", Space = token.Space } : token);
+                    result.Add(new Token { Kind = Kind.String, Text = classes ? SimilarPattern(pattern) : pattern, Space = tokens[i + 1].Space });
                     i++;
                     continue;
                 }
@@ -374,6 +407,11 @@ namespace System.Data.SqlClient
                     }
                     if (token.Is("rowguidcol") || token.Is("clustered") || token.Is("nonclustered"))
                         continue;
+                    if (token.Is("with") && i + 1 < tokens.Count && tokens[i + 1].Is("values"))
+                    {
+                        i++;
+                        continue;
+                    }
                     if (token.Is("newsequentialid"))
                     {
                         result.Add(new Token { Kind = Kind.Word, Text = "newid", Space = token.Space });
@@ -414,6 +452,21 @@ namespace System.Data.SqlClient
                     pattern.Append(c == '\\' ? "\\\\" : c.ToString());
             }
             return pattern.ToString();
+        }
+
+        /// <summary>A LIKE pattern with character classes ([0-9], [^a-z]) as a SIMILAR TO pattern.</summary>
+        private static string SimilarPattern(string pattern)
+        {
+            var similar = new StringBuilder();
+            bool inClass = false;
+            foreach (char c in pattern)
+            {
+                if (!inClass && "|*+?{}()".IndexOf(c) >= 0)
+                    similar.Append('\\');
+                inClass = c == '[' || (inClass && c != ']');
+                similar.Append(c);
+            }
+            return similar.ToString();
         }
 
         private static bool IsHint(List<Token> tokens, int open)
