@@ -119,6 +119,37 @@ namespace LorveLio.Tests
         }
 
         [Fact]
+        public void MonthlyTicket_IsCreatedRenewedAndReadBack_WithItsLog()
+        {
+            string card = NewKey();
+            TicketMonthProcess created = new TicketMonthProcess(card, null);
+            Assert.False(created.ticketMonth.isTicketmoth);
+            created.ticketMonth.Stt = (1000 + Math.Abs(Guid.NewGuid().GetHashCode()) % 9000).ToString();
+            created.ticketMonth.Id = card;
+            created.ticketMonth.Digit = "30F" + NewKey(5);
+            created.ticketMonth.TenKH = "Khách " + NewKey(4);
+            created.ticketMonth.IdPart = NewPart("300000");
+            created.ticketMonth.DateStart = new DateTime(2030, 1, 1);
+            created.ticketMonth.DateEnd = new DateTime(2030, 1, 31);
+            created.ticketMonth.Account = "test";
+            DataRow row = created.insertVeThang();
+            Assert.NotNull(row);
+
+            System.Collections.Generic.List<string> renewed;
+            Assert.True(TicketMonthProcess.giahanVe(new System.Collections.Generic.List<string> { row["rowid"].ToString() }, "28", "test", out renewed));
+            TicketMonth current = new TicketMonthProcess(card, null).ticketMonth;
+            Assert.Equal(renewed[0], current.RowId);
+            Assert.Equal(new DateTime(2030, 2, 28, 23, 59, 59), current.DateEnd);
+            Assert.Equal(created.ticketMonth.Digit, current.Digit);
+
+            DataTable log = UsingSql.GetQuery("select processtype, datestart, dateend from ticketlog where id = '" + card + "' order by rowid");
+            Assert.Equal(new[] { "Thêm vé tháng", "Gia hạn vé tháng" }, new[] { log.Rows[0][0], log.Rows[1][0] });
+            Assert.Equal("01/02/30", log.Rows[1]["datestart"]);
+            UsingSql.Proccess("delete from ticketlog where id = '" + card + "'");
+            UsingSql.Proccess("delete from ticketmonth where id = '" + card + "'");
+        }
+
+        [Fact]
         public void VehicleType_IsAddedUpdatedAndDeleted_AndClashesAreNamed()
         {
             string id = NewPart();
