@@ -241,9 +241,50 @@ namespace System.Data.SqlClient
             int into = tokens.FindIndex(t => t.Is("into"));
             if (first.Is("select") && into > 0 && into + 1 < tokens.Count && tokens[into + 1].Text.StartsWith("\"#"))
                 tokens.Insert(into + 1, Word("temp"));
+            if (first.Is("insert"))
+                BlankValues(tokens);
+            if (tokens.Any(t => t.Is("union")))
+                UnionBits(tokens);
             tokens = Rewrite(tokens, first.Is("create") || first.Is("alter") || first.Is("declare"));
             Top(tokens);
             return tokens;
+        }
+
+        /// <summary>A bare '' in a VALUES list goes as tsql_blank (compat.sql): 0 in a number column, '' in a text one.</summary>
+        private static void BlankValues(List<Token> tokens)
+        {
+            int values = tokens.FindIndex(t => t.Is("values")), depth = 0;
+            for (int i = values + 1; values > 0 && i + 1 < tokens.Count; i++)
+            {
+                if (tokens[i].IsSymbol("(")) depth++;
+                if (tokens[i].IsSymbol(")")) depth--;
+                if (depth == 1 && tokens[i].Kind == Kind.String && tokens[i].Text == "''" && (tokens[i - 1].IsSymbol("(") || tokens[i - 1].IsSymbol(","))
+                    && (tokens[i + 1].IsSymbol(",") || tokens[i + 1].IsSymbol(")")))
+                    tokens[i].Text = "''::tsql_blank";
+            }
+        }
+
+        /// <summary>
+        /// In a UNION where one branch gives "0 AS x" or "1 AS x", a bare column x in the select list of
+        /// another branch goes through tsql_bit_int (compat.sql), so that a bit column comes back as int.
+        /// </summary>
+        private static void UnionBits(List<Token> tokens)
+        {
+            var names = new HashSet<string>();
+            for (int i = 0; i + 2 < tokens.Count; i++)
+                if (tokens[i].Kind == Kind.Number && (tokens[i].Text == "0" || tokens[i].Text == "1") && tokens[i + 1].Is("as"))
+                    names.Add(tokens[i + 2].Text.Trim('"').ToLowerInvariant());
+            for (int i = tokens.Count - 2; i > 0; i--)
+            {
+                Token token = tokens[i];
+                if ((token.Kind == Kind.Word || token.Kind == Kind.Quoted) && names.Contains(token.Text.Trim('"').ToLowerInvariant())
+                    && (tokens[i - 1].IsSymbol(",") || tokens[i - 1].Is("select")) && (tokens[i + 1].IsSymbol(",") || tokens[i + 1].Is("from")))
+                {
+                    tokens.InsertRange(i + 1, new[] { Symbol(")", ""), Word("as"), new Token { Kind = token.Kind, Text = token.Text } });
+                    tokens.InsertRange(i, new[] { new Token { Kind = Kind.Word, Text = "tsql_bit_int", Space = token.Space }, Symbol("(", "") });
+                    token.Space = "";
+                }
+            }
         }
 
         /// <summary>DELETE TOP (n) FROM t WHERE c  becomes  DELETE FROM t WHERE ctid IN (SELECT ctid FROM t WHERE c LIMIT n).</summary>

@@ -152,3 +152,21 @@ create view sys.columns as
     not a.attnotnull as is_nullable, null::citext as collation_name, false as is_computed, false as is_identity
   from pg_attribute a join pg_class c on c.oid = a.attrelid
   where a.attnum > 0 and not a.attisdropped and c.relkind in ('r', 'v');
+
+-- '' given to a number column in INSERT ... VALUES: SQL Server reads it as 0. The translator types a bare ''
+-- in a VALUES list as tsql_blank, which becomes 0 in a number column and '' in a text one.
+create type public.tsql_blank as enum ('');
+do $$
+declare t text;
+begin
+  foreach t in array array['smallint', 'integer', 'bigint', 'numeric', 'real', 'double precision'] loop
+    execute format('create function public.%s(public.tsql_blank) returns %s immutable language sql as %L',
+                   'tsql_blank_' || replace(t, ' ', '_'), t, 'select 0');
+    execute format('create cast (public.tsql_blank as %s) with function public.%s(public.tsql_blank) as assignment',
+                   t, 'tsql_blank_' || replace(t, ' ', '_'));
+  end loop;
+end $$;
+
+-- a bit column in a UNION with the number 0 or 1 comes back as int, as SQL Server's type precedence gives
+create function public.tsql_bit_int(boolean) returns integer immutable language sql as 'select $1::integer';
+create function public.tsql_bit_int(anyelement) returns anyelement immutable language sql as 'select $1';

@@ -59,12 +59,15 @@ namespace LorveLio.Tests
                     + "            '0','Xe máy','','','1',\r\n            '', '','','','0','PC1',NULL,NULL,0,NULL,newid())"));
                 Assert.Equal(1, Proccess("update car set computer = N'PC1', timeend = '2024-03-05 09:30:00',idout ='nv1', cost ='5000',images3='',images4='' where id ='" + id + "' and timeend is null"));
             }
+            // CarProcess.Insert with Cost and MatThe left empty: SQL Server stores 0
             Proccess("insert into car values('C1','2024-03-05 10:00:00',\r\n            NULL,'59A1','nv1','',\r\n"
-                + "            '0','Xe máy','','','1',\r\n            '', '','','','0','PC1',NULL,NULL,0,NULL,newid())");
+                + "            '','Xe máy','','','1',\r\n            '', '','','','','PC1',NULL,NULL,0,NULL,newid())");
 
             DataTable latest = GetQuery("select top 1 * from car where id = 'C1' order by timestart desc");
             Assert.Equal(new DateTime(2024, 3, 5, 10, 0, 0), (DateTime)latest.Rows[0]["TimeStart"]);
             Assert.Equal(1, latest.Rows.Count);
+            Assert.Equal(0, latest.Rows[0]["Cost"]);
+            Assert.Equal(0, latest.Rows[0]["MatThe"]);
 
             string sql = GivenSql("CarProcess.cs", "getReportTotal").Replace("2013-11-11 00:00:00", "2024-03-05 00:00:00")
                 .Replace("2013-11-12 00:00:00", "2024-03-06 00:00:00").Replace("and idin ='1'", "").Replace("and idout ='1'", "");
@@ -111,6 +114,18 @@ namespace LorveLio.Tests
             Assert.Equal(1, Proccess("update SmartCard set using  = 0 where id = 'AB12CD34' and using <> 0"));
             Assert.Equal(0, Proccess("update SmartCard set using  = 0 where id = 'AB12CD34' and using <> 0"));
             Assert.Equal("Không dùng", GetQuery(list).Rows[0]["isUsing"]);
+        }
+
+        [Fact]
+        public void SmartCardProcess_TotalsUnionABitColumnWithNumbers()
+        {
+            Proccess("insert into SmartCard values(1,'TT01','True',77,getdate(),newid())");
+            Proccess("insert into SmartCard values(2,'TT02','False',77,getdate(),newid())");
+            DataTable totals = GetQuery(GivenSql("SmartCardProcess.cs", "getTotalSmartCard"));
+            Assert.Equal(1, totals.Select("type = 77 and using = 1 and isusing = 'Dùng'")[0]["using"]);
+            Assert.Single(totals.Select("type = 77 and using = 0 and isusing = 'Không dùng'"));
+            long all = Convert.ToInt64(totals.Select("type = -3")[0]["total"]);
+            Assert.Equal(all, Convert.ToInt64(totals.Select("type = -1")[0]["total"]) + Convert.ToInt64(totals.Select("type = -2")[0]["total"]));
         }
 
         [Fact]

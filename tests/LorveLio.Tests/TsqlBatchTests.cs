@@ -58,7 +58,8 @@ namespace LorveLio.Tests
         public void Companies_AreImportedAddedAndADuplicateIsRaised()
         {
             string imported = "Công ty " + NewKey();
-            UsingSql.Proccess("insert into ticketmonth (rowid, id, company, status) values (-7, 'CD" + NewKey(4) + "', N'" + imported + "', 1)");
+            string card = "CD" + NewKey(6);
+            UsingSql.Proccess("insert into ticketmonth (rowid, id, company, status) values (" + (700000 + new Random().Next(99999)) + ", '" + card + "', N'" + imported + "', 1)");
             string name = "Công ty " + NewKey();
             Assert.True(CompanyDirectoryProcess.AddCompany(name, "Q1", "0301", "a@b.vn"), CompanyDirectoryProcess.LastError);
             Assert.False(CompanyDirectoryProcess.AddCompany(name.ToUpperInvariant(), "", "", ""));
@@ -67,7 +68,7 @@ namespace LorveLio.Tests
             DataTable companies = CompanyDirectoryProcess.GetCompanies();
             Assert.Single(companies.Select("company = '" + name + "' and taxcode = '0301'"));
             Assert.Single(companies.Select("company = '" + imported + "'"));
-            UsingSql.Proccess("delete from ticketmonth where rowid = -7");
+            UsingSql.Proccess("delete from ticketmonth where id = '" + card + "'");
         }
 
         // DECLARE @Now = getdate(); SELECT @Now = ...; SELECT @Now, and SELECT @WriteTime = ... into an output parameter
