@@ -13,7 +13,7 @@ namespace LorveLio.Tests
             return Guid.NewGuid().ToString("N").Substring(0, length).ToUpperInvariant();
         }
 
-        // DECLARE @T TABLE ... UPDATE ... OUTPUT inserted.* INTO @T ... SELECT * FROM @T
+        // DECLARE @T TABLE ... UPDATE ... OUTPUT inserted.* INTO @T ... SELECT * FROM @T (and CAST(INSERTED.Cost ...) INTO @p)
         [Fact]
         public void CarCostEdits_ComeBackThroughTheTableVariable()
         {
@@ -31,6 +31,15 @@ namespace LorveLio.Tests
             DataRow lost = CarProcess.updateCostLostCar(card, "51A1", "50000", start, "7000", "", "nv2");
             Assert.Equal("Cập nhật tiền thẻ mất", lost["note"]);
             Assert.Equal(50000, UsingSql.GetQuery("select matthe from car where id = '" + card + "'").Rows[0][0]);
+
+            CarProcess leaving = new CarProcess(card, null);
+            leaving.checkExist(false);
+            leaving.Car.IdOut = "nv3";
+            string cost = CarProcess.setLuuMatThe(leaving);
+            DataRow stored = UsingSql.GetQuery("select cost, timeend, idout from car where id = '" + card + "'").Rows[0];
+            Assert.Equal(stored["cost"].ToString(), cost);
+            Assert.NotEqual(DBNull.Value, stored["timeend"]);
+            Assert.Equal("nv3", stored["idout"]);
             UsingSql.Proccess("delete car where id = '" + card + "'");
         }
 
