@@ -6,6 +6,7 @@
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Text.RegularExpressions;
 using Microsoft.SqlServer.TransactSql.ScriptDom;
 using Npgsql;
 
@@ -191,9 +192,9 @@ namespace System.Data.SqlClient
             int start = output.StartOffset - statement.StartOffset;
             text = text.Substring(0, start) + text.Substring(start + output.FragmentLength);
             string columns = string.Join(", ", output.SelectColumns.Select(c => Text(c)));
-            columns = System.Text.RegularExpressions.Regex.Replace(columns, @"\b(inserted|deleted)\.", "", System.Text.RegularExpressions.RegexOptions.IgnoreCase);
-            string returning = SqlTranslator.Translate("select " + columns, names).Substring("select".Length);
-            Query("with output as (" + SqlTranslator.Translate(text, names) + " returning " + returning + ") insert into "
+            columns = Regex.Replace(columns, @"\b(inserted|deleted)\.", "", RegexOptions.IgnoreCase);
+            string returning = Translated("select " + columns).Substring("select".Length);
+            Query("with output as (" + Translated(text) + " returning " + returning + ") insert into "
                 + Translated(Text(output.IntoTable)) + " select * from output", true, translated: true);
         }
 
