@@ -69,6 +69,8 @@ namespace LorveLio.Tests
             string imported = "Công ty " + NewKey();
             string card = "CD" + NewKey(6);
             UsingSql.Proccess("insert into ticketmonth (rowid, id, company, status) values (" + (700000 + new Random().Next(99999)) + ", '" + card + "', N'" + imported + "', 1)");
+            // the guards and the import run the first time the program uses the directory in a process
+            typeof(CompanyDirectoryProcess).GetField("schemaReady", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).SetValue(null, 0);
             string name = "Công ty " + NewKey();
             Assert.True(CompanyDirectoryProcess.AddCompany(name, "Q1", "0301", "a@b.vn"), CompanyDirectoryProcess.LastError);
             Assert.False(CompanyDirectoryProcess.AddCompany(name.ToUpperInvariant(), "", "", ""));
