@@ -1,0 +1,149 @@
+using System;
+using System.Data;
+using System.Threading.Tasks;
+using System.Windows.Forms;
+using InvoiceApi;
+using LorveLio.C.Controller;
+using LorveLio.C.Other.Invoice;
+using Xunit;
+
+namespace LorveLio.Tests
+{
+    // Monthly-ticket e-invoices, published through the program's own code to the e-invoice stand-in
+    // (stubs/InvoiceApi) on this machine, and the buyer dialog's rules that its callers rely on.
+    public class MonthlyInvoiceTests : IDisposable
+    {
+        const string WaitsForIssue5 = "MonthlyTicketInvoiceProcess runs an IF COL_LENGTH … ALTER TABLE batch first, which the SQL Server stand-in takes with issue 5";
+
+        readonly InvoiceApiServer provider = new InvoiceApiServer(0);
+        readonly string tag = Guid.NewGuid().ToString("N").Substring(0, 8).ToUpperInvariant();
+
+        public void Dispose()
+        {
+            provider.Dispose();
+            UsingSql.Proccess("delete from dbo.ticketlog where ID like N'HD" + tag + "%'");
+            UsingSql.Proccess("delete from dbo.invoice where CCuser = N'hd" + tag + "'");
+        }
+
+        string RestUrl
+        {
+            get { return provider.BaseUrl + "api/publish/importInvoice"; }
+        }
+
+        static string InvoiceXml(string key, string buyer)
+        {
+            return "<Invoices><Inv><Invoice><Ikey>" + key + "</Ikey><Buyer><![CDATA[" + buyer + "]]></Buyer>" +
+                   "<CusName><![CDATA[]]></CusName><Amount>1200000</Amount></Invoice></Inv></Invoices>";
+        }
+
+        [Fact]
+        public async Task Publish_SendsTheInvoiceAndReadsItsNumberBack_ARefusedOneFails()
+        {
+            string key = "VT-MONTH-" + tag;
+            InvoiceApiResult result = await invoiceProcess.PublishAndVerifyAsync(
+                RestUrl, "vt", "mk", "0312345678", "C26TVT", InvoiceXml(key, "Nguyễn Văn An"), key);
+
+            Assert.True(result.Success, result.Message);
+            Assert.Equal("Nguyễn Văn An", provider.Find(key).Buyer);
+            Assert.Equal(provider.Find(key).InvoiceNo, result.InvoiceNumber);
+
+            // The provider refuses an invoice without a buyer, and the verify calls then find nothing.
+            string refusedKey = key + "-R";
+            result = await invoiceProcess.PublishAndVerifyAsync(
+                RestUrl, "vt", "mk", "0312345678", "C26TVT", InvoiceXml(refusedKey, ""), refusedKey);
+            Assert.False(result.Success);
+            Assert.Contains("HTTP 400", result.Message);
+            Assert.Null(provider.Find(refusedKey));
+        }
+
+        // One ticketlog row as TicketMonthProcess writes it for a new monthly ticket.
+        int NewTicketLog(string customer, string company, string taxCode)
+        {
+            int rowId = 800000000 + new Random().Next(100000000);
+            Assert.Equal(1, UsingSql.Proccess("insert into dbo.ticketlog (RowID, ProcessType, ID, DateProcess, Digit, TenKH, Company, CMND, DateStart, DateEnd, Amount) " +
+                "values (" + rowId + ", N'Thêm vé tháng', N'HD" + tag + rowId % 1000 + "', getdate(), N'51A-" + rowId % 100000 + "', N'" + customer +
+                "', N'" + company + "', N'" + taxCode + "', N'01/12/2026', N'31/12/2026', N'1200000')"));
+            return rowId;
+        }
+
+        void ConfigureProvider()
+        {
+            Assert.Equal(1, UsingSql.Proccess("insert into dbo.invoice (isIkey, [user], [password], CCuser, CCpassword, [url], urlDemo, location, Serial, Pattern, Thuesuat) " +
+                "values (1, N'vt', N'mk', N'hd" + tag + "', N'mk', N'" + RestUrl + "', N'0312345678', N'VT', N'C26TVT', N'1', 10)"));
+        }
+
+        static DataRow TicketLog(int rowId)
+        {
+            return UsingSql.GetQuery("select [status], Notax, ikey, errorlog from dbo.ticketlog where RowID = " + rowId).Rows[0];
+        }
+
+        [Fact(Skip = WaitsForIssue5)]
+        public async Task MonthlyTicket_Published_IsMarkedInTicketLog_ARefusedOneStaysPending()
+        {
+            ConfigureProvider();
+            int published = NewTicketLog("Nguyễn Văn An", "", "");
+            int refused = NewTicketLog("", "", "");
+            var candidates = MonthlyTicketInvoiceProcess.PrepareCandidates(new[] { published.ToString(), refused.ToString() }, "Thêm vé tháng");
+            Assert.Equal(2, candidates.Count);
+
+            var result = await MonthlyTicketInvoiceProcess.PublishAsync(candidates[0].InvoiceKey);
+            Assert.True(result.Success, result.Message);
+            Assert.Equal(1, Convert.ToInt32(TicketLog(published)["status"]));
+            Assert.Equal(provider.Find(candidates[0].InvoiceKey).InvoiceNo, TicketLog(published)["notax"]);
+
+            result = await MonthlyTicketInvoiceProcess.PublishAsync(candidates[1].InvoiceKey);
+            Assert.False(result.Success);
+            Assert.Equal(0, Convert.ToInt32(TicketLog(refused)["status"]));
+            Assert.Equal(DBNull.Value, TicketLog(refused)["notax"]);
+        }
+
+        [Fact(Skip = WaitsForIssue5)]
+        public async Task TwoTicketsOfOneCompany_GoOutAsOneInvoice()
+        {
+            ConfigureProvider();
+            int first = NewTicketLog("An", "Công ty Ánh Dương", "0312345678");
+            int second = NewTicketLog("Bình", "Công ty Ánh Dương", "0312345678");
+            var candidates = MonthlyTicketInvoiceProcess.PrepareCandidates(new[] { first.ToString(), second.ToString() }, "Thêm vé tháng");
+
+            var result = await MonthlyTicketInvoiceProcess.PublishCombinedAsync(
+                new[] { candidates[0].InvoiceKey, candidates[1].InvoiceKey },
+                new MonthlyInvoiceCustomerInfo { CompanyName = "Công ty Ánh Dương", TaxCode = "0312345678", IsCompanyInvoice = true });
+
+            Assert.True(result.Success, result.Message);
+            Assert.Equal(TicketLog(first)["ikey"], TicketLog(second)["ikey"]);
+            Assert.Equal(provider.Find((string)TicketLog(first)["ikey"]).InvoiceNo, TicketLog(second)["notax"]);
+            Assert.Equal("2400000", provider.Find((string)TicketLog(first)["ikey"]).Amount);
+        }
+
+        static T Find<T>(Form form, string name) where T : Control
+        {
+            return (T)form.Controls.Find(name, true)[0];
+        }
+
+        [Fact]
+        public void InformationDialog_ForACombinedInvoice_RefusesAnEmptyCompany_AndKeepsTheGroupTotal()
+        {
+            var record = new MonthlyTicketInvoiceRecord { CardNumber = "HD" + tag, CustomerName = "Nguyễn Văn An", Amount = 200000m };
+            using (var form = new MonthlyInvoiceInformationForm(record, 10))
+            {
+                form.RequireCompanyName = true;
+                form.ShowGroupedInvoiceTotal(600000m, 3);
+                form.Show();
+
+                Find<Button>(form, "btnOk").PerformClick();
+                Assert.Null(form.InvoiceInformation);
+                Assert.Equal("Hóa đơn công ty bắt buộc phải có tên đơn vị.", Find<Label>(form, "lblValidation").Text);
+
+                Find<TextBox>(form, "txtCompanyName").Text = " Công ty Ánh Dương ";
+                Find<TextBox>(form, "txtTaxCode").Text = "0312.345.678";
+                Find<Button>(form, "btnOk").PerformClick();
+                Assert.Equal(DialogResult.OK, form.DialogResult);
+                Assert.True(form.InvoiceInformation.IsCompanyInvoice);
+                Assert.Equal("Công ty Ánh Dương", form.InvoiceInformation.CompanyName);
+                Assert.Equal("0312345678", form.InvoiceInformation.TaxCode);
+                Assert.Equal(600000m, form.InvoiceAmount);
+                Assert.False(Find<NumericUpDown>(form, "nudAmount").Enabled);
+            }
+        }
+    }
+}
