@@ -173,6 +173,8 @@ namespace LorveLio
                 MultiSelect = false, ReadOnly = true, RowHeadersVisible = false, SelectionMode = DataGridViewSelectionMode.FullRowSelect
             };
             gridCandidates.Columns.AddRange(colCard, colPlate, colBuyer, colAmount, colStatus);
+            // Rows stay in the order of the candidates they show.
+            foreach (DataGridViewColumn column in gridCandidates.Columns) column.SortMode = DataGridViewColumnSortMode.NotSortable;
             gridCandidates.CellDoubleClick += (sender, e) => { if (e.RowIndex >= 0) btnEdit_Click(sender, e); };
             lblHint = new Label { Name = "lblHint", Dock = DockStyle.Bottom, Height = 44, ForeColor = Color.FromArgb(91, 105, 123), Padding = new Padding(14, 6, 14, 0), Text = "Kiểm tra thông tin người mua rồi phát hành; chọn Để sau để đẩy hóa đơn sau ở màn hình Thống kê hóa đơn điện tử." };
             btnLater = new Button { Name = "btnLater", Text = "ĐỂ SAU", Size = new Size(110, 36), BackColor = Color.FromArgb(19, 55, 91), ForeColor = Color.White, FlatStyle = FlatStyle.Flat, DialogResult = DialogResult.Cancel, Margin = new Padding(8, 0, 0, 0) };

@@ -115,6 +115,29 @@ namespace LorveLio.Tests
             Assert.Equal("2400000", provider.Find((string)TicketLog(first)["ikey"]).Amount);
         }
 
+        [Fact]
+        public void MonthlyTicketScreen_AsTheMainWindowOpensIt_ListsTheTickets()
+        {
+            int rowId = 800000000 + new Random().Next(100000000);
+            Assert.Equal(1, UsingSql.Proccess("insert into dbo.TicketMonth (RowID, STT, ID, ProcessDate, Digit, TenKH, Company, Amount, [Status]) " +
+                "values (" + rowId + ", 1, N'HD" + tag + "', getdate(), N'51A-99999', N'Nguyễn Văn An', N'Công ty Ánh Dương', N'1200000', 0)"));
+            try
+            {
+                using (var form = new MonthlyTicketManagementForm(new UserCar { NameUser = "admin" }))
+                {
+                    form.Show();
+                    Find<TextBox>(form, "txtSearch").Text = "HD" + tag;
+                    var grid = Find<DataGridView>(form, "gridTickets");
+                    Assert.Equal(1, grid.Rows.Count);
+                    Assert.Equal("Công ty Ánh Dương", ((DataRowView)grid.Rows[0].DataBoundItem)["company"]);
+                }
+            }
+            finally
+            {
+                UsingSql.Proccess("delete from dbo.TicketMonth where RowID = " + rowId);
+            }
+        }
+
         static T Find<T>(Form form, string name) where T : Control
         {
             return (T)form.Controls.Find(name, true)[0];
