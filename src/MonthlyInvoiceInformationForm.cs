@@ -156,7 +156,7 @@ namespace LorveLio
             return null;
         }
 
-        private Label lblTitle, lblTicket, lblKind, lblBuyerName, lblCompanyName, lblTaxCode, lblAddress, lblEmail, lblProductName, lblArisingDate, lblAmount, lblTax, lblValidation;
+        private Label lblTitle, lblTicket, lblTaxCode, lblTax, lblValidation;
         private RadioButton rdoPersonal, rdoCompany;
         private TextBox txtBuyerName, txtCompanyName, txtTaxCode, txtAddress, txtEmail, txtProductName;
         private DateTimePicker dtpArisingDate;
@@ -194,15 +194,15 @@ namespace LorveLio
             fieldLayout = new TableLayoutPanel { Name = "fieldLayout", Dock = DockStyle.Fill, ColumnCount = 2, Padding = new Padding(12, 6, 14, 0) };
             fieldLayout.ColumnStyles.Add(new ColumnStyle(SizeType.Absolute, 165F));
             fieldLayout.ColumnStyles.Add(new ColumnStyle(SizeType.Percent, 100F));
-            lblKind = AddField("Loại hóa đơn", kindLayout);
-            lblBuyerName = AddField("Người mua hàng", txtBuyerName);
-            lblCompanyName = AddField("Tên đơn vị", txtCompanyName);
+            AddField("Loại hóa đơn", kindLayout);
+            AddField("Người mua hàng", txtBuyerName);
+            AddField("Tên đơn vị", txtCompanyName);
             lblTaxCode = AddField("Mã số thuế", txtTaxCode);
-            lblAddress = AddField("Địa chỉ", txtAddress);
-            lblEmail = AddField("Email nhận hóa đơn", txtEmail);
-            lblProductName = AddField("Tên hàng hóa", txtProductName);
-            lblArisingDate = AddField("Ngày hóa đơn", dtpArisingDate);
-            lblAmount = AddField("Số tiền (gồm VAT)", nudAmount);
+            AddField("Địa chỉ", txtAddress);
+            AddField("Email nhận hóa đơn", txtEmail);
+            AddField("Tên hàng hóa", txtProductName);
+            AddField("Ngày hóa đơn", dtpArisingDate);
+            AddField("Số tiền (gồm VAT)", nudAmount);
             AddField(string.Empty, lblTax);
 
             lblValidation = new Label { Name = "lblValidation", Dock = DockStyle.Bottom, Height = 34, ForeColor = Color.FromArgb(205, 51, 67), Padding = new Padding(16, 4, 14, 0) };
