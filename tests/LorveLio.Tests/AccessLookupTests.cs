@@ -144,9 +144,7 @@ namespace LorveLio.Tests
             }
         }
 
-        // Waits for issue 5: setLuuMatThe's "declare @p table …; update … OUTPUT … INTO @p" batch is
-        // refused by the stand-in ("syntax error at or near @"), so no fee is stored yet.
-        [Fact(Skip = "waits for issue 5: the stand-in does not run setLuuMatThe's DECLARE/OUTPUT INTO @p batch")]
+        [Fact]
         public void SavingALostCard_StoresTheFeeOnTheCar()
         {
             DateTime day = DateTime.Today;

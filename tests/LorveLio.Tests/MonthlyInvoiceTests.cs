@@ -13,8 +13,6 @@ namespace LorveLio.Tests
     // (stubs/InvoiceApi) on this machine, and the buyer dialog's rules that its callers rely on.
     public class MonthlyInvoiceTests : IDisposable
     {
-        const string WaitsForIssue5 = "MonthlyTicketInvoiceProcess runs an IF COL_LENGTH … ALTER TABLE batch first, which the SQL Server stand-in takes with issue 5";
-
         readonly InvoiceApiServer provider = new InvoiceApiServer(0);
         readonly string tag = Guid.NewGuid().ToString("N").Substring(0, 8).ToUpperInvariant();
 
@@ -77,7 +75,7 @@ namespace LorveLio.Tests
             return UsingSql.GetQuery("select [status], Notax, ikey, errorlog from dbo.ticketlog where RowID = " + rowId).Rows[0];
         }
 
-        [Fact(Skip = WaitsForIssue5)]
+        [Fact]
         public async Task MonthlyTicket_Published_IsMarkedInTicketLog_ARefusedOneStaysPending()
         {
             ConfigureProvider();
@@ -97,7 +95,7 @@ namespace LorveLio.Tests
             Assert.Equal(DBNull.Value, TicketLog(refused)["notax"]);
         }
 
-        [Fact(Skip = WaitsForIssue5)]
+        [Fact]
         public async Task TwoTicketsOfOneCompany_GoOutAsOneInvoice()
         {
             ConfigureProvider();

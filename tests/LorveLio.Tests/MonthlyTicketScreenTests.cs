@@ -98,7 +98,7 @@ namespace LorveLio.Tests
 
         DataRow Latest(string card) => Query("select top 1 * from TicketMonth where ID = @p0 order by RowID desc", card).Rows[0];
 
-        [Fact(Skip = "giahanVe sends DECLARE @p TABLE / OUTPUT INTO batches, which the stand-in runs once issue 5 is in")]
+        [Fact]
         public void Renewal_ByDaysThenUpToADate_AddsTicketRowsAndLogRows()
         {
             string card = Card("GH");
