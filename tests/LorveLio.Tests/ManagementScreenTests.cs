@@ -1,0 +1,74 @@
+using System.Collections.Generic;
+using System.Data;
+using System.Linq;
+using System.Windows.Forms;
+using LorveLio.C.Controller;
+using Xunit;
+
+namespace LorveLio.Tests
+{
+    /// <summary>
+    /// The directory screens ModernMainForm opens (vehicle types, invoice settings), driven through
+    /// their own controls on the stand-in database.
+    /// </summary>
+    [Collection("Screens")]
+    public class ManagementScreenTests
+    {
+        [Fact]
+        public void VehicleType_IsAddedAndASecondOfTheSameNameRefused()
+        {
+            string name = "Loại " + Screens.Key();
+            VehicleTypeManagementForm form = Screens.Open(new VehicleTypeManagementForm());
+            string id = null;
+            try
+            {
+                Screens.Find<Button>(form, "btnNew").PerformClick();
+                id = Screens.Find<TextBox>(form, "txtId").Text;
+                Screens.Find<TextBox>(form, "txtName").Text = name;
+                Screens.Find<TextBox>(form, "txtSign").Text = Screens.Key(4);
+                Screens.Find<TextBox>(form, "txtAmount").Text = "150000";
+                Screens.Find<TextBox>(form, "txtLimit").Text = "6000";
+                Button save = Screens.Find<Button>(form, "btnSave");
+                Assert.Equal(new[] { "Đã thêm loại xe." }, Screens.Answer(DialogResult.OK, save.PerformClick));
+                DataRow added = Screens.Rows(Screens.Find<DataGridView>(form, "gridVehicleTypes")).Single(r => r["name"].ToString() == name);
+                Assert.Equal(new[] { id, "150000", "6000" }, new[] { "id", "amount", "limit" }.Select(c => added[c].ToString()));
+
+                Screens.Find<Button>(form, "btnNew").PerformClick();
+                Screens.Find<TextBox>(form, "txtName").Text = name;
+                Screens.Find<TextBox>(form, "txtSign").Text = Screens.Key(4);
+                Assert.Equal(new[] { "Tên loại xe đã tồn tại." }, Screens.Answer(DialogResult.OK, save.PerformClick));
+                Assert.Single(PartProcess.getPart().Rows.Cast<DataRow>(), r => r["name"].ToString() == name);
+            }
+            finally
+            {
+                Screens.Close(form);
+                if (!string.IsNullOrEmpty(id)) Screens.DeletePart(id);
+            }
+        }
+
+        // Adding and updating a row go through "if exists … raiserror … else" batches, which the
+        // stand-in does not run yet; the list and the editor it fills do.
+        [Fact]
+        public void InvoiceConfiguration_ListsTheRowsAndFillsTheEditorFromOne()
+        {
+            string location = "L" + Screens.Key(7);
+            UsingSql.Proccess("insert into Invoice (isIkey, [user], [url], location, Serial, Pattern, Thuesuat) values (1, N'api" + location + "', N'http://127.0.0.1/" + location + "', N'" + location + "', N'C26TAA', N'1', 8)");
+            InvoiceConfigurationForm form = Screens.Open(new InvoiceConfigurationForm());
+            try
+            {
+                DataGridView grid = Screens.Find<DataGridView>(form, "gridConfigurations");
+                DataGridViewRow row = grid.Rows.Cast<DataGridViewRow>().Single(r => ((DataRowView)r.DataBoundItem)["location"].ToString() == location);
+                grid.CurrentCell = row.Cells.Cast<DataGridViewCell>().First(c => c.Visible);
+                Assert.Equal(new[] { location, "api" + location, "http://127.0.0.1/" + location, "C26TAA" },
+                    new[] { "txtLocation", "txtApiUser", "txtApiUrl", "txtSerial" }.Select(n => Screens.Find<TextBox>(form, n).Text));
+                Assert.True(Screens.Find<CheckBox>(form, "chkUseIKey").Checked);
+                Assert.True(Screens.Find<Button>(form, "btnUpdate").Enabled);
+            }
+            finally
+            {
+                Screens.Close(form);
+                UsingSql.Proccess("delete from Invoice where location = N'" + location + "'");
+            }
+        }
+    }
+}
