@@ -40,11 +40,34 @@ namespace LorveLio
             Text = title;
             featureTitle.Text = title;
             featureTitle.Font = ModernTheme.CreateUiFont(ModernTheme.BaseFontSize + 4, FontStyle.Bold);
+            // The designers' tab strips are owner-drawn (OwnerDrawFixed) and bring no drawing of
+            // their own, so the base draws their captions.
+            foreach (TabControl tabs in Descendants(this).OfType<TabControl>())
+                if (tabs.DrawMode == TabDrawMode.OwnerDrawFixed) tabs.DrawItem += DrawFeatureTab;
             featurePanel = FeatureControl<Control>(panelName);
             if (featurePanel == null) return;
             featurePanel.Dock = DockStyle.Fill;
             ResponsiveFeatureLayout.Apply(featurePanel);
             ActivateFeaturePanel();
+        }
+
+        private static System.Collections.Generic.IEnumerable<Control> Descendants(Control parent)
+        {
+            foreach (Control child in parent.Controls)
+            {
+                yield return child;
+                foreach (Control inner in Descendants(child)) yield return inner;
+            }
+        }
+
+        private static void DrawFeatureTab(object sender, DrawItemEventArgs e)
+        {
+            TabControl tabs = (TabControl)sender;
+            bool selected = e.Index == tabs.SelectedIndex;
+            using (Brush fill = new SolidBrush(selected ? ModernTheme.Primary : ModernTheme.PrimaryLight))
+                e.Graphics.FillRectangle(fill, e.Bounds);
+            TextRenderer.DrawText(e.Graphics, tabs.TabPages[e.Index].Text, tabs.Font, e.Bounds, selected ? Color.White : ModernTheme.PrimaryDark,
+                TextFormatFlags.HorizontalCenter | TextFormatFlags.VerticalCenter | TextFormatFlags.EndEllipsis);
         }
 
         protected void ConfigureCardReceiver(string controlName)
