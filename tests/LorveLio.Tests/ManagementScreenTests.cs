@@ -46,6 +46,36 @@ namespace LorveLio.Tests
             }
         }
 
+        // The rows stand where btn_open puts the sheet it reads (ReadXlsxFileCar): number, card code, kind.
+        [Fact]
+        public void ImportVehicleCards_StoresEachRowOfTheSheet()
+        {
+            string card = Screens.Key();
+            int number = 800000000 + System.Math.Abs(card.GetHashCode()) % 90000000;
+            LorveLio.V.FormImport form = Screens.Open(new LorveLio.V.FormImport(LorveLio.V.FormImport.ImportMode.VehicleCard));
+            try
+            {
+                DataTable sheet = new DataTable();
+                foreach (string column in new[] { "STT", "Mã thẻ", "Loại thẻ" }) sheet.Columns.Add(column);
+                sheet.Rows.Add(number.ToString(), card, "1");
+                GridViewPerformance.Bind(Screens.Find<DataGridView>(form, "GridImport"), sheet);
+                Button import = Screens.Find<Button>(form, "btn_Import");
+                List<string> shown = Screens.Answer(DialogResult.OK, () =>
+                {
+                    import.PerformClick();
+                    for (int i = 0; i < 1500 && !import.Enabled; i++) { Application.DoEvents(); System.Threading.Thread.Sleep(20); }
+                });
+                Assert.Equal(new[] { "Import Thành Công!" }, shown);
+                DataTable stored = UsingSql.GetQuery("select identify, [using] from smartcard where id = N'" + card + "'");
+                Assert.Equal(number.ToString(), stored.Rows.Cast<DataRow>().Single()["identify"].ToString());
+            }
+            finally
+            {
+                Screens.Close(form);
+                UsingSql.Proccess("delete from smartcard where id = N'" + card + "'");
+            }
+        }
+
         // Adding and updating a row go through "if exists … raiserror … else" batches, which the
         // stand-in does not run yet; the list and the editor it fills do.
         [Fact]
