@@ -1,6 +1,8 @@
 using System;
 using System.Drawing;
 using System.IO;
+using System.Linq;
+using System.Windows.Forms;
 using Xunit;
 
 namespace LorveLio.Tests
@@ -9,6 +11,7 @@ namespace LorveLio.Tests
     /// The theme files live under the application-data folder, which Mono takes from
     /// XDG_CONFIG_HOME at each call; the tests point it at a temporary folder.
     /// </summary>
+    [Collection("Screens")]
     public class ModernThemeTests : IDisposable
     {
         private readonly string folder = Path.Combine(Path.GetTempPath(), "lorvelio-theme-" + Guid.NewGuid().ToString("N"));
@@ -52,6 +55,29 @@ namespace LorveLio.Tests
             {
                 ModernTheme.ThemeChanged -= counter;
             }
+        }
+
+        [Fact]
+        public void ThemeScreen_SavesAPresetForTheSignedInAccount()
+        {
+            float defaultSize = ModernTheme.CreateDefaultSettings().BaseFontSize;
+            ThemeConfigurationForm form = Screens.Open(new ThemeConfigurationForm(new UserCar { Account = "ketoan", NameUser = "Kế toán" }));
+            try
+            {
+                Screens.Find<ComboBox>(form, "cboPreset").SelectedIndex = 4;
+                var shown = Screens.Answer(DialogResult.Yes, Screens.Find<Button>(form, "btnApply").PerformClick);
+                Assert.StartsWith("Đã lưu giao diện riêng cho tài khoản này.", shown.Last());
+            }
+            finally
+            {
+                Screens.Close(form);
+            }
+            float saved = ModernTheme.BaseFontSize;
+            Assert.True(saved > defaultSize);
+            ModernTheme.LoadForUser("baove");
+            Assert.Equal(defaultSize, ModernTheme.BaseFontSize);
+            ModernTheme.LoadForUser("ketoan");
+            Assert.Equal(saved, ModernTheme.BaseFontSize);
         }
 
         [Fact]
