@@ -53,6 +53,10 @@ namespace LorveLio.Tests
             string card = Screens.Key();
             int number = 800000000 + System.Math.Abs(card.GetHashCode()) % 90000000;
             LorveLio.V.FormImport form = Screens.Open(new LorveLio.V.FormImport(LorveLio.V.FormImport.ImportMode.VehicleCard));
+            // The worker reports back to the screen's thread, as on the program's UI thread (Mono's
+            // own context posts to the thread that first made one, here maybe another test's).
+            var context = System.Threading.SynchronizationContext.Current;
+            System.Threading.SynchronizationContext.SetSynchronizationContext(new ControlContext(form));
             try
             {
                 DataTable sheet = new DataTable();
@@ -72,8 +76,17 @@ namespace LorveLio.Tests
             finally
             {
                 Screens.Close(form);
+                System.Threading.SynchronizationContext.SetSynchronizationContext(context);
                 UsingSql.Proccess("delete from smartcard where id = N'" + card + "'");
             }
+        }
+
+        sealed class ControlContext : System.Threading.SynchronizationContext
+        {
+            readonly Control control;
+            public ControlContext(Control control) { this.control = control; }
+            public override void Post(System.Threading.SendOrPostCallback d, object state) { control.BeginInvoke(d, state); }
+            public override System.Threading.SynchronizationContext CreateCopy() { return this; }
         }
 
         // Adding and updating a row go through "if exists … raiserror … else" batches, which the
