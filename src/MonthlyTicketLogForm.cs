@@ -2,7 +2,8 @@
  * Shows the change history of monthly tickets in a grid, filtered by search text, operation type,
  * vehicle type and date range. The constructor sets up the hosted panel and search box through the
  * base class. ConfigureLogSearch then fills both filter combos, defaults the range to the past
- * year, routes the two view buttons and runs a first load. Both buttons end in LoadLogs, which
+ * year, routes the two view buttons, the export button and the grid's selection (shown in the boxes
+ * above it) and runs a first load. Both view buttons end in LoadLogs, which
  * looks up the filter controls by name on every call, falls back to defaults for any that are
  * missing, and rebinds the grid.
  */
@@ -34,7 +35,43 @@ namespace LorveLio
             if (ngayKT != null) ngayKT.Value = DateTime.Now;
             TakeOverClick("btXemNhatKy", btXemNhatKy_Click);
             TakeOverClick("btXemNhatKyAll", btXemNhatKyAll_Click);
+            TakeOverClick("btXualExcelNhatKy", btXualExcelNhatKy_Click);
+            gvHeThong_XemThongTin.SelectionChanged += gvHeThong_XemThongTin_SelectionChanged;
             LoadLogs(false);
+        }
+
+        /// <summary>
+        /// Shows the selected entry and its ticket photo in the boxes above the grid, as MainForm1's
+        /// log tab does.
+        /// </summary>
+        private void gvHeThong_XemThongTin_SelectionChanged(object sender, EventArgs e)
+        {
+            if (gvHeThong_XemThongTin.SelectedRows.Count == 0 || !(gvHeThong_XemThongTin.SelectedRows[0].DataBoundItem is System.Data.DataRowView row)) return;
+            txtLoaiXL.Text = row["processtype"].ToString();
+            txtNgayXL.Text = row["dateprocess"].ToString();
+            txtNguoiXuLy.Text = row["account"].ToString();
+            txtMTNK.Text = row["id"].ToString();
+            txtBSNK.Text = row["digit"].ToString();
+            txtTenNK.Text = row["tenkh"].ToString();
+            txtCmndNK.Text = row["CMND"].ToString();
+            txtEmailNK.Text = row["email"].ToString();
+            txtCanHoNK.Text = row["address"].ToString();
+            txtLoaiXeNK.Text = row["idpart"].ToString();
+            txtHXNK.Text = row["carkind"].ToString();
+            txtNgayBDNK.Text = row["datestart"].ToString();
+            txtNgayKTNK.Text = row["dateend"].ToString();
+            txtGhiChuNK.Text = row["note"].ToString();
+            try { PicImages.Image = row["Images"].ToString() == "" ? null : SaveDb.ShowTictketImages("HinhVeThang", row["Images"].ToString()); }
+            catch { PicImages.Image = null; }
+        }
+
+        private void btXualExcelNhatKy_Click(object sender, EventArgs e)
+        {
+            var logs = gvHeThong_XemThongTin.DataSource as System.Data.DataTable;
+            if (logs == null) return;
+            ExcelController.Excel_ThongKeNhatky("EXCEL CHI TIẾT NHẬT KÝ VÉ THÁNG",
+                "TỪ " + NK_NgayBD.Value.ToString("dd/MM/yyyy ") + " ĐẾN" + NK_NgayKT.Value.ToString("dd/MM/yyyy "),
+                txtTimKiemNK.Text + " - " + cb_LoaiThaoTac.Text + " - " + cb_loaiXe.Text, logs);
         }
 
         private static void BindFilter(ComboBox combo, System.Data.DataTable source, string member)

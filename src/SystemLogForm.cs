@@ -2,8 +2,9 @@
  * Shows the system log in a grid, filtered by keyword, action type and a date range, or by keyword
  * and action type alone when listing every entry. At runtime the constructor hands the designer
  * panel and search box to the base class, then ConfigureLogSearch fills the action list, sets a
- * three-month default range, routes both buttons' clicks and runs the first load. Each load looks
- * the controls up again by name through FeatureControl instead of using the fields.
+ * three-month default range, routes the buttons' clicks and the grid's selection (shown in the panel
+ * above it) and runs the first load. Each load looks the controls up again by name through
+ * FeatureControl instead of using the fields.
  */
 using System;
 using System.ComponentModel;
@@ -91,7 +92,35 @@ namespace LorveLio
             // any early click use the three-month range.
             TakeOverClick("butoNKXem", butoNKXem_Click);
             TakeOverClick("butoNKXemTc", butoNKXemTc_Click);
+            TakeOverClick("butoNKExcel", butoNKExcel_Click);
+            dagrNK.SelectionChanged += dagrNK_SelectionChanged;
             LoadLogs(false);
+        }
+
+        /// <summary>
+        /// Shows the selected entry in the panel above the grid, as MainForm1's log tab does.
+        /// </summary>
+        private void dagrNK_SelectionChanged(object sender, EventArgs e)
+        {
+            if (dagrNK.SelectedRows.Count == 0 || !(dagrNK.SelectedRows[0].DataBoundItem is DataRowView row)) return;
+            labeNKLoaiXL.Text = row["LoaiThaoTac"].ToString();
+            labeNKNXl.Text = row["NguoiXuLy"].ToString();
+            labeNKNgay.Text = row["NgayXuly"].ToString();
+            labeNKMay.Text = row["May"].ToString();
+            riteNKND.Text = row["ThongTin"].ToString();
+        }
+
+        /// <summary>
+        /// Exports the listed entries with the range and filters as the report's heading, as
+        /// MainForm1's log tab does.
+        /// </summary>
+        private void butoNKExcel_Click(object sender, EventArgs e)
+        {
+            DataTable logs = dagrNK.DataSource as DataTable;
+            if (logs == null) return;
+            ExcelController.Excel_ThongKeNhatkyHT("EXCEL CHI TIẾT NHẬT KÝ HỆ THỐNG",
+                "TỪ " + datiNKbd.Value.ToString("dd/MM/yyyy ") + " ĐẾN" + datiNKkt.Value.ToString("dd/MM/yyyy "),
+                tbNKTim.Text + " - " + cbNKThaoTac.Text, logs);
         }
 
         private void butoNKXem_Click(object sender, EventArgs e)

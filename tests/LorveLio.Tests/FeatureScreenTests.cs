@@ -116,8 +116,10 @@ namespace LorveLio.Tests
                 ComboBox actions = Screens.Find<ComboBox>(form, "cbNKThaoTac");
                 actions.SelectedIndex = actions.FindStringExact(wanted);
                 Screens.Find<Button>(form, "butoNKXem").PerformClick();
-                List<DataRow> rows = Screens.Rows(Screens.Find<DataGridView>(form, "dagrNK"));
-                Assert.Equal(new[] { wanted }, rows.Select(r => r["LoaiThaoTac"].ToString()));
+                DataGridView grid = Screens.Find<DataGridView>(form, "dagrNK");
+                Assert.Equal(new[] { wanted }, Screens.Rows(grid).Select(r => r["LoaiThaoTac"].ToString()));
+                grid.Rows[0].Selected = true;
+                Assert.Equal(new[] { wanted, "M1", "a" }, new[] { "labeNKLoaiXL", "labeNKMay", "riteNKND" }.Select(n => Screens.Find<Control>(form, n).Text));
             }
             finally
             {
@@ -138,8 +140,10 @@ namespace LorveLio.Tests
                 ComboBox types = Screens.Find<ComboBox>(form, "cb_LoaiThaoTac");
                 types.SelectedIndex = types.FindStringExact(wanted);
                 Screens.Find<Button>(form, "btXemNhatKy").PerformClick();
-                List<DataRow> rows = Screens.Rows(Screens.Find<DataGridView>(form, "gvHeThong_XemThongTin"));
-                Assert.Equal(new[] { wanted }, rows.Select(r => r["ProcessType"].ToString()));
+                DataGridView grid = Screens.Find<DataGridView>(form, "gvHeThong_XemThongTin");
+                Assert.Equal(new[] { wanted }, Screens.Rows(grid).Select(r => r["ProcessType"].ToString()));
+                grid.Rows[0].Selected = true;
+                Assert.Equal(new[] { wanted, key, "29A" + key, "Khách" }, new[] { "txtLoaiXL", "txtMTNK", "txtBSNK", "txtTenNK" }.Select(n => Screens.Find<Control>(form, n).Text));
             }
             finally
             {
