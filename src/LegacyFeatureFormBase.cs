@@ -40,10 +40,13 @@ namespace LorveLio
             Text = title;
             featureTitle.Text = title;
             featureTitle.Font = ModernTheme.CreateUiFont(ModernTheme.BaseFontSize + 4, FontStyle.Bold);
-            // The designers' tab strips are owner-drawn (OwnerDrawFixed) and bring no drawing of
-            // their own, so the base draws their captions.
-            foreach (TabControl tabs in Descendants(this).OfType<TabControl>())
-                if (tabs.DrawMode == TabDrawMode.OwnerDrawFixed) tabs.DrawItem += DrawFeatureTab;
+            // The designers' tab strips and lists are owner-drawn (OwnerDrawFixed) and bring no
+            // drawing of their own, so the base draws their captions and items.
+            foreach (Control control in Descendants(this))
+            {
+                if (control is TabControl tabs && tabs.DrawMode == TabDrawMode.OwnerDrawFixed) tabs.DrawItem += DrawFeatureTab;
+                if (control is ComboBox list && list.DrawMode == DrawMode.OwnerDrawFixed) list.DrawItem += DrawFeatureItem;
+            }
             featurePanel = FeatureControl<Control>(panelName);
             if (featurePanel == null) return;
             featurePanel.Dock = DockStyle.Fill;
@@ -68,6 +71,16 @@ namespace LorveLio
                 e.Graphics.FillRectangle(fill, e.Bounds);
             TextRenderer.DrawText(e.Graphics, tabs.TabPages[e.Index].Text, tabs.Font, e.Bounds, selected ? Color.White : ModernTheme.PrimaryDark,
                 TextFormatFlags.HorizontalCenter | TextFormatFlags.VerticalCenter | TextFormatFlags.EndEllipsis);
+        }
+
+        private static void DrawFeatureItem(object sender, DrawItemEventArgs e)
+        {
+            ComboBox list = (ComboBox)sender;
+            e.DrawBackground();
+            if (e.Index >= 0)
+                TextRenderer.DrawText(e.Graphics, list.GetItemText(list.Items[e.Index]), e.Font, e.Bounds, e.ForeColor,
+                    TextFormatFlags.VerticalCenter | TextFormatFlags.NoPrefix | TextFormatFlags.EndEllipsis);
+            e.DrawFocusRectangle();
         }
 
         protected void ConfigureCardReceiver(string controlName)
