@@ -45,7 +45,8 @@ namespace LorveLio
         private void FormatSectionHeadings()
         {
             var headings = new[] { "MỤC ĐÍCH", "CÁC BƯỚC THỰC HIỆN", "KIỂM TRA TRƯỚC KHI HOÀN TẤT", "LƯU Ý / MẸO SỬ DỤNG" };
-            using (var headingFont = new Font(txtGuide.Font, FontStyle.Bold))
+            // Not disposed here: Mono's RichTextBox keeps the font it is given and measures with it later.
+            var headingFont = new Font(txtGuide.Font, FontStyle.Bold);
             {
                 foreach (var heading in headings)
                 {
