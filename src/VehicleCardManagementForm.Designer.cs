@@ -316,8 +316,8 @@ namespace LorveLio
             // 
             // panelTheXe
             // 
-            this.panelTheXe.Location = new System.Drawing.Point(520, 560);
-            this.panelTheXe.Size = new System.Drawing.Size(640, 48);
+            this.panelTheXe.Location = new System.Drawing.Point(8, 530);
+            this.panelTheXe.Size = new System.Drawing.Size(490, 84);
             this.panelTheXe.Name = "panelTheXe";
             this.panelTheXe.Dock = System.Windows.Forms.DockStyle.Bottom;
             // 

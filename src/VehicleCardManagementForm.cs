@@ -52,12 +52,13 @@ namespace LorveLio
         private void LoadCards()
         {
             DataTable tbLoaiXe = PartProcess.getPart();
-            cbLoaiXeThem.DataSource = tbLoaiXe;
+            // The members are set before the data, so the first selection already has its id.
             cbLoaiXeThem.ValueMember = "id";
             cbLoaiXeThem.DisplayMember = "name";
-            cbLoaiXeTim.DataSource = tbLoaiXe.Copy();
+            cbLoaiXeThem.DataSource = tbLoaiXe;
             cbLoaiXeTim.ValueMember = "id";
             cbLoaiXeTim.DisplayMember = "name";
+            cbLoaiXeTim.DataSource = tbLoaiXe.Copy();
             txtTheChip_MaThe.Text = "";
             tbDSThe = SmartCardProcess.getSmartCard();
             btImportDSXe.AutoGenerateColumns = false;
