@@ -223,7 +223,7 @@ namespace LorveLio
 
         private void btImportDSXe_KeyDown(object sender, KeyEventArgs e)
         {
-            if (e.KeyCode != Keys.Delete || tb_timKiemTheChipMa.Text.Length == 0) return;
+            if (e.KeyCode != Keys.Delete) return;
             if (MessageBox.Show(this, "Bạn có muốn xóa thẻ xe này ?", "Cảnh báo", MessageBoxButtons.OKCancel) != DialogResult.OK) return;
             if (SmartCardProcess.forceDeleteCard(tb_timKiemTheChipMa.Text, nhanvien)) LoadCards();
         }
@@ -236,7 +236,6 @@ namespace LorveLio
                 DataRowView view = row.DataBoundItem as DataRowView;
                 if (view != null && Convert.ToBoolean(row.Cells[Choose.Index].Value)) ids.Add(view.Row["id"].ToString());
             }
-            if (ids.Count == 0) return;
             if (MessageBox.Show(this, "Xóa " + ids.Count + " dòng đã chọn", "Thông báo", MessageBoxButtons.YesNo) == DialogResult.No) return;
             foreach (string id in ids) SmartCardProcess.forceDeleteCard(id, nhanvien);
             LoadCards();
