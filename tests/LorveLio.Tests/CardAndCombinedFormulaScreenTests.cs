@@ -150,7 +150,7 @@ namespace LorveLio.Tests
                 CardScreen.Find<IntegerInput>(form, "thGio2").Value = 2;
                 CardScreen.Find<TextBox>(form, "thTien2").Text = "3000";
                 CardScreen.Find<TrackBar>(form, "stlluot").Value = 1;
-                CardScreen.Find<TextBox>(form, "thTien3").Text = "2000";
+                CardScreen.Find<TextBox>(form, "thTien3").Text = "1000";
                 CardScreen.Find<RadioButton>(form, "thDon2").Checked = true;
                 Assert.Equal(new[] { "Đã cập nhật" }, CardScreen.Answer(() => CardScreen.Find<Button>(form, "thCapNhat").PerformClick()));
             }
@@ -164,7 +164,7 @@ namespace LorveLio.Tests
             {
                 CardScreen.Find<ComboBox>(form, "thcomLoaiXe").SelectedValue = part;
                 Assert.Equal(new[] { 22, 6, 20000, 2, 2 }, new[] { "thBDD", "thKTD", "giadem", "thGio1", "thGio2" }.Select(n => CardScreen.Find<IntegerInput>(form, n).Value));
-                Assert.Equal(new[] { "5000", "3000", "2000" }, new[] { "thTien1", "thTien2", "thTien3" }.Select(n => CardScreen.Find<TextBox>(form, n).Text));
+                Assert.Equal(new[] { "5000", "3000", "1000" }, new[] { "thTien1", "thTien2", "thTien3" }.Select(n => CardScreen.Find<TextBox>(form, n).Text));
                 Assert.True(CardScreen.Find<RadioButton>(form, "thDon2").Checked);
             }
             finally
@@ -172,8 +172,8 @@ namespace LorveLio.Tests
                 CardScreen.Close(form);
             }
 
-            // 20:00 to 07:30 the next day: two day hours (5000), the night (20000), then 1.5 day
-            // hours counted as two (5000).
+            // 14:00 to 07:30 the next day: eight day hours, both thresholds added (5000 + 3000 +
+            // 4 x 1000), the night (20000), then 1.5 day hours counted as two (5000).
             SetCard settings = SetCardProcess.getSetCard();
             string kind = settings.Kind;
             settings.Kind = "3";
@@ -181,8 +181,8 @@ namespace LorveLio.Tests
             try
             {
                 DateTime day = new DateTime(2024, 3, 4);
-                Car car = new Car { IdPart = part.ToString(), TimeStart = day.AddHours(20), TimeEnd = day.AddHours(31.5), ticketMonth = new TicketMonth { isTicketmoth = false } };
-                Assert.Equal(30000, MoneyProcess.GetCost(car));
+                Car car = new Car { IdPart = part.ToString(), TimeStart = day.AddHours(14), TimeEnd = day.AddHours(31.5), ticketMonth = new TicketMonth { isTicketmoth = false } };
+                Assert.Equal(37000, MoneyProcess.GetCost(car));
             }
             finally
             {
