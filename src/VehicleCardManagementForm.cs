@@ -68,10 +68,7 @@ namespace LorveLio
 
         private void LoadTotals()
         {
-            // getTotalSmartCard throws when its query fails; the SQL Server stand-in cannot run that
-            // query yet (README), and the card list works without the overview.
-            try { tbDSTongThe = SmartCardProcess.getTotalSmartCard(); }
-            catch (NullReferenceException) { tbDSTongThe = new DataTable(); }
+            tbDSTongThe = SmartCardProcess.getTotalSmartCard();
             gridViewDSTongThe.AutoGenerateColumns = false;
             gridViewDSTongThe.DataSource = tbDSTongThe;
         }
