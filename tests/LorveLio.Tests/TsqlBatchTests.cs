@@ -60,6 +60,8 @@ namespace LorveLio.Tests
             Assert.Equal(settings.Location, loaded.Location);
             Assert.Equal(new[] { 7, 8, 9 }, new[] { loaded.RFID1, loaded.RFID2, loaded.LED2 });
             Assert.Equal(1, Convert.ToInt32(UsingSql.GetQuery("select count(*) from dbo.AppMachineConfig where MachineName = '" + Environment.MachineName + "'").Rows[0][0]));
+            // The program's next start makes this machine's row again from its ServerConfig.xml.
+            UsingSql.Proccess("delete dbo.AppMachineConfig where MachineName = '" + Environment.MachineName + "'");
         }
 
         // the table guards, the import through sp_executesql (LIKE with [0-9] classes), RAISERROR for a duplicate
