@@ -2170,8 +2170,8 @@ namespace LorveLio
             this.btImportDSXe.MultiSelect = false;
             this.btImportDSXe.RowHeadersVisible = false;
             this.btImportDSXe.AutoSizeColumnsMode = System.Windows.Forms.DataGridViewAutoSizeColumnsMode.Fill;
-            panelTheXe.Location = new System.Drawing.Point(520, 560);
-            panelTheXe.Size = new System.Drawing.Size(640, 48);
+            panelTheXe.Location = new System.Drawing.Point(8, 530);
+            panelTheXe.Size = new System.Drawing.Size(490, 84);
             panelTheXe.Name = "panelTheXe";
             panelTheXe.Dock = System.Windows.Forms.DockStyle.Bottom;
             this.buttonX1.Location = new System.Drawing.Point(0, 0);
