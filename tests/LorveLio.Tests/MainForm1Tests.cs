@@ -45,15 +45,6 @@ namespace LorveLio.Tests
             }
         }
 
-        static void Shot(Form form, string name)
-        {
-            string dir = Environment.GetEnvironmentVariable("MAINFORM1_SHOTS");
-            if (string.IsNullOrEmpty(dir)) return;
-            for (int i = 0; i < 20; i++) { Application.DoEvents(); System.Threading.Thread.Sleep(25); }
-            var p = System.Diagnostics.Process.Start("sh", "-c \"xwd -root -display $DISPLAY | convert xwd:- " + System.IO.Path.Combine(dir, name + ".png") + "\"");
-            p.WaitForExit();
-        }
-
         static DataTable Query(string sql, params object[] values)
         {
             using (var connection = new SqlConnection(System.Configuration.ConfigurationManager.ConnectionStrings["LorveLio"].ConnectionString))
@@ -98,7 +89,6 @@ namespace LorveLio.Tests
             // Monthly tickets (;4) with their log (41) and renewal (43) only.
             AsUserWithCodes(";4;41;43", user => Open(user, form =>
             {
-                Shot(form, "role");
                 Assert.Equal(new[] { "riQuanLyVeThang" }, ShownRibbonTabs(form));
                 Assert.True(Field<Panel>(form, "ribbonPanel4").Visible);
                 Assert.False(Field<Panel>(form, "ribbonPanel1").Visible);
@@ -131,7 +121,6 @@ namespace LorveLio.Tests
                     Field<ToolStripItem>(form, "riQuanLyVeThang").PerformClick();
                     Field<TabControl>(form, "tabControlVT").SelectedTab = Field<TabItem>(form, "tabtaoVT");
                     Field<Button>(form, "btn_ReloadVT").PerformClick();
-                    Shot(form, "tickets");
                     DataGridView grid = Field<DataGridView>(form, "gridViewQLTT");
                     DataGridViewRow row = grid.Rows.Cast<DataGridViewRow>().Single(r => Convert.ToString(r.Cells["ID"].Value) == card);
                     Assert.Equal("Khách MainForm1", row.Cells["tenkh"].Value);
