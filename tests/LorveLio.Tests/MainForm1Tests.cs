@@ -38,8 +38,10 @@ namespace LorveLio.Tests
             }
             finally
             {
-                // Disposed without Close: closing asks whether to stay (MainForm1_FormClosing).
-                if (form != null) form.Dispose();
+                // Disposed without Close: closing asks whether to stay (MainForm1_FormClosing). Its Load
+                // started the card reader and took its reads, which nothing of MainForm1 gives back.
+                if (form != null) { CommunicationManagerv7.OnTagRead -= form.comm_OndataChanged; form.Dispose(); }
+                CommunicationManagerv7.Disconnect();
                 MyServerConfig.serverConfigObj = saved;
                 PorttableConfig.PorttableObj = savedPorts;
             }
