@@ -42,7 +42,7 @@ namespace LorveLio
             featureTitle.Font = ModernTheme.CreateUiFont(ModernTheme.BaseFontSize + 4, FontStyle.Bold);
             // The designers' tab strips and lists are owner-drawn (OwnerDrawFixed) and bring no
             // drawing of their own, so the base draws their captions and items.
-            foreach (Control control in Descendants(this))
+            foreach (Control control in ResponsiveFeatureLayout.GetAllControls(this))
             {
                 if (control is TabControl tabs && tabs.DrawMode == TabDrawMode.OwnerDrawFixed) tabs.DrawItem += DrawFeatureTab;
                 if (control is ComboBox list && list.DrawMode == DrawMode.OwnerDrawFixed) list.DrawItem += DrawFeatureItem;
@@ -52,15 +52,6 @@ namespace LorveLio
             featurePanel.Dock = DockStyle.Fill;
             ResponsiveFeatureLayout.Apply(featurePanel);
             ActivateFeaturePanel();
-        }
-
-        private static System.Collections.Generic.IEnumerable<Control> Descendants(Control parent)
-        {
-            foreach (Control child in parent.Controls)
-            {
-                yield return child;
-                foreach (Control inner in Descendants(child)) yield return inner;
-            }
         }
 
         private static void DrawFeatureTab(object sender, DrawItemEventArgs e)

@@ -6,7 +6,6 @@
  * theme raises ThemeChanged, so open screens restyle themselves at once.
  */
 using System;
-using System.Collections.Generic;
 using System.Drawing;
 using System.Globalization;
 using System.IO;
@@ -274,7 +273,7 @@ namespace LorveLio
             ApplyTypography(root);
             ApplyButtonStyles(root);
             int rowHeight = current.Density == "Compact" ? 25 : (current.Density == "Spacious" ? 37 : 31);
-            foreach (DataGridView grid in WithChildren(root).OfType<DataGridView>())
+            foreach (DataGridView grid in ResponsiveFeatureLayout.GetAllControlsAndRoot(root).OfType<DataGridView>())
             {
                 grid.EnableHeadersVisualStyles = false;
                 grid.BackgroundColor = current.Surface;
@@ -298,7 +297,7 @@ namespace LorveLio
         public static void ApplyTypography(Control root)
         {
             if (root == null) return;
-            foreach (Control control in WithChildren(root))
+            foreach (Control control in ResponsiveFeatureLayout.GetAllControlsAndRoot(root))
             {
                 Font design = DesignFonts.GetValue(control, c => c != root && c.Parent != null && c.Font.Equals(c.Parent.Font)
                     ? Ambient : (object)c.Font) as Font;
@@ -332,7 +331,7 @@ namespace LorveLio
             if (root == null) return;
             ThemeSettings defaults = CreateDefaultSettings();
             Color[] roles = { defaults.Primary, defaults.PrimaryDark, defaults.Accent, defaults.Danger };
-            foreach (Button button in WithChildren(root).OfType<Button>())
+            foreach (Button button in ResponsiveFeatureLayout.GetAllControlsAndRoot(root).OfType<Button>())
             {
                 Color design = (Color)DesignColors.GetValue(button, b => (b as Button).UseVisualStyleBackColor
                     ? Color.Empty : (object)b.BackColor);
@@ -346,14 +345,6 @@ namespace LorveLio
                 button.FlatAppearance.MouseOverBackColor = current.PrimaryBright;
                 button.FlatAppearance.MouseDownBackColor = current.PrimaryDark;
             }
-        }
-
-        private static IEnumerable<Control> WithChildren(Control root)
-        {
-            yield return root;
-            foreach (Control child in root.Controls)
-                foreach (Control control in WithChildren(child))
-                    yield return control;
         }
     }
 }

@@ -768,7 +768,7 @@ namespace LorveLio
             return match.Length == 0 ? null : match[0];
         }
 
-        private static IEnumerable<Control> GetAllControls(Control root)
+        internal static IEnumerable<Control> GetAllControls(Control root)
         {
             foreach (Control child in root.Controls)
             {
@@ -777,7 +777,7 @@ namespace LorveLio
             }
         }
 
-        private static IEnumerable<Control> GetAllControlsAndRoot(Control root)
+        internal static IEnumerable<Control> GetAllControlsAndRoot(Control root)
         {
             yield return root;
             foreach (var control in GetAllControls(root)) yield return control;
