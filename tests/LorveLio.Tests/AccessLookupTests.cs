@@ -159,16 +159,7 @@ namespace LorveLio.Tests
                 DataGridView grid = Search("Xe chưa ra");
                 grid.Rows[0].Selected = true;
                 // Answers the confirmation with Yes and closes the notice that follows.
-                using (Timer answer = new Timer { Interval = 200 })
-                {
-                    answer.Tick += (s, e) =>
-                    {
-                        foreach (Form dialog in Application.OpenForms.Cast<Form>().Where(f => f != form && f.Modal).ToList())
-                            dialog.DialogResult = DialogResult.Yes;
-                    };
-                    answer.Start();
-                    Find<Button>("btLuuMatThe").PerformClick();
-                }
+                Screens.Answer(DialogResult.Yes, Find<Button>("btLuuMatThe").PerformClick);
 
                 DataRow stored = UsingSql.Query("select matthe, timeend, idout from car where id = @id", new SqlParameter("@id", card)).Rows[0];
                 Assert.Equal("50000", stored["matthe"].ToString());

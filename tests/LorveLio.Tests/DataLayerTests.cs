@@ -10,11 +10,6 @@ namespace LorveLio.Tests
     [Collection("Settings row")]
     public class DataLayerTests
     {
-        static string NewKey(int length = 8)
-        {
-            return Guid.NewGuid().ToString("N").Substring(0, length).ToUpperInvariant();
-        }
-
         // Vehicle type codes far above the few that SqlServerStandInTests inserts and rolls back.
         static string NewPartId()
         {
@@ -25,8 +20,8 @@ namespace LorveLio.Tests
         {
             PartProcess process = new PartProcess();
             process.part.Id = NewPartId();
-            process.part.Name = "Loại " + NewKey();
-            process.part.Sign = NewKey(4);
+            process.part.Name = "Loại " + Screens.Key();
+            process.part.Sign = Screens.Key(4);
             process.part.Amount = amount;
             process.part.Limit = "3";
             Assert.Equal(PartStatus.thanhcong, process.InsertPart());
@@ -36,9 +31,9 @@ namespace LorveLio.Tests
         [Fact]
         public void SignIn_AcceptsTheRightPasswordOnly()
         {
-            string name = "nv" + NewKey();
+            string name = "nv" + Screens.Key();
             UserCarProcess staff = new UserCarProcess();
-            staff.UserCar = new UserCar { Id = NewKey(), Account = "Nhân viên", NameUser = name, Pass = "mk123", Sex = true, IdFunct = "nh" };
+            staff.UserCar = new UserCar { Id = Screens.Key(), Account = "Nhân viên", NameUser = name, Pass = "mk123", Sex = true, IdFunct = "nh" };
             Assert.Equal(InserUserCarStatus.thanhcong, staff.InsertUserCar());
 
             UserCar signedIn = new UserCarProcess(name.ToUpperInvariant(), "mk123").UserCar;
@@ -67,10 +62,10 @@ namespace LorveLio.Tests
 
         static CarProcess EnterAndLeave(string idPart, DateTime timeStart)
         {
-            string card = NewKey();
+            string card = Screens.Key();
             CarProcess entry = new CarProcess(card, null);
             entry.Car.TimeStart = timeStart;
-            entry.Car.Digit = "51A" + NewKey(5);
+            entry.Car.Digit = "51A" + Screens.Key(5);
             entry.Car.IdPart = idPart;
             entry.Car.Cost = "0";
             entry.Car.MatThe = "0";
@@ -109,7 +104,7 @@ namespace LorveLio.Tests
         [Fact]
         public void SmartCard_IsRegisteredOnceAndADuplicateIsRefused()
         {
-            SmartCardProcess cards = new SmartCardProcess(NewKey());
+            SmartCardProcess cards = new SmartCardProcess(Screens.Key());
             cards.smartCard.Type = 1;
             cards.smartCard.Identify = SmartCardProcess.getMaxSmartCard(1);
             cards.smartCard.Using = true;
@@ -122,13 +117,13 @@ namespace LorveLio.Tests
         [Fact]
         public void MonthlyTicket_IsCreatedRenewedAndReadBack_WithItsLog()
         {
-            string card = NewKey();
+            string card = Screens.Key();
             TicketMonthProcess created = new TicketMonthProcess(card, null);
             Assert.False(created.ticketMonth.isTicketmoth);
             created.ticketMonth.Stt = (1000 + Math.Abs(Guid.NewGuid().GetHashCode()) % 9000).ToString();
             created.ticketMonth.Id = card;
-            created.ticketMonth.Digit = "30F" + NewKey(5);
-            created.ticketMonth.TenKH = "Khách " + NewKey(4);
+            created.ticketMonth.Digit = "30F" + Screens.Key(5);
+            created.ticketMonth.TenKH = "Khách " + Screens.Key(4);
             created.ticketMonth.IdPart = NewPart("300000");
             created.ticketMonth.DateStart = new DateTime(2030, 1, 1);
             created.ticketMonth.DateEnd = new DateTime(2030, 1, 31);
@@ -158,9 +153,9 @@ namespace LorveLio.Tests
             PartProcess clash = new PartProcess();
             clash.part.Id = NewPartId();
             clash.part.Name = row["name"].ToString();
-            clash.part.Sign = NewKey(4);
+            clash.part.Sign = Screens.Key(4);
             Assert.Equal(PartStatus.trungten, clash.InsertPart());
-            clash.part.Name = "Khác " + NewKey();
+            clash.part.Name = "Khác " + Screens.Key();
             clash.part.Sign = row["sign"].ToString();
             Assert.Equal(PartStatus.trungkyhieu, clash.InsertPart());
 
@@ -179,14 +174,14 @@ namespace LorveLio.Tests
         [Fact]
         public void Role_KeepsItsPermissionCodes_AndIsRefusedWhileStaffHoldIt()
         {
-            string role = NewKey(6);
+            string role = Screens.Key(6);
             Assert.True(FunctionalProcess.createFunctional(role, "Vai trò " + role));
             Assert.True(FunctionalProcess.functionalExists(role, "bất kỳ"));
             Assert.True(FunctionalProcess.updateSec(role, ";11;12"));
             Assert.Equal(";11;12", FunctionalProcess.getFunctionalSec(role));
 
             UserCarProcess staff = new UserCarProcess();
-            staff.UserCar = new UserCar { Id = NewKey(), Account = "x", NameUser = "nv" + NewKey(), Pass = "1", IdFunct = role };
+            staff.UserCar = new UserCar { Id = Screens.Key(), Account = "x", NameUser = "nv" + Screens.Key(), Pass = "1", IdFunct = role };
             staff.InsertUserCar();
             Assert.Equal(1, FunctionalProcess.countUsersByFunctional(role));
         }

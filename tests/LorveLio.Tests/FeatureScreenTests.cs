@@ -1,3 +1,4 @@
+extern alias lorvelio;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -7,6 +8,9 @@ using System.Windows.Forms;
 using DevComponents.Editors;
 using LorveLio.C.Controller;
 using Xunit;
+using SqlCommand = lorvelio::System.Data.SqlClient.SqlCommand;
+using SqlConnection = lorvelio::System.Data.SqlClient.SqlConnection;
+using SqlDataAdapter = lorvelio::System.Data.SqlClient.SqlDataAdapter;
 
 namespace LorveLio.Tests
 {
@@ -89,6 +93,19 @@ namespace LorveLio.Tests
         public static void DeletePart(string idPart)
         {
             UsingSql.Proccess("delete from computer where idpart = " + idPart + "; delete from part where id = " + idPart);
+        }
+
+        /// <summary>Runs the SQL with its values as @p0, @p1, …; gives the first result set.</summary>
+        public static DataTable Query(string sql, params object[] values)
+        {
+            using (var connection = new SqlConnection(System.Configuration.ConfigurationManager.ConnectionStrings["LorveLio"].ConnectionString))
+            using (var command = new SqlCommand(sql, connection))
+            {
+                for (int i = 0; i < values.Length; i++) command.Parameters.AddWithValue("@p" + i, values[i]);
+                var table = new DataTable();
+                new SqlDataAdapter(command).Fill(table);
+                return table;
+            }
         }
 
         public static string Sql(DateTime value)

@@ -1,13 +1,8 @@
-extern alias lorvelio;
 using System;
-using System.Data;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
-using SqlCommand = lorvelio::System.Data.SqlClient.SqlCommand;
-using SqlConnection = lorvelio::System.Data.SqlClient.SqlConnection;
-using SqlDataAdapter = lorvelio::System.Data.SqlClient.SqlDataAdapter;
 using TabControl = DevComponents.DotNetBar.TabControl;
 using TabItem = DevComponents.DotNetBar.TabItem;
 
@@ -47,18 +42,6 @@ namespace LorveLio.Tests
             }
         }
 
-        static DataTable Query(string sql, params object[] values)
-        {
-            using (var connection = new SqlConnection(System.Configuration.ConfigurationManager.ConnectionStrings["LorveLio"].ConnectionString))
-            using (var command = new SqlCommand(sql, connection))
-            {
-                for (int i = 0; i < values.Length; i++) command.Parameters.AddWithValue("@p" + i, values[i]);
-                var table = new DataTable();
-                new SqlDataAdapter(command).Fill(table);
-                return table;
-            }
-        }
-
         static readonly string[] RibbonTabs = { "riQuanLiNhanSu", "riQuanLyDoanhThu", "riQuanLyTheXe", "riQuanLyVeThang", "riQuanLyHeThong", "riQuanLyXeVaoRa" };
 
         static string[] ShownRibbonTabs(MainForm1 form)
@@ -72,14 +55,14 @@ namespace LorveLio.Tests
         {
             string key = Guid.NewGuid().ToString("N").Substring(0, 6).ToUpperInvariant();
             string role = "T18" + key, user = "mf1" + key.ToLowerInvariant();
-            Query("insert into Functional (ID, Name, Sec) values (@p0, @p1, @p2)", role, "Vai trò " + key, codes);
-            Query("insert into UserCar (ID, Account, Pass, NameUser, Sex, Working, IDFunct) values (@p0, @p1, 'mk', @p2, 1, 1, @p3)", user, "Nhân viên " + key, user, role);
+            Screens.Query("insert into Functional (ID, Name, Sec) values (@p0, @p1, @p2)", role, "Vai trò " + key, codes);
+            Screens.Query("insert into UserCar (ID, Account, Pass, NameUser, Sex, Working, IDFunct) values (@p0, @p1, 'mk', @p2, 1, 1, @p3)", user, "Nhân viên " + key, user, role);
             try { act(new UserCarProcess(user, "mk").UserCar); }
             finally
             {
-                Query("delete from UserCar where ID = @p0", user);
-                Query("delete from Functional where ID = @p0", role);
-                Query("delete from [Log] where NguoiXuLy = @p0", user);
+                Screens.Query("delete from UserCar where ID = @p0", user);
+                Screens.Query("delete from Functional where ID = @p0", role);
+                Screens.Query("delete from [Log] where NguoiXuLy = @p0", user);
             }
         }
 
@@ -112,7 +95,7 @@ namespace LorveLio.Tests
             string card = "MF1" + Guid.NewGuid().ToString("N").Substring(0, 7).ToUpperInvariant();
             int rowId = 800000000 + Math.Abs(Guid.NewGuid().GetHashCode()) % 100000000;
             // A ticket not yet paid (status 0) that ran out long ago: it is listed, and counts nowhere else.
-            Query(@"insert into TicketMonth (RowID, STT, ID, ProcessDate, Digit, TenKH, CMND, Company, EMail, Address, CarKind, IDPart,
+            Screens.Query(@"insert into TicketMonth (RowID, STT, ID, ProcessDate, Digit, TenKH, CMND, Company, EMail, Address, CarKind, IDPart,
                     DateStart, DateEnd, Note, Amount, ChargesAmount, Status, Account, Images, DayUnLimit)
                     values (@p0, 1, @p1, '2020-01-01', '51A99999', N'Khách MainForm1', '', '', '', '', '', 1, '2020-01-01', '2020-01-31', '', '0', '0', 0, 'mf1', '', '2020-01-01')",
                 rowId, card);
@@ -130,7 +113,7 @@ namespace LorveLio.Tests
             }
             finally
             {
-                Query("delete from TicketMonth where ID = @p0", card);
+                Screens.Query("delete from TicketMonth where ID = @p0", card);
             }
         }
     }

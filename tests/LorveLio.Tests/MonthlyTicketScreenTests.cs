@@ -1,13 +1,9 @@
-extern alias lorvelio;
 using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using System.Windows.Forms;
 using Xunit;
-using SqlCommand = lorvelio::System.Data.SqlClient.SqlCommand;
-using SqlConnection = lorvelio::System.Data.SqlClient.SqlConnection;
-using SqlDataAdapter = lorvelio::System.Data.SqlClient.SqlDataAdapter;
 
 namespace LorveLio.Tests
 {
@@ -39,19 +35,7 @@ namespace LorveLio.Tests
             Exec("delete from Part where ID = @p0", partId);
         }
 
-        static DataTable Query(string sql, params object[] values)
-        {
-            using (var connection = new SqlConnection(System.Configuration.ConfigurationManager.ConnectionStrings["LorveLio"].ConnectionString))
-            using (var command = new SqlCommand(sql, connection))
-            {
-                for (int i = 0; i < values.Length; i++) command.Parameters.AddWithValue("@p" + i, values[i]);
-                var table = new DataTable();
-                new SqlDataAdapter(command).Fill(table);
-                return table;
-            }
-        }
-
-        static void Exec(string sql, params object[] values) => Query(sql, values);
+        static void Exec(string sql, params object[] values) => Screens.Query(sql, values);
 
         string Card(string name, bool inCatalogue = true)
         {
@@ -65,38 +49,24 @@ namespace LorveLio.Tests
         /// <summary>A current (status 1) ticket on the card, as insertVeThang would store it.</summary>
         void Ticket(string card, DateTime dateEnd, string company = "", string address = "")
         {
-            int rowId = Convert.ToInt32(Query("select isnull(max(RowID), 0) + 1 from TicketMonth").Rows[0][0]);
+            int rowId = Convert.ToInt32(Screens.Query("select isnull(max(RowID), 0) + 1 from TicketMonth").Rows[0][0]);
             Exec(@"insert into TicketMonth (RowID, STT, ID, ProcessDate, Digit, TenKH, CMND, Company, EMail, Address, CarKind, IDPart,
                    DateStart, DateEnd, Note, Amount, ChargesAmount, Status, Account, Images, DayUnLimit)
                    values (@p0, 7, @p1, getdate(), @p2, N'Khách thử', '', @p3, '', @p4, '', @p5, @p6, @p7, '', '300000', '0', 1, 'test', '', @p6)",
                 rowId, card, "51A" + key.Substring(0, 5), company, address, partId, dateEnd.Date.AddDays(-30), dateEnd.Date.AddHours(23).AddMinutes(59).AddSeconds(59));
         }
 
-        static T Find<T>(Control form, string name) where T : Control => form.Controls.Find(name, true).OfType<T>().Single();
-
-        static void Click(Control form, string button) => Find<Button>(form, button).PerformClick();
+        static void Click(Control form, string button) => Screens.Find<Button>(form, button).PerformClick();
 
         /// <summary>Clicks, answering Yes to each message box the click opens.</summary>
-        static void ClickAnsweringYes(Control form, string button)
-        {
-            using (var timer = new Timer { Interval = 100 })
-            {
-                timer.Tick += (sender, e) =>
-                {
-                    foreach (Form open in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name.Contains("MessageBox")).ToList())
-                        open.DialogResult = DialogResult.Yes;
-                };
-                timer.Start();
-                Click(form, button);
-            }
-        }
+        static void ClickAnsweringYes(Control form, string button) => Screens.Answer(DialogResult.Yes, () => Click(form, button));
 
         static void TickAll(DataGridView grid)
         {
             foreach (DataGridViewRow row in grid.Rows) row.Cells[0].Value = true;
         }
 
-        DataRow Latest(string card) => Query("select top 1 * from TicketMonth where ID = @p0 order by RowID desc", card).Rows[0];
+        DataRow Latest(string card) => Screens.Query("select top 1 * from TicketMonth where ID = @p0 order by RowID desc", card).Rows[0];
 
         [Fact]
         public void Renewal_ByDaysThenUpToADate_AddsTicketRowsAndLogRows()
@@ -108,27 +78,27 @@ namespace LorveLio.Tests
             {
                 form.Show();
                 form.ReceiveCardCode(card);
-                Find<TextBox>(form, "textBoxHH").Text = "5";
+                Screens.Find<TextBox>(form, "textBoxHH").Text = "5";
                 Click(form, "btTimHH");
-                var grid = Find<DataGridView>(form, "gridViewDT");
+                var grid = Screens.Find<DataGridView>(form, "gridViewDT");
                 Assert.Equal(1, grid.Rows.Count);
                 // Each renewal searches again; without the day limit the renewed ticket stays listed.
-                Find<TextBox>(form, "textBoxHH").Text = "";
+                Screens.Find<TextBox>(form, "textBoxHH").Text = "";
 
                 TickAll(grid);
-                Find<TextBox>(form, "tbAddMonth").Text = "30";
+                Screens.Find<TextBox>(form, "tbAddMonth").Text = "30";
                 ClickAnsweringYes(form, "btGiaHanDonThang");
                 Assert.Equal(end.AddDays(30), Convert.ToDateTime(Latest(card)["DateEnd"]).Date);
 
                 TickAll(grid);
                 DateTime target = end.AddDays(75);
-                Find<DateTimePicker>(form, "comNgayHetHanDT").Value = target;
+                Screens.Find<DateTimePicker>(form, "comNgayHetHanDT").Value = target;
                 ClickAnsweringYes(form, "btGiaHanTNgay");
                 DataRow latest = Latest(card);
                 Assert.Equal(target, Convert.ToDateTime(latest["DateEnd"]).Date);
                 Assert.Equal(end.AddDays(31), Convert.ToDateTime(latest["DateStart"]).Date);
             }
-            Assert.Equal(2, Query("select * from TicketLog where ID = @p0 and ProcessType = N'Gia hạn vé tháng'", card).Rows.Count);
+            Assert.Equal(2, Screens.Query("select * from TicketLog where ID = @p0 and ProcessType = N'Gia hạn vé tháng'", card).Rows.Count);
         }
 
         [Fact]
@@ -137,16 +107,16 @@ namespace LorveLio.Tests
             string old = Card("OLD"), free = Card("FREE"), taken = Card("USED");
             Ticket(old, DateTime.Today.AddDays(20));
             Ticket(taken, DateTime.Today.AddDays(20));
-            object fee = Query("select LostCard from SetCard").Rows[0][0];
+            object fee = Screens.Query("select LostCard from SetCard").Rows[0][0];
             Exec("update SetCard set LostCard = 50000");
             try
             {
                 using (var form = new MonthlyTicketLostCardForm(new UserCar { NameUser = "test" }))
                 {
                     form.Show();
-                    Find<TextBox>(form, "textBoxTimVT").Text = old;
+                    Screens.Find<TextBox>(form, "textBoxTimVT").Text = old;
                     Click(form, "buttonTimVT");
-                    var grid = Find<DataGridView>(form, "gridViewMatThe");
+                    var grid = Screens.Find<DataGridView>(form, "gridViewMatThe");
                     Assert.Equal(1, grid.Rows.Count);
                     grid.Rows[0].Selected = true;
 
@@ -154,20 +124,20 @@ namespace LorveLio.Tests
                     foreach (string refused in new[] { taken, old })
                     {
                         form.ReceiveCardCode(refused);
-                        Assert.Contains("đã gắn với một vé tháng khác", Find<Control>(form, "labelX79").Text);
+                        Assert.Contains("đã gắn với một vé tháng khác", Screens.Find<Control>(form, "labelX79").Text);
                         ClickAnsweringYes(form, "btCapNhatVT");
                         Assert.Equal(old, Latest(old)["ID"].ToString());
                     }
 
                     form.ReceiveCardCode(free);
-                    Assert.StartsWith("Thẻ sẵn sàng", Find<Control>(form, "labelX79").Text);
+                    Assert.StartsWith("Thẻ sẵn sàng", Screens.Find<Control>(form, "labelX79").Text);
                     ClickAnsweringYes(form, "btCapNhatVT");
                     Assert.Equal(free, grid.Rows[0].Cells["IDMT"].Value.ToString());
                 }
-                Assert.Equal(0, Query("select * from TicketMonth where ID = @p0", old).Rows.Count);
+                Assert.Equal(0, Screens.Query("select * from TicketMonth where ID = @p0", old).Rows.Count);
                 Assert.Equal("1", Latest(free)["Status"].ToString());
-                Assert.Equal("False", Query("select [Using] from SmartCard where ID = @p0", old).Rows[0][0].ToString());
-                DataRow log = Query("select * from TicketLog where ID = @p0", free).Rows.Cast<DataRow>().Single();
+                Assert.Equal("False", Screens.Query("select [Using] from SmartCard where ID = @p0", old).Rows[0][0].ToString());
+                DataRow log = Screens.Query("select * from TicketLog where ID = @p0", free).Rows.Cast<DataRow>().Single();
                 Assert.Equal("Mất thẻ tháng / Đổi mã thẻ", log["ProcessType"].ToString());
                 Assert.Equal("50000", log["Amount"].ToString());
             }
@@ -187,15 +157,15 @@ namespace LorveLio.Tests
             using (var form = new MonthlyTicketGroupManagementForm())
             {
                 form.Show();
-                var groups = Find<DataGridView>(form, "GridDsCty");
-                var tickets = Find<DataGridView>(form, "gridvtcompany");
+                var groups = Screens.Find<DataGridView>(form, "GridDsCty");
+                var tickets = Screens.Find<DataGridView>(form, "gridvtcompany");
                 Func<string, DataGridViewRow> group = name => groups.Rows.Cast<DataGridViewRow>().Single(r => r.Cells[0].Value.ToString() == name);
                 Func<string[]> shown = () => tickets.Rows.Cast<DataGridViewRow>().Select(r => r.Cells[1].Value.ToString()).ToArray();
 
                 Assert.Equal("2", group(company).Cells[1].Value.ToString());
                 group(company).Selected = true;
                 Assert.Equal(new[] { a, b }, shown().OrderBy(c => c));
-                Assert.Contains(company + " (2 vé)", Find<Control>(form, "groupPanel17").Text);
+                Assert.Contains(company + " (2 vé)", Screens.Find<Control>(form, "groupPanel17").Text);
 
                 group("Chưa cập nhật").Selected = true;
                 Assert.Contains(none, shown());

@@ -12,29 +12,9 @@ namespace LorveLio.Tests
     // stand-in database, with keys of their own.
     public class PermissionDashboardTests
     {
-        static string NewKey(int length = 8)
-        {
-            return Guid.NewGuid().ToString("N").Substring(0, length).ToUpperInvariant();
-        }
-
         static T Field<T>(object owner, string name)
         {
             return (T)owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(owner);
-        }
-
-        // Runs the action while a timer closes the message boxes it shows, as a user pressing OK.
-        static void DismissingMessages(Action action)
-        {
-            using (Timer timer = new Timer { Interval = 200 })
-            {
-                timer.Tick += (s, e) =>
-                {
-                    foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name.Contains("MessageBox")).ToList())
-                        form.Close();
-                };
-                timer.Start();
-                action();
-            }
         }
 
         // Two menu groups as ModernMainForm's tree gives them: each leaf's Text is the feature key
@@ -56,7 +36,7 @@ namespace LorveLio.Tests
         [Fact]
         public void PermissionsSavedOnTheScreen_AreWhatARestrictedUserMayOpen()
         {
-            string role = "t" + NewKey(6);
+            string role = "t" + Screens.Key(6);
             Assert.True(FunctionalProcess.createFunctional(role, "Vai trò " + role));
             try
             {
@@ -71,7 +51,7 @@ namespace LorveLio.Tests
                     Field<ComboBox>(form, "cbTaiKhoan").SelectedValue = role;
                     tree.Nodes[0].Nodes[0].Checked = true;
                     tree.Nodes[1].Checked = true;
-                    DismissingMessages(() => Field<Button>(form, "btLuuSec").PerformClick());
+                    Screens.Answer(DialogResult.OK, () => Field<Button>(form, "btLuuSec").PerformClick());
                 }
                 Assert.Equal(";42;53;54", FunctionalProcess.getFunctionalSec(role));
 
@@ -134,8 +114,8 @@ namespace LorveLio.Tests
         public void Dashboard_CountsTheCardsTicketsAndTodaysTurns()
         {
             string part = (700000 + Math.Abs(Guid.NewGuid().GetHashCode()) % 200000).ToString();
-            string partName = "Loại " + NewKey();
-            string key = NewKey(6);
+            string partName = "Loại " + Screens.Key();
+            string key = Screens.Key(6);
             int rowId = 700000000 + Math.Abs(Guid.NewGuid().GetHashCode()) % 100000000;
             DateTime today = DateTime.Today;
             using (Form host = new Form())

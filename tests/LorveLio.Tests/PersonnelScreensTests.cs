@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
@@ -21,27 +20,6 @@ namespace LorveLio.Tests
         static void SelectTab(Control form, string tabControl, string panel)
         {
             Find<TabControl>(form, tabControl).SelectedTab = Find<TabControlPanel>(form, panel).TabItem;
-        }
-
-        // Runs the action and answers each message box it shows with OK, as the user would;
-        // returns the messages in order.
-        static List<string> Answering(Action action)
-        {
-            var messages = new List<string>();
-            var answer = new Timer { Interval = 100 };
-            answer.Tick += (s, e) =>
-            {
-                Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "MessageBoxForm");
-                if (box == null) return;
-                FieldInfo text = box.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic);
-                messages.Add(text == null ? box.Text : (string)text.GetValue(box));
-                Button ok = box.Controls.OfType<Button>().FirstOrDefault(b => b.Text == "OK");
-                if (ok != null) ok.PerformClick(); else box.Close();
-            };
-            answer.Start();
-            try { action(); }
-            finally { answer.Stop(); answer.Dispose(); }
-            return messages;
         }
 
         static string Key()
@@ -76,7 +54,7 @@ namespace LorveLio.Tests
                     Find<ComboBox>(form, "i_TNV_ChucVu").SelectedValue = "nh";
                     Find<ComboBox>(form, "i_TNV_GioiTinh").Text = "Nữ";
                     var add = Find<Button>(form, "btTaoNVThem");
-                    Assert.Empty(Answering(add.PerformClick));
+                    Assert.Empty(Screens.Answer(DialogResult.OK, add.PerformClick));
                     Assert.Equal("", Find<TextBox>(form, "i_TNV_MaThe").Text);
                     Assert.Equal(account, Stored(id)["nameuser"]);
                     Assert.False((bool)Stored(id)["sex"]);
@@ -86,7 +64,7 @@ namespace LorveLio.Tests
                     Find<TextBox>(form, "i_TNV_HoTen").Text = "Khác";
                     Find<TextBox>(form, "i_TNV_TaiKhoan").Text = account + "b";
                     Find<TextBox>(form, "i_TNV_MatKhau").Text = "mk2";
-                    Assert.Equal(new[] { "Trùng mã thẻ" }, Answering(add.PerformClick));
+                    Assert.Equal(new[] { "Trùng mã thẻ" }, Screens.Answer(DialogResult.OK, add.PerformClick));
                     var grid = Find<DataGridView>(form, "GridViewHuman");
                     Assert.Single(grid.Rows.Cast<DataGridViewRow>(), r => r.Cells[0].Value.ToString() == id);
 
@@ -98,7 +76,7 @@ namespace LorveLio.Tests
                     edit.PerformClick();
                     Find<TextBox>(form, "i_CSNV_HoTen").Text = "Nguyễn Văn Sửa";
                     Find<ComboBox>(form, "i_CSNV_GioiTinh").Text = "Nam";
-                    Assert.Empty(Answering(edit.PerformClick));
+                    Assert.Empty(Screens.Answer(DialogResult.OK, edit.PerformClick));
                     Assert.Equal("Nguyễn Văn Sửa", Stored(id)["account"]);
                     Assert.True((bool)Stored(id)["sex"]);
                     Assert.Equal("mk1", Stored(id)["pass"]);
@@ -107,12 +85,12 @@ namespace LorveLio.Tests
                     // A changed password box writes the new password.
                     edit.PerformClick();
                     Find<TextBox>(form, "i_CSNV_MatKhau").Text = "mk9";
-                    Assert.Empty(Answering(edit.PerformClick));
+                    Assert.Empty(Screens.Answer(DialogResult.OK, edit.PerformClick));
                     Assert.Equal("mk9", Stored(id)["pass"]);
 
                     // "Xóa nhân viên" of the menu the grid opens on a right click.
                     var delete = (ToolStripMenuItem)typeof(PersonnelInformationForm).GetField("bt_xoanhanvien", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
-                    Assert.Equal(new[] { "Bạn có muốn xóa nhân viên này ?" }, Answering(delete.PerformClick));
+                    Assert.Equal(new[] { "Bạn có muốn xóa nhân viên này ?" }, Screens.Answer(DialogResult.OK, delete.PerformClick));
                     Assert.Null(Stored(id));
                     Assert.Null(GridRow(grid, id));
                 }
@@ -179,17 +157,17 @@ namespace LorveLio.Tests
                     Find<TextBox>(form, "txtOldPass").Text = "cu";
                     Find<TextBox>(form, "txtNewPass").Text = "moi";
                     Find<TextBox>(form, "txtPassPre").Text = "moi2";
-                    Assert.Equal(new[] { "Mật khẩu nhập lại không khớp" }, Answering(change.PerformClick));
+                    Assert.Equal(new[] { "Mật khẩu nhập lại không khớp" }, Screens.Answer(DialogResult.OK, change.PerformClick));
                     Assert.Equal("cu", Stored(id)["pass"]);
 
                     Find<TextBox>(form, "txtOldPass").Text = "sai";
                     Find<TextBox>(form, "txtPassPre").Text = "moi";
-                    Assert.Equal(new[] { "Mật khẩu cũ không đúng" }, Answering(change.PerformClick));
+                    Assert.Equal(new[] { "Mật khẩu cũ không đúng" }, Screens.Answer(DialogResult.OK, change.PerformClick));
                     Assert.Equal("", Find<TextBox>(form, "txtOldPass").Text);
                     Assert.Equal("cu", Stored(id)["pass"]);
 
                     Find<TextBox>(form, "txtOldPass").Text = "cu";
-                    Assert.Equal(new[] { "Đổi mật khẩu thành công" }, Answering(change.PerformClick));
+                    Assert.Equal(new[] { "Đổi mật khẩu thành công" }, Screens.Answer(DialogResult.OK, change.PerformClick));
                     Assert.Equal(UserCarStatus.Exist, new UserCarProcess(account, "moi").UserCar.Status);
                 }
             }

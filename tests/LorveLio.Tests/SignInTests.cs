@@ -1,4 +1,3 @@
-using System.Linq;
 using System.Windows.Forms;
 using Xunit;
 
@@ -13,20 +12,8 @@ namespace LorveLio.Tests
             form.Controls.Find("txtUserName", true)[0].Text = name;
             form.Controls.Find("txtPassword", true)[0].Text = password;
             form.Show();
-            // A refusal shows a message box (its caption is kept); the timer answers it as the user would.
-            string message = null;
-            Timer closer = new Timer { Interval = 200 };
-            closer.Tick += (s, e) =>
-            {
-                Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f != form);
-                if (box == null) return;
-                message = box.Text;
-                box.Close();
-            };
-            closer.Start();
-            ((Button)form.Controls.Find("btnSignIn", true)[0]).PerformClick();
-            closer.Stop();
-            form.Tag = message;
+            // A refusal shows a message box; its text is kept and it is answered as the user would.
+            form.Tag = Screens.Answer(DialogResult.OK, ((Button)form.Controls.Find("btnSignIn", true)[0]).PerformClick);
             return form;
         }
 
@@ -42,7 +29,7 @@ namespace LorveLio.Tests
             {
                 Assert.Null(refused.SignedInUser);
                 Assert.NotEqual(DialogResult.OK, refused.DialogResult);
-                Assert.Equal("Đăng nhập", (string)refused.Tag);
+                Assert.Equal(new[] { "Sai tên đăng nhập hoặc mật khẩu." }, (System.Collections.Generic.List<string>)refused.Tag);
             }
         }
     }

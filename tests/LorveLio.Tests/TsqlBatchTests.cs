@@ -8,16 +8,11 @@ namespace LorveLio.Tests
     // The program's procedural T-SQL batches, each sent by the method that sends it, on the stand-in database.
     public class TsqlBatchTests
     {
-        static string NewKey(int length = 8)
-        {
-            return Guid.NewGuid().ToString("N").Substring(0, length).ToUpperInvariant();
-        }
-
         // DECLARE @T TABLE ... UPDATE ... OUTPUT inserted.* INTO @T ... SELECT * FROM @T (and CAST(INSERTED.Cost ...) INTO @p)
         [Fact]
         public void CarCostEdits_ComeBackThroughTheTableVariable()
         {
-            string card = NewKey();
+            string card = Screens.Key();
             DateTime start = new DateTime(2001, 2, 3, 8, 0, 0);
             Assert.Equal(1, UsingSql.Proccess("insert into car values('" + card + "','2001-02-03 08:00:00',NULL,'51A1','nv','',"
                 + "5000,'','','','1','','','','',0,'PC',NULL,NULL,0,NULL,newid())"));
@@ -47,7 +42,7 @@ namespace LorveLio.Tests
         [Fact]
         public void MachineSettings_AreSavedAndLoadedBack()
         {
-            var settings = new ServerConfigObj { TicketType = "1", Version = "C", ServerAdd = "10.0.0." + NewKey(2), RFID1 = 7, LED2 = 9, Location = "KHU" + NewKey(3) };
+            var settings = new ServerConfigObj { TicketType = "1", Version = "C", ServerAdd = "10.0.0." + Screens.Key(2), RFID1 = 7, LED2 = 9, Location = "KHU" + Screens.Key(3) };
             MyServerConfig.serverConfigObj = new ServerConfigObj();
             Assert.True(MyServerConfig.SaveServerConfig(settings), MyServerConfig.LastError);
             settings.RFID2 = 8;
@@ -68,12 +63,12 @@ namespace LorveLio.Tests
         [Fact]
         public void Companies_AreImportedAddedAndADuplicateIsRaised()
         {
-            string imported = "Công ty " + NewKey();
-            string card = "CD" + NewKey(6);
+            string imported = "Công ty " + Screens.Key();
+            string card = "CD" + Screens.Key(6);
             UsingSql.Proccess("insert into ticketmonth (rowid, id, company, status) values (" + (700000 + new Random().Next(99999)) + ", '" + card + "', N'" + imported + "', 1)");
             // the guards and the import run the first time the program uses the directory in a process
             typeof(CompanyDirectoryProcess).GetField("schemaReady", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).SetValue(null, 0);
-            string name = "Công ty " + NewKey();
+            string name = "Công ty " + Screens.Key();
             Assert.True(CompanyDirectoryProcess.AddCompany(name, "Q1", "0301", "a@b.vn"), CompanyDirectoryProcess.LastError);
             Assert.False(CompanyDirectoryProcess.AddCompany(name.ToUpperInvariant(), "", "", ""));
             Assert.Contains("đã tồn tại", CompanyDirectoryProcess.LastError);
@@ -88,13 +83,13 @@ namespace LorveLio.Tests
         [Fact]
         public void LogTimes_AreReservedThroughVariables()
         {
-            var log = new Log { loaiThaoTac = "Thử " + NewKey(), thongTin = "x", nguoiXuLy = "nv", ngayXuLy = new DateTime(2002, 1, 1, 8, 0, 0), may = "PC" };
+            var log = new Log { loaiThaoTac = "Thử " + Screens.Key(), thongTin = "x", nguoiXuLy = "nv", ngayXuLy = new DateTime(2002, 1, 1, 8, 0, 0), may = "PC" };
             Assert.True(LogProcess.insertLog(log));
             Assert.True(LogProcess.insertLog(log));
             DataTable times = UsingSql.GetQuery("select ngayxuly from dbo.[Log] where loaithaotac = N'" + log.loaiThaoTac + "' order by ngayxuly");
             Assert.Equal(new DateTime(2002, 1, 1, 8, 0, 0).AddMilliseconds(4), (DateTime)times.Rows[1][0]);
 
-            string id = "TL" + NewKey(6);
+            string id = "TL" + Screens.Key(6);
             int rowId = 900000 + new Random().Next(99999);
             UsingSql.Proccess("insert into ticketmonth (rowid, stt, id, status, datestart, dateend) values (" + rowId + ", 1, '" + id + "', 1, getdate(), getdate())");
             Assert.True(TicketLogProcess.DeleteTicketWithLog(id, rowId.ToString(), "nv"), TicketLogProcess.LastQueryError);
@@ -106,7 +101,7 @@ namespace LorveLio.Tests
         [Fact]
         public void InvoiceStatistics_ComeFromATempTable()
         {
-            string card = NewKey();
+            string card = Screens.Key();
             UsingSql.Proccess("insert into car (id, timestart, timeend, digit, cost, ikey, status) values ('" + card + "', '2003-04-05 07:00', '2003-04-05 08:00', '51A', 9000, 'K" + card + "', 1)");
             DataSet read = ElectronicInvoiceStatisticsProcess.Read(new DateTime(2003, 4, 5), new DateTime(2003, 4, 6), -1, 0, 0, card);
             Assert.Equal(1L, Convert.ToInt64(read.Tables["Summary"].Rows[0]["TotalCount"]));
@@ -123,7 +118,7 @@ namespace LorveLio.Tests
             Assert.True(MonthlyTicketSchemaProcess.EnsureExpandedColumns(), MonthlyTicketSchemaProcess.LastError);
             Assert.Equal("Dung lượng các cột thông tin vé tháng đã phù hợp.", MonthlyTicketSchemaProcess.LastSummary);
 
-            string oldCard = "OL" + NewKey(6), newCard = "NW" + NewKey(6);
+            string oldCard = "OL" + Screens.Key(6), newCard = "NW" + Screens.Key(6);
             int rowId = 800000 + new Random().Next(99999);
             UsingSql.Proccess("insert into ticketmonth (rowid, stt, id, idpart, status, amount) values (" + rowId + ", 1, '" + oldCard + "', 1, 1, '0')");
             UsingSql.Proccess("insert into smartcard values (" + (rowId % 100000) + ", '" + newCard + "', 'True', 1, getdate(), newid())");
