@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Data.SqlClient;
+using System.IO;
 using System.Linq;
 using LorveLio.C.Controller;
 
@@ -30,55 +31,7 @@ namespace LorveLio.C.Controller
     internal static class DatabaseFeatureValidator
     {
         /// <summary>Each table's columns with their definitions, as db/schema.sql has them.</summary>
-        private static readonly Dictionary<string, string[]> Tables = new Dictionary<string, string[]>(StringComparer.OrdinalIgnoreCase)
-        {
-            ["Car"] = new[] { "ID nvarchar(100) null", "TimeStart datetime null", "TimeEnd datetime null", "Digit nvarchar(100) null",
-                "IDIn nvarchar(50) null", "IDOut nvarchar(50) null", "Cost int null", "Part nvarchar(100) null", "Seri nvarchar(50) null",
-                "IDTicketMonth nvarchar(100) null", "IDPart nvarchar(50) null", "Images nvarchar(500) null", "Images2 nvarchar(500) null",
-                "Images3 nvarchar(500) null", "Images4 nvarchar(500) null", "MatThe int null", "Computer nvarchar(100) null",
-                "Note nvarchar(350) null", "Account nvarchar(50) null", "CostBefore int null", "DateUpdate datetime null",
-                "rowguid uniqueidentifier null default newid()", "[Status] int null", "IKey nvarchar(255) null",
-                "ErrorLog nvarchar(1000) null", "DateProcess datetime null", "NoTax nvarchar(50) null" },
-            ["TicketMonth"] = new[] { "RowID int not null", "STT int null", "ID nvarchar(100) null", "ProcessDate datetime null",
-                "Digit nvarchar(100) null", "TenKH nvarchar(250) null", "CMND nvarchar(100) null", "Company nvarchar(250) null",
-                "EMail nvarchar(250) null", "[Address] nvarchar(500) null", "CarKind nvarchar(200) null", "IDPart int null",
-                "DateStart datetime null", "DateEnd datetime null", "Note nvarchar(1000) null", "Amount nvarchar(50) null",
-                "ChargesAmount nvarchar(50) null", "[Status] int null", "Account nvarchar(100) null", "Images nvarchar(500) null",
-                "DayUnLimit datetime null", "rowguid uniqueidentifier null default newid()" },
-            ["TicketLog"] = new[] { "RowID int null", "ProcessType nvarchar(150) null", "STT nvarchar(50) null", "ID nvarchar(50) null",
-                "DateProcess datetime null", "Digit nvarchar(100) null", "TenKH nvarchar(250) null", "CMND nvarchar(100) null",
-                "Company nvarchar(250) null", "EMail nvarchar(250) null", "[Address] nvarchar(500) null", "CarKind nvarchar(200) null",
-                "IDPart nvarchar(250) null", "DateStart nvarchar(50) null", "DateEnd nvarchar(50) null", "Note nvarchar(1000) null",
-                "Amount nvarchar(150) null", "ChargesAmount nvarchar(150) null", "Account nvarchar(100) null", "Images nvarchar(500) null",
-                "DayUnLimit nvarchar(250) null", "rowguid uniqueidentifier null default newid()", "[status] int null",
-                "ikey nvarchar(255) null", "errorlog nvarchar(1000) null", "timeprocess datetime null", "Notax nvarchar(50) null",
-                "TypeInv int null", "Location nvarchar(50) null", "ProductName nvarchar(500) null", "ArisingDate datetime null" },
-            ["SmartCard"] = new[] { "Identify int null", "ID nvarchar(100) null", "[Using] bit null", "[Type] int null",
-                "DayUnLimit datetime null", "rowguid uniqueidentifier null default newid()" },
-            ["Part"] = new[] { "ID int not null primary key", "[Name] nvarchar(100) null", "Amount int null", "Sign nvarchar(50) null",
-                "[Limit] int null", "rowguid uniqueidentifier null default newid()" },
-            ["UserCar"] = new[] { "ID nvarchar(50) null", "Account nvarchar(100) null", "Pass nvarchar(100) null",
-                "NameUser nvarchar(50) null", "Sex bit null", "Working bit null", "IDFunct nvarchar(10) null",
-                "rowguid uniqueidentifier null default newid()" },
-            ["Functional"] = new[] { "ID nvarchar(10) not null primary key", "[Name] nvarchar(100) null", "Sec nvarchar(max) null",
-                "rowguid uniqueidentifier null default newid()" },
-            ["Computer"] = new[] { "ID int not null", "IDPart int not null", "Normal1 float null", "Normal2 float null",
-                "Normal3 float null", "Night float null", "HourBegin float null", "HourEnd float null", "HourBeginPT float null",
-                "HourEndPT float null", "Normal4 float null", "IsAdd int null", "UnitTicket float null", "MoneyTicket float null",
-                "rowguid uniqueidentifier null default newid()" },
-            ["SetCard"] = new[] { "Title nvarchar(250) null", "Kind int null", "isGetMoneyTicket bit null", "IsEmSaveLostTicket bit null",
-                "IsSeeReport bit null", "NumberOfDay int null", "LostCard int null", "TotalSpace int null", "TicketSpace int null",
-                "TicketLimitDay int null", "NightLitmit int null", "TitleReport nvarchar(250) null", "Logo nvarchar(500) null",
-                "rowguid uniqueidentifier null default newid()" },
-            ["Log"] = new[] { "LoaiThaoTac nvarchar(150) null", "ThongTin nvarchar(500) null", "NguoiXuLy nvarchar(50) null",
-                "NgayXuly datetime null", "May nvarchar(50) null", "rowguid uniqueidentifier null default newid()" },
-            ["Invoice"] = new[] { "InvoiceConfigID int identity(1,1) not null primary key", "isIkey int null", "[user] nvarchar(50) null",
-                "[password] nvarchar(100) null", "CCuser nvarchar(50) null", "CCpassword nvarchar(100) null", "[url] nvarchar(1000) null",
-                "url1 nvarchar(1000) null", "url2 nvarchar(1000) null", "urlDemo nvarchar(1000) null", "location nvarchar(10) null",
-                "Serial nvarchar(10) null", "Pattern nvarchar(10) null", "Thuesuat int null" },
-            ["AppUpdateConfig"] = new[] { "Location nvarchar(50) not null primary key", "ApiBaseUrl nvarchar(500) null",
-                "AppCode nvarchar(100) null", "Enabled bit not null default 0" }
-        };
+        private static readonly Dictionary<string, string[]> Tables = ReadSchemaTables();
 
         private static readonly string[] MonthlyTables = { "TicketMonth", "TicketLog", "SmartCard", "Part" };
         private static readonly string[] AccessTables = { "Car", "Part", "TicketMonth" };
@@ -233,6 +186,36 @@ namespace LorveLio.C.Controller
         {
             using (SqlCommand command = new SqlCommand(sql, connection, transaction))
                 command.ExecuteNonQuery();
+        }
+
+        /// <summary>
+        /// Reads db/schema.sql, which the build embeds as "schema.sql": each "create table dbo.X ("
+        /// is followed by one column definition a line, up to ");".
+        /// </summary>
+        private static Dictionary<string, string[]> ReadSchemaTables()
+        {
+            Dictionary<string, string[]> tables = new Dictionary<string, string[]>(StringComparer.OrdinalIgnoreCase);
+            using (StreamReader reader = new StreamReader(typeof(DatabaseFeatureValidator).Assembly.GetManifestResourceStream("schema.sql")))
+            {
+                string line, table = null;
+                List<string> columns = new List<string>();
+                while ((line = reader.ReadLine()) != null)
+                {
+                    line = line.Trim();
+                    if (line.StartsWith("create table dbo.", StringComparison.OrdinalIgnoreCase))
+                    {
+                        table = line.Substring(17, line.IndexOf(" (") - 17).Trim('[', ']');
+                        columns = new List<string>();
+                    }
+                    else if (table != null && line.StartsWith(")"))
+                    {
+                        tables[table] = columns.ToArray();
+                        table = null;
+                    }
+                    else if (table != null) columns.Add(line.TrimEnd(','));
+                }
+            }
+            return tables;
         }
 
         /// <summary>"[Status] int null" gives Status.</summary>
