@@ -592,7 +592,7 @@ namespace LorveLio
                     tbTVT_STT.Text = tbl.Rows[0]["identify"].ToString();
                     tbTVT_PDX.Text = tbl.Rows[0]["amount"].ToString();
                     tbTVT_LX.Text = tbl.Rows[0]["name"].ToString();
-                    tbTVT_LX.SelectedValue = tbl.Rows[0]["type"].ToString();
+                    tbTVT_LX.SelectedValue = tbl.Rows[0]["type"];
                 }
                 else
                 {

@@ -283,7 +283,7 @@ namespace LorveLio
             txtEmail.Text = ticket.Email;
             txtAddress.Text = ticket.Address;
             txtCarKind.Text = ticket.CarKind;
-            cboPart.SelectedValue = ticket.IdPart;
+            cboPart.SelectedValue = int.Parse(ticket.IdPart);
             txtAmount.Text = ticket.Amount;
             txtNote.Text = ticket.Note;
             // Setting Value outside MinDate to MaxDate throws ArgumentOutOfRangeException, so an

@@ -102,6 +102,30 @@ namespace LorveLio.Tests
         }
 
         [Fact]
+        public void ManagementScreen_UpdatesASelectedTicketsCustomer_AndKeepsItsType()
+        {
+            string card = Card("ED");
+            Ticket(card, DateTime.Today.AddDays(20));
+            var form = Screens.Open(new MonthlyTicketManagementForm(new UserCar { NameUser = "test" }));
+            try
+            {
+                Screens.Find<TextBox>(form, "txtSearch").Text = card;
+                var grid = Screens.Find<DataGridView>(form, "gridTickets");
+                grid.CurrentCell = grid.Rows[0].Cells.Cast<DataGridViewCell>().First(c => c.Visible);
+                Screens.Find<TextBox>(Screens.Find<MonthlyTicketEditorControl>(form, "editEditor"), "txtCustomer").Text = "Khách mới";
+                Assert.Equal(new[] { "Đã cập nhật vé tháng." }, Screens.Answer(DialogResult.OK, () => Click(form, "btnUpdate")));
+            }
+            finally
+            {
+                Screens.Close(form);
+            }
+            DataRow latest = Latest(card);
+            Assert.Equal("Khách mới", latest["TenKH"].ToString());
+            Assert.Equal(partId.ToString(), latest["IDPart"].ToString());
+            Assert.Equal(1, Screens.Query("select * from TicketLog where ID = @p0 and ProcessType = N'Chỉnh sửa vé tháng'", card).Rows.Count);
+        }
+
+        [Fact]
         public void LostCard_MovesTheTicketOntoAFreeCardOnly()
         {
             string old = Card("OLD"), free = Card("FREE"), taken = Card("USED");
