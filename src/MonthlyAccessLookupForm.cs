@@ -31,7 +31,7 @@ namespace LorveLio
             cbCongTyVt.ValueMember = "company";
             // Binding selects the first company, so the text is cleared to start the search with
             // no company filter.
-            cbCongTyVt.Text = string.Empty;
+            cbCongTyVt.SelectedIndex = -1;
             btTimVT.Click += Search;
             tbBienSoVt.KeyDown += SearchOnEnter;
             btXuatExcelVT.Click += Export;

@@ -290,6 +290,8 @@ namespace LorveLio.Tests
             MonthlyAccessLookupForm form = Screens.Open(new MonthlyAccessLookupForm());
             try
             {
+                // It opens with no company chosen, so its first search lists every company's turns.
+                Assert.Equal("", Screens.Find<ComboBox>(form, "cbCongTyVt").Text);
                 Screens.Find<ComboBox>(form, "cbCongTyVt").Text = company;
                 Screens.Find<Button>(form, "btTimVT").PerformClick();
                 List<DataRow> rows = Screens.Rows(Screens.Find<DataGridView>(form, "gridVaoRaVT"));
