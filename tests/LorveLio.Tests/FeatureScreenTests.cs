@@ -47,8 +47,10 @@ namespace LorveLio.Tests
             return form.Controls.Find(name, true).OfType<T>().Single();
         }
 
-        /// <summary>Runs the action, answering each modal box with the reply; returns the texts shown.</summary>
-        public static List<string> Answer(DialogResult reply, Action action)
+        /// <summary>Runs the action, answering each modal box with the reply; returns the texts shown.
+        /// A file dialog, when a file is given, gets it typed into its name box and accepted (Mono's
+        /// file dialogs are forms that take the reply alone as Cancel).</summary>
+        public static List<string> Answer(DialogResult reply, Action action, string file = null)
         {
             List<string> shown = new List<string>();
             using (Timer timer = new Timer { Interval = 50 })
@@ -57,6 +59,13 @@ namespace LorveLio.Tests
                 {
                     foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList())
                     {
+                        ComboBox name = box.Controls.OfType<ComboBox>().FirstOrDefault(c => c.DropDownStyle == ComboBoxStyle.DropDown);
+                        if (file != null && name != null)
+                        {
+                            name.Text = file;
+                            ((Button)box.AcceptButton).PerformClick();
+                            continue;
+                        }
                         var text = box.GetType().GetField("msgbox_text", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
                         shown.Add(text == null ? box.Text : (string)text.GetValue(box));
                         box.DialogResult = reply;

@@ -4,6 +4,7 @@ using System.Linq;
 using System.Windows.Forms;
 using LorveLio.C.Controller;
 using Xunit;
+using Xlsx = DocumentFormat.OpenXml.Spreadsheet;
 
 namespace LorveLio.Tests
 {
@@ -78,6 +79,52 @@ namespace LorveLio.Tests
                 Screens.Close(form);
                 System.Threading.SynchronizationContext.SetSynchronizationContext(context);
                 UsingSql.Proccess("delete from smartcard where id = N'" + card + "'");
+            }
+        }
+
+        // The template the build puts in File/ beside the program ("TẢI FILE MẪU" hands it out), two
+        // rows filled in under its header, chosen with "CHỌN FILE EXCEL" and stored by "BẮT ĐẦU IMPORT".
+        [Fact]
+        public void ImportMonthlyTickets_FromTheTemplateWithTwoRowsFilledIn()
+        {
+            string key = Screens.Key(6);
+            string[][] rows = { new[] { "1", key + "01", "29A-" + key, "Khách A", "Công ty A", "Honda", "1", "2026-01-01", "2026-01-31", "Ghi chú A", "150000" },
+                                new[] { "2", key + "02", "30B-" + key, "Khách B", "Công ty B", "Yamaha", "2", "2026-02-01", "2026-02-28", "Ghi chú B", "200000" } };
+            string path = System.IO.Path.Combine(System.IO.Path.GetTempPath(), key + ".xlsx");
+            System.IO.File.Copy(System.IO.Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, "File", "filevt.xlsx"), path);
+            using (var document = DocumentFormat.OpenXml.Packaging.SpreadsheetDocument.Open(path, true))
+            {
+                var sheet = document.WorkbookPart.WorksheetParts.Single().Worksheet.GetFirstChild<Xlsx.SheetData>();
+                for (int i = 0; i < rows.Length; i++)
+                    sheet.Append(new Xlsx.Row(rows[i].Select(v => new Xlsx.Cell { DataType = Xlsx.CellValues.String, CellValue = new Xlsx.CellValue(v) })) { RowIndex = (uint)i + 2 });
+            }
+            LorveLio.V.FormImport form = Screens.Open(new LorveLio.V.FormImport(LorveLio.V.FormImport.ImportMode.MonthlyTicket));
+            // As in the card import; the file dialog's controls would put Mono's own context back.
+            var context = System.Threading.SynchronizationContext.Current;
+            System.Threading.SynchronizationContext.SetSynchronizationContext(new ControlContext(form));
+            WindowsFormsSynchronizationContext.AutoInstall = false;
+            try
+            {
+                foreach (string name in new[] { "btn_open", "btn_Import" })
+                {
+                    Button button = Screens.Find<Button>(form, name);
+                    List<string> shown = Screens.Answer(DialogResult.OK, () =>
+                    {
+                        button.PerformClick();
+                        for (int i = 0; i < 1500 && !button.Enabled; i++) { Application.DoEvents(); System.Threading.Thread.Sleep(20); }
+                    }, path);
+                    Assert.Equal(name == "btn_open" ? new string[0] : new[] { "Import Thành Công!" }, shown);
+                }
+                DataTable stored = Screens.Query("select stt, id, digit, tenkh, company, carkind, idpart, datestart, dateend, note, amount from ticketmonth where id in (@p0, @p1) order by id", rows[0][1], rows[1][1]);
+                Assert.Equal(rows.Select(r => string.Join("|", r)), stored.Rows.Cast<DataRow>().Select(r => string.Join("|", r.ItemArray.Select(v => v is System.DateTime d ? d.ToString("yyyy-MM-dd") : v.ToString()))));
+            }
+            finally
+            {
+                Screens.Close(form);
+                WindowsFormsSynchronizationContext.AutoInstall = true;
+                System.Threading.SynchronizationContext.SetSynchronizationContext(context);
+                Screens.Query("delete from ticketmonth where id in (@p0, @p1)", rows[0][1], rows[1][1]);
+                System.IO.File.Delete(path);
             }
         }
 
