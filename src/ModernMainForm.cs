@@ -957,7 +957,8 @@ namespace LorveLio
 
         /// <summary>
         /// The embedded form is closed and disposed before its tab is removed; the dashboard can
-        /// never be closed, and if removal leaves nothing selected the dashboard is selected again.
+        /// never be closed, and closing the selected tab selects the dashboard, as .NET's TabControl
+        /// does (Mono would keep the index without showing the page that moves into it).
         /// </summary>
         private void CloseFeatureTab(TabPage page)
         {
@@ -972,11 +973,11 @@ namespace LorveLio
                 form.Dispose();
             }
             if (!string.IsNullOrEmpty(key)) _featureTabs.Remove(key);
+            if (ReferenceEquals(mainTabs.SelectedTab, page)) mainTabs.SelectedTab = tabDashboard;
             mainTabs.TabPages.Remove(page);
             // Only pages carrying a feature key are disposed here; every page created by
             // OpenFeature has one.
             if (!string.IsNullOrEmpty(key)) page.Dispose();
-            if (mainTabs.TabPages.Count > 0 && mainTabs.SelectedTab == null) mainTabs.SelectedTab = tabDashboard;
             // Refreshes the title for whichever tab is now selected.
             UpdatePageHeader(mainTabs.SelectedTab);
         }

@@ -112,5 +112,31 @@ namespace LorveLio.Tests
                 File.Delete(card);
             }
         }
+
+        [Fact]
+        public void ClosingTheLeftScreensTab_ShowsTheDashboard_AndTheOtherScreenStillShows()
+        {
+            using (ModernMainForm main = OpenMainWindow())
+            {
+                TreeView menu = Find<TreeView>(main, "treeMainMenu");
+                TabControl tabs = Find<TabControl>(main, "mainTabs");
+                foreach (string feature in new[] { "Thông tin nhân sự", "Nhật ký hệ thống" })
+                {
+                    menu.SelectedNode = Leaves(menu.Nodes).First(n => n.Text == feature);
+                    Application.DoEvents();
+                }
+                TabPage log = tabs.TabPages[2];
+                // The × of the left screen's tab, clicked as the mouse clicks it.
+                System.Drawing.Rectangle tab = tabs.GetTabRect(1);
+                typeof(Control).GetMethod("OnMouseDown", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                    .Invoke(tabs, new object[] { new MouseEventArgs(MouseButtons.Left, 1, tab.Right - 16, tab.Top + tab.Height / 2, 0) });
+                Application.DoEvents();
+                // As on .NET, the first tab comes up at once; the remaining screen shows when its tab is chosen.
+                Assert.Same(tabs.TabPages[0], tabs.SelectedTab);
+                Assert.True(tabs.SelectedTab.Visible);
+                tabs.SelectedTab = log;
+                Assert.True(log.Controls.OfType<SystemLogForm>().Single().Visible);
+            }
+        }
     }
 }
