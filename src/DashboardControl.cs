@@ -141,7 +141,7 @@ group by p.Name order by p.Name", new SqlParameter("@from", today), new SqlParam
             lblValidTickets = AddMetric(metrics, "Vé tháng còn hiệu lực");
             lblExpiringTickets = AddMetric(metrics, "Vé sắp hết hạn (" + ExpiringDays + " ngày)");
 
-            FlowLayoutPanel actions = new FlowLayoutPanel { Dock = DockStyle.Top, Height = 48, Padding = new Padding(8, 6, 8, 0) };
+            FlowLayoutPanel actions = new FlowLayoutPanel { Dock = DockStyle.Top, AutoSize = true, Padding = new Padding(8, 6, 8, 0) };
             btnRefresh = new Button { Name = "btnRefresh", Text = "LÀM MỚI", Size = new Size(110, 34) };
             btnRefresh.Click += btnRefresh_Click;
             actions.Controls.Add(btnRefresh);
@@ -190,7 +190,7 @@ group by p.Name order by p.Name", new SqlParameter("@from", today), new SqlParam
                 AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.Fill
             };
             panel.Controls.Add(grid);
-            panel.Controls.Add(new Label { Dock = DockStyle.Top, Height = 28, Text = title, Font = new Font("Segoe UI", 13f, FontStyle.Bold) });
+            panel.Controls.Add(new Label { Dock = DockStyle.Top, AutoSize = true, Text = title, Font = new Font("Segoe UI", 13f, FontStyle.Bold) });
             tables.Controls.Add(panel);
             return grid;
         }
