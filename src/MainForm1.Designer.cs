@@ -193,8 +193,8 @@ namespace LorveLio
             this.tabControNS.SelectedTab = this.tab_ThongTinNhanSu;
             this.tabControNS.Size = new System.Drawing.Size(1184, 637);
             this.tabControNS.TabIndex = 0;
-            this.tabControlPanel1.Controls.Add(this.tabControl8);
             this.tabControlPanel1.Controls.Add(this.GridViewHuman);
+            this.tabControlPanel1.Controls.Add(this.tabControl8);
             this.tabControlPanel1.Dock = System.Windows.Forms.DockStyle.Fill;
             this.tabControlPanel1.Font = new System.Drawing.Font("Segoe UI", 9.75F);
             this.tabControlPanel1.Name = "tabControlPanel1";
@@ -261,7 +261,7 @@ namespace LorveLio
             this.bt_xoanhanvien.Text = "Xóa nhân viên";
             this.tabControl8.Controls.Add(this.tabControlPanel16);
             this.tabControl8.Controls.Add(this.tabControlPanel21);
-            this.tabControl8.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.tabControl8.Dock = System.Windows.Forms.DockStyle.Right;
             this.tabControl8.Font = new System.Drawing.Font("Segoe UI Semibold", 9.75F, System.Drawing.FontStyle.Bold);
             this.tabControl8.Name = "tabControl8";
             this.tabControl8.SelectedTab = this.tab_taoNhanVien;
@@ -318,6 +318,7 @@ namespace LorveLio
             this.i_TNV_ChucVu.TabIndex = 5;
             this.i_TNV_GioiTinh.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.i_TNV_GioiTinh.Font = new System.Drawing.Font("Segoe UI", 9.75F);
+            this.i_TNV_GioiTinh.Items.AddRange(new object[] { "Nam", "Nữ" });
             this.i_TNV_GioiTinh.Location = new System.Drawing.Point(98, 208);
             this.i_TNV_GioiTinh.Name = "i_TNV_GioiTinh";
             this.i_TNV_GioiTinh.Size = new System.Drawing.Size(190, 25);
@@ -395,6 +396,7 @@ namespace LorveLio
             this.i_CSNV_ChucVu.TabIndex = 5;
             this.i_CSNV_GioiTinh.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.i_CSNV_GioiTinh.Font = new System.Drawing.Font("Segoe UI", 9.75F);
+            this.i_CSNV_GioiTinh.Items.AddRange(new object[] { "Nam", "Nữ" });
             this.i_CSNV_GioiTinh.Location = new System.Drawing.Point(98, 208);
             this.i_CSNV_GioiTinh.Name = "i_CSNV_GioiTinh";
             this.i_CSNV_GioiTinh.Size = new System.Drawing.Size(190, 25);

@@ -90,6 +90,38 @@ namespace LorveLio.Tests
         }
 
         [Fact]
+        public void StaffTab_ShowsTheStaffListAndAddsAStaffMember()
+        {
+            string id = "MF1" + Guid.NewGuid().ToString("N").Substring(0, 7).ToUpperInvariant();
+            try
+            {
+                AsUserWithCodes(AllCodes, user => Open(user, form =>
+                {
+                    Field<ToolStripItem>(form, "riQuanLiNhanSu").PerformClick();
+                    Application.DoEvents();
+                    DataGridView grid = Field<DataGridView>(form, "GridViewHuman");
+                    // Shown, and what lies at its middle is the list itself, not a sibling over it.
+                    Assert.True(grid.Visible);
+                    Assert.Same(grid, grid.Parent.GetChildAtPoint(new System.Drawing.Point(grid.Left + grid.Width / 2, grid.Top + grid.Height / 2)));
+                    Assert.Contains(grid.Rows.Cast<DataGridViewRow>(), r => Convert.ToString(r.Cells["mathe"].Value) == user.Id);
+
+                    Field<TextBox>(form, "i_TNV_MaThe").Text = id;
+                    Field<TextBox>(form, "i_TNV_HoTen").Text = "Nhân viên MainForm1";
+                    Field<TextBox>(form, "i_TNV_TaiKhoan").Text = id.ToLowerInvariant();
+                    Field<TextBox>(form, "i_TNV_MatKhau").Text = "mk";
+                    Field<ComboBox>(form, "i_TNV_ChucVu").SelectedValue = "nh";
+                    Field<ComboBox>(form, "i_TNV_GioiTinh").Text = "Nữ";
+                    Assert.Empty(Screens.Answer(DialogResult.OK, Field<Button>(form, "btTaoNVThem").PerformClick));
+                    Assert.Equal(new object[] { "Nhân viên MainForm1", false }, Screens.Query("select Account, Sex from UserCar where ID = @p0", id).Rows[0].ItemArray);
+                }));
+            }
+            finally
+            {
+                Screens.Query("delete from UserCar where ID = @p0", id);
+            }
+        }
+
+        [Fact]
         public void MonthlyTicketTab_ReloadListsTheTicketsFromTheDatabase()
         {
             string card = "MF1" + Guid.NewGuid().ToString("N").Substring(0, 7).ToUpperInvariant();
