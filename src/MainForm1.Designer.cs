@@ -5963,6 +5963,7 @@ namespace LorveLio
             this.cbLoaiTruyVan.DropDownStyle = ComboBoxStyle.DropDownList;
             this.cbLoaiTruyVan.Font = new Font("Segoe UI", 9.75F);
             this.cbLoaiTruyVan.FormattingEnabled = true;
+            this.cbLoaiTruyVan.Items.AddRange(new object[] { "Xe vào ra", "Xe đã ra", "Xe chưa ra", "Xe mất thẻ" });
             this.cbLoaiTruyVan.Location = new Point(96, 8);
             this.cbLoaiTruyVan.Name = "cbLoaiTruyVan";
             this.cbLoaiTruyVan.Size = new Size(454, 25);
