@@ -429,7 +429,7 @@ namespace LorveLio
             this.tabControlPanel7.Dock = System.Windows.Forms.DockStyle.Fill;
             this.tabControlPanel7.Font = new System.Drawing.Font("Segoe UI", 9.75F);
             this.tabControlPanel7.Name = "tabControlPanel7";
-            this.tabControlPanel7.Padding = new System.Windows.Forms.Padding(1);
+            this.tabControlPanel7.Padding = new System.Windows.Forms.Padding(356, 1, 1, 1);
             this.tabControlPanel7.Style.BackColor1.Color = System.Drawing.Color.FromArgb(232, 241, 250);
             this.tabControlPanel7.Style.BackColor2.Color = System.Drawing.Color.FromArgb(232, 241, 250);
             this.tabControlPanel7.Style.Border = DevComponents.DotNetBar.eBorderType.SingleLine;
