@@ -12,6 +12,10 @@ namespace LorveLio
         private System.Windows.Forms.DataGridViewTextBoxColumn taikhoan;
         private System.Windows.Forms.DataGridViewTextBoxColumn matkhau;
         private System.Windows.Forms.DataGridViewTextBoxColumn gioitinh;
+        private System.Windows.Forms.Panel pnlToolbar;
+        private System.Windows.Forms.Label lblSearch;
+        private System.Windows.Forms.TextBox txtSearch;
+        private System.Windows.Forms.Button btnReload;
         private System.Windows.Forms.ContextMenuStrip GridViewNVMenuStrip;
         private System.Windows.Forms.ToolStripMenuItem bt_xoanhanvien;
         private DevComponents.DotNetBar.TabControl tabControl8;
@@ -96,6 +100,10 @@ namespace LorveLio
             this.taikhoan = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.matkhau = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.gioitinh = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.pnlToolbar = new System.Windows.Forms.Panel();
+            this.lblSearch = new System.Windows.Forms.Label();
+            this.txtSearch = new System.Windows.Forms.TextBox();
+            this.btnReload = new System.Windows.Forms.Button();
             this.GridViewNVMenuStrip = new System.Windows.Forms.ContextMenuStrip(this.components);
             this.bt_xoanhanvien = new System.Windows.Forms.ToolStripMenuItem();
             this.tabControl8 = new DevComponents.DotNetBar.TabControl();
@@ -163,6 +171,7 @@ namespace LorveLio
             this.tabControNS.SuspendLayout();
             this.tabControlPanel1.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.GridViewHuman)).BeginInit();
+            this.pnlToolbar.SuspendLayout();
             this.GridViewNVMenuStrip.SuspendLayout();
             this.tabControl8.SuspendLayout();
             this.tabControlPanel16.SuspendLayout();
@@ -197,6 +206,7 @@ namespace LorveLio
             // 
             this.tabControlPanel1.Controls.Add(this.tabControl8);
             this.tabControlPanel1.Controls.Add(this.GridViewHuman);
+            this.tabControlPanel1.Controls.Add(this.pnlToolbar);
             this.tabControlPanel1.Dock = System.Windows.Forms.DockStyle.Fill;
             this.tabControlPanel1.Font = new System.Drawing.Font("Segoe UI", 9.75F);
             this.tabControlPanel1.Name = "tabControlPanel1";
@@ -285,6 +295,48 @@ namespace LorveLio
             this.gioitinh.Name = "gioitinh";
             this.gioitinh.ReadOnly = true;
             this.gioitinh.Width = 80;
+            // 
+            // pnlToolbar
+            // 
+            this.pnlToolbar.BackColor = System.Drawing.Color.White;
+            this.pnlToolbar.Controls.Add(this.lblSearch);
+            this.pnlToolbar.Controls.Add(this.txtSearch);
+            this.pnlToolbar.Controls.Add(this.btnReload);
+            this.pnlToolbar.Dock = System.Windows.Forms.DockStyle.Top;
+            this.pnlToolbar.Name = "pnlToolbar";
+            this.pnlToolbar.Size = new System.Drawing.Size(756, 68);
+            this.pnlToolbar.TabIndex = 2;
+            // 
+            // lblSearch
+            // 
+            this.lblSearch.AutoSize = true;
+            this.lblSearch.Location = new System.Drawing.Point(16, 8);
+            this.lblSearch.Name = "lblSearch";
+            this.lblSearch.Size = new System.Drawing.Size(60, 17);
+            this.lblSearch.TabIndex = 0;
+            this.lblSearch.Text = "Tìm kiếm";
+            // 
+            // txtSearch
+            // 
+            this.txtSearch.Location = new System.Drawing.Point(16, 31);
+            this.txtSearch.Name = "txtSearch";
+            this.txtSearch.Size = new System.Drawing.Size(280, 24);
+            this.txtSearch.TabIndex = 1;
+            this.txtSearch.TextChanged += new System.EventHandler(this.txtSearch_TextChanged);
+            // 
+            // btnReload
+            // 
+            this.btnReload.BackColor = System.Drawing.Color.FromArgb(17, 48, 83);
+            this.btnReload.FlatAppearance.BorderSize = 0;
+            this.btnReload.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
+            this.btnReload.ForeColor = System.Drawing.Color.White;
+            this.btnReload.Location = new System.Drawing.Point(310, 26);
+            this.btnReload.Name = "btnReload";
+            this.btnReload.Size = new System.Drawing.Size(82, 34);
+            this.btnReload.TabIndex = 2;
+            this.btnReload.Text = "Tải lại";
+            this.btnReload.UseVisualStyleBackColor = false;
+            this.btnReload.Click += new System.EventHandler(this.btnReload_Click);
             // 
             // GridViewNVMenuStrip
             // 
@@ -898,6 +950,8 @@ namespace LorveLio
             this.tabControNS.ResumeLayout(false);
             this.tabControlPanel1.ResumeLayout(false);
             ((System.ComponentModel.ISupportInitialize)(this.GridViewHuman)).EndInit();
+            this.pnlToolbar.ResumeLayout(false);
+            this.pnlToolbar.PerformLayout();
             this.GridViewNVMenuStrip.ResumeLayout(false);
             this.tabControl8.ResumeLayout(false);
             this.tabControlPanel16.ResumeLayout(false);

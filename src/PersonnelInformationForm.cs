@@ -2,8 +2,10 @@
  * The personnel screen: MainForm1's "Quản lý nhân sự" tab as a feature screen. The first tab lists
  * the staff (every account but the administrators) and adds, edits and deletes them through
  * UserCarProcess; the second lists the shifts (WorkAssign) of the staff member chosen in its own
- * list for one day or a range of days, and exports that list to Excel. The staff table is loaded
- * once and shared by both lists; the role combos of the add and edit boxes share the role table.
+ * list for one day or a range of days, and exports that list to Excel. The staff table is shared
+ * by both lists; the role combos of the add and edit boxes share the role table. The search box
+ * filters the first tab's list in place by card code, full name or account; reload reads the
+ * table again.
  */
 using System;
 using System.ComponentModel;
@@ -26,6 +28,10 @@ namespace LorveLio
             InitializeComponent();
             if (LicenseManager.UsageMode == LicenseUsageMode.Designtime) return;
             ConfigureDesignerFeature("Thông tin nhân sự", "tabControNS");
+            // The responsive layout moves every control beside the staff list into its side column;
+            // the search bar goes back over the list, docked after that column so it spans the list only.
+            tabControlPanel1.Controls.Add(pnlToolbar);
+            tabControlPanel1.Controls.SetChildIndex(pnlToolbar, 1);
             // A tapped card fills the new employee's card code, as MainForm1's reader did.
             ConfigureCardReceiver("i_TNV_MaThe");
             LoadEmployee();
@@ -38,7 +44,8 @@ namespace LorveLio
             tbNhanVien = UserCarProcess.getUserCar();
             if (tbNhanVien == null) return;
             GridViewHuman.AutoGenerateColumns = false;
-            GridViewPerformance.Bind(GridViewHuman, tbNhanVien);
+            // A view of its own, so the search filters this list and not the attendance tab's.
+            GridViewPerformance.Bind(GridViewHuman, new DataView(tbNhanVien));
             GridViewHumanKeeper.AutoGenerateColumns = false;
             GridViewPerformance.Bind(GridViewHumanKeeper, tbNhanVien);
         }
@@ -85,6 +92,27 @@ namespace LorveLio
                 DataRow added = UserCarProcess.getUserCar(process.UserCar.Id);
                 if (added != null) tbNhanVien.ImportRow(added);
             }
+        }
+
+        private void txtSearch_TextChanged(object sender, EventArgs e)
+        {
+            DataView view = GridViewHuman.DataSource as DataView;
+            if (view == null) return;
+            // Quotes are doubled and wildcards bracketed so that they match literally, as on the
+            // company screen: O'Neil% becomes O''Neil[%].
+            string value = txtSearch.Text.Trim().Replace("'", "''").Replace("[", "[[]").Replace("%", "[%]").Replace("*", "[*]");
+            view.RowFilter = value.Length == 0
+                ? string.Empty
+                : "id LIKE '%" + value + "%' OR account LIKE '%" + value + "%' OR nameuser LIKE '%" + value + "%'";
+        }
+
+        /// <summary>
+        /// Reads the staff table again for both lists and keeps the text of the search box.
+        /// </summary>
+        private void btnReload_Click(object sender, EventArgs e)
+        {
+            LoadEmployee();
+            txtSearch_TextChanged(sender, e);
         }
 
         private void btTaoNVHuy_Click(object sender, EventArgs e)

@@ -141,6 +141,34 @@ namespace LorveLio.Tests
         }
 
         [Fact]
+        public void PersonnelScreen_SearchNarrowsTheStaffListAndReloadReadsItAgain()
+        {
+            string first = Screens.Key(), second = Screens.Key(), name = "Lê Văn " + Screens.Key();
+            var staff = new UserCarProcess();
+            staff.UserCar = new UserCar { Id = first, Account = "Nguyễn Văn Một", NameUser = first.ToLowerInvariant(), Pass = "x", Sex = true, IdFunct = "nh" };
+            Assert.Equal(InserUserCarStatus.thanhcong, staff.InsertUserCar());
+            var form = Screens.Open(new PersonnelInformationForm(null));
+            try
+            {
+                var grid = Screens.Find<DataGridView>(form, "GridViewHuman");
+                staff.UserCar = new UserCar { Id = second, Account = name, NameUser = second.ToLowerInvariant(), Pass = "x", Sex = false, IdFunct = "nh" };
+                Assert.Equal(InserUserCarStatus.thanhcong, staff.InsertUserCar());
+                Assert.Null(GridRow(grid, second));
+                Screens.Find<Button>(form, "btnReload").PerformClick();
+                Assert.NotNull(GridRow(grid, first));
+
+                // Part of the second one's full name, in other letter case.
+                Screens.Find<TextBox>(form, "txtSearch").Text = name.Substring(4).ToLowerInvariant();
+                Assert.Equal(new[] { second }, Screens.Rows(grid).Select(r => r["id"].ToString()));
+            }
+            finally
+            {
+                Screens.Close(form);
+                UsingSql.Proccess("delete from usercar where id in ('" + first + "', '" + second + "')");
+            }
+        }
+
+        [Fact]
         public void ChangePasswordScreen_ChangesOnlyWithTheRightOldPasswordAndMatchingNewOnes()
         {
             string id = Key(), account = id.ToLowerInvariant();
