@@ -35,6 +35,15 @@ namespace DevComponents.Editors
             set => base.Value = Math.Max(MinValue, Math.Min(MaxValue, value));
         }
 
+        // Mono's UpDownBase leaves ChangingText set when the number's text is already shown, and
+        // then takes the next typed change for its own: a one-digit entry was shown but never
+        // became Value. Here the flag is cleared, as .NET's UpDownBase clears it.
+        protected override void UpdateEditText()
+        {
+            base.UpdateEditText();
+            ChangingText = false;
+        }
+
         public object ValueObject
         {
             get => Value;

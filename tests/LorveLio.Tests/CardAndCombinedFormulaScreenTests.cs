@@ -142,5 +142,29 @@ namespace LorveLio.Tests
                 SetCardProcess.updateSetCard(settings, new UserCar { NameUser = "test" });
             }
         }
+
+        [Fact]
+        public void OneDigitTypedIntoAnHourBox_IsSaved()
+        {
+            CombinedPricingFormulaForm form = Screens.Open(new CombinedPricingFormulaForm());
+            try
+            {
+                Screens.Find<ComboBox>(form, "thcomLoaiXe").SelectedValue = part;
+                Screens.Find<Button>(form, "btChinhSuaTT3").PerformClick();
+                // As a user types it: 7 over the 0 in the box's text, then Tab leaves the box.
+                IntegerInput box = Screens.Find<IntegerInput>(form, "thGio1");
+                box.Focus();
+                TextBox text = box.Controls.OfType<TextBox>().Single();
+                text.SelectAll();
+                text.SelectedText = "7";
+                form.SelectNextControl(box, true, true, true, true);
+                Assert.Equal(new[] { "Đã cập nhật" }, Screens.Answer(DialogResult.OK, () => Screens.Find<Button>(form, "thCapNhat").PerformClick()));
+                Assert.Equal(7.0, Screens.Query("select hourbegin from computer where id = 3 and idpart = @p0", part).Rows[0][0]);
+            }
+            finally
+            {
+                Screens.Close(form);
+            }
+        }
     }
 }
