@@ -441,6 +441,21 @@ namespace LorveLio
             }
         }
 
+        /// <summary>
+        /// Mono's check-box cell ticks without reporting itself dirty, so the handler above never
+        /// runs there; the content click that follows the tick on both runtimes commits it instead.
+        /// On .NET the tick is committed already and nothing is left to commit.
+        /// </summary>
+        private void gridMonthlyInvoices_CellContentClick(
+            object sender,
+            DataGridViewCellEventArgs e
+        )
+        {
+            var selection = FindColumn(gridMonthlyInvoices, "Selected");
+            if (e.RowIndex >= 0 && selection != null && e.ColumnIndex == selection.Index)
+                gridMonthlyInvoices.CommitEdit(DataGridViewDataErrorContexts.Commit);
+        }
+
         private void gridMonthlyInvoices_CellValueChanged(
             object sender,
             DataGridViewCellEventArgs e
@@ -506,8 +521,12 @@ namespace LorveLio
         /// </summary>
         private System.Collections.Generic.List<DataRow> SelectedMonthlyRows()
         {
-            // Ends any open cell edit first so a tick still being edited is counted.
+            // Ends any open cell edit first so a tick still being edited is counted. Mono commits
+            // the cell again on each EndEdit and raises CellValueChanged again, also from inside
+            // that handler, so the handler stays quiet meanwhile; the caller counts afterwards.
+            changingMonthlySelection = true;
             gridMonthlyInvoices.EndEdit();
+            changingMonthlySelection = false;
             // A missing table yields an empty list, which leaves both publish buttons disabled
             // downstream.
             if (monthlyData == null)

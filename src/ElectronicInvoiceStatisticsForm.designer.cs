@@ -723,6 +723,7 @@ namespace LorveLio
             this.gridMonthlyInvoices.CellFormatting += new System.Windows.Forms.DataGridViewCellFormattingEventHandler(this.gridMonthlyInvoices_CellFormatting);
             this.gridMonthlyInvoices.CellValueChanged += new System.Windows.Forms.DataGridViewCellEventHandler(this.gridMonthlyInvoices_CellValueChanged);
             this.gridMonthlyInvoices.CurrentCellDirtyStateChanged += new System.EventHandler(this.gridMonthlyInvoices_CurrentCellDirtyStateChanged);
+            this.gridMonthlyInvoices.CellContentClick += new System.Windows.Forms.DataGridViewCellEventHandler(this.gridMonthlyInvoices_CellContentClick);
             // 
             // lblMonthlyResult
             // 
