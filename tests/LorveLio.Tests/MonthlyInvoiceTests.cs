@@ -1,5 +1,7 @@
 using System;
 using System.Data;
+using System.Linq;
+using System.Reflection;
 using System.Threading.Tasks;
 using System.Windows.Forms;
 using InvoiceApi;
@@ -111,6 +113,42 @@ namespace LorveLio.Tests
             Assert.Equal(TicketLog(first)["ikey"], TicketLog(second)["ikey"]);
             Assert.Equal(provider.Find((string)TicketLog(first)["ikey"]).InvoiceNo, TicketLog(second)["notax"]);
             Assert.Equal("2400000", provider.Find((string)TicketLog(first)["ikey"]).Amount);
+        }
+
+        [Fact]
+        public void StatisticsScreen_APendingRowTickedByHand_MovesTheCountersAndTheSinglePublishButton()
+        {
+            int rowId = NewTicketLog("Nguyễn Văn An", "Công ty " + tag, "");
+            Assert.Single(MonthlyTicketInvoiceProcess.PrepareCandidates(new[] { rowId.ToString() }, "Thêm vé tháng"));
+            var form = Screens.Open(new ElectronicInvoiceStatisticsForm());
+            try
+            {
+                var tabs = Screens.Find<TabControl>(form, "invoiceTabs");
+                tabs.SelectedTab = Screens.Find<TabPage>(form, "tabMonthly");
+                Screens.Find<TextBox>(form, "txtMonthlyCompany").Text = "Công ty " + tag;
+                Screens.Find<Button>(form, "btnMonthlySearch").PerformClick();
+                var grid = Screens.Find<DataGridView>(form, "gridMonthlyInvoices");
+                Assert.Equal(1, grid.Rows.Count);
+                var tick = grid.Columns.Cast<DataGridViewColumn>().Single(c => c.HeaderText == "Chọn");
+
+                // A click on the check box: the cell becomes current, then the grid's content click ticks it.
+                grid.CurrentCell = grid.Rows[0].Cells[tick.Index];
+                typeof(DataGridView).GetMethod("OnCellContentClick", BindingFlags.Instance | BindingFlags.NonPublic)
+                    .Invoke(grid, new object[] { new DataGridViewCellEventArgs(tick.Index, 0) });
+                Assert.Equal("1", Screens.Find<Label>(form, "lblMonthlySelectedValue").Text);
+                Assert.Equal(1200000m.ToString("N0") + " đ", Screens.Find<Label>(form, "lblMonthlyAmountValue").Text);
+                Assert.True(Screens.Find<Button>(form, "btnMonthlyPublishSingle").Enabled);
+
+                // A click elsewhere in the grid ends the edit.
+                grid.CurrentCell = grid.Rows[0].Cells.Cast<DataGridViewCell>().First(c => c.Visible && c.ColumnIndex != tick.Index);
+                Application.DoEvents();
+                Assert.Equal("1", Screens.Find<Label>(form, "lblMonthlySelectedValue").Text);
+                Assert.True(Screens.Find<Button>(form, "btnMonthlyPublishSingle").Enabled);
+            }
+            finally
+            {
+                Screens.Close(form);
+            }
         }
 
         [Fact]
