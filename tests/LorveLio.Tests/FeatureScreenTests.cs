@@ -48,11 +48,15 @@ namespace LorveLio.Tests
         }
 
         /// <summary>Runs the action, answering each modal box with the reply; returns the texts shown.
-        /// A file dialog, when a file is given, gets it typed into its name box and accepted (Mono's
-        /// file dialogs are forms that take the reply alone as Cancel).</summary>
+        /// A file dialog, when a file is given, gets it typed into its name box and accepted once (Mono's
+        /// file dialogs are forms that take the reply alone as Cancel); a box that dialog raises is
+        /// answered too. Mono's dialog refuses a typed name while the folder it opened in is missing, so
+        /// the desktop, where the program opens its dialogs, is made as Windows always has it.</summary>
         public static List<string> Answer(DialogResult reply, Action action, string file = null)
         {
             List<string> shown = new List<string>();
+            List<Form> typed = new List<Form>();
+            if (file != null) System.IO.Directory.CreateDirectory(Environment.GetFolderPath(Environment.SpecialFolder.Desktop));
             using (Timer timer = new Timer { Interval = 50 })
             {
                 timer.Tick += delegate
@@ -60,10 +64,11 @@ namespace LorveLio.Tests
                     foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList())
                     {
                         ComboBox name = box.Controls.OfType<ComboBox>().FirstOrDefault(c => c.DropDownStyle == ComboBoxStyle.DropDown);
-                        if (file != null && name != null)
+                        if (file != null && name != null && !typed.Contains(box))
                         {
+                            typed.Add(box);
                             name.Text = file;
-                            ((Button)box.AcceptButton).PerformClick();
+                            box.BeginInvoke(new Action(((Button)box.AcceptButton).PerformClick));
                             continue;
                         }
                         var text = box.GetType().GetField("msgbox_text", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
