@@ -161,6 +161,7 @@ namespace LorveLio
             this.dataGridViewTextBoxColumn68 = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.groupBox3 = new System.Windows.Forms.GroupBox();
             this.raDayOne = new System.Windows.Forms.RadioButton();
+            this.raDayMany = new System.Windows.Forms.RadioButton();
             this.InputDayOnly = new System.Windows.Forms.DateTimePicker();
             this.InputDayBegin = new System.Windows.Forms.DateTimePicker();
             this.InputDayEnd = new System.Windows.Forms.DateTimePicker();
@@ -487,6 +488,7 @@ namespace LorveLio
             this.dataGridViewTextBoxColumn68.Width = 90;
             this.groupBox3.Controls.Add(this.raDayOne);
             this.groupBox3.Controls.Add(this.InputDayOnly);
+            this.groupBox3.Controls.Add(this.raDayMany);
             this.groupBox3.Controls.Add(this.InputDayBegin);
             this.groupBox3.Controls.Add(this.InputDayEnd);
             this.groupBox3.Font = new System.Drawing.Font("Segoe UI Semibold", 9.75F, System.Drawing.FontStyle.Bold);
@@ -504,6 +506,11 @@ namespace LorveLio
             this.raDayOne.TabIndex = 0;
             this.raDayOne.TabStop = true;
             this.raDayOne.Text = "Một ngày";
+            this.raDayMany.Location = new System.Drawing.Point(12, 60);
+            this.raDayMany.Name = "raDayMany";
+            this.raDayMany.Size = new System.Drawing.Size(110, 24);
+            this.raDayMany.TabIndex = 2;
+            this.raDayMany.Text = "Nhiều ngày";
             this.InputDayOnly.CustomFormat = "dd/MM/yyyy";
             this.InputDayOnly.Font = new System.Drawing.Font("Segoe UI", 9.75F);
             this.InputDayOnly.Format = System.Windows.Forms.DateTimePickerFormat.Custom;
