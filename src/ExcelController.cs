@@ -160,7 +160,7 @@ namespace LorveLio
                 Application application = new Application();
                 Workbook workbook = application.Workbooks.Add(missing);
                 Worksheet expressionValue = (Worksheet)workbook.Worksheets[(object)1];
-                ExcelController.rangeManyCells(expressionValue, "A1", "F2", 13, "E46D0A", true, "THÔNG KÊ THỜI GIAN ĐĂNG NHẬP \nNHÂN VIÊN " + dtWorkAssign.Rows[0][0].ToString() + " " + SetCardProcess.getSetCard().TitleReport, 3, 3, true);
+                ExcelController.rangeManyCells(expressionValue, "A1", "F2", 13, "E46D0A", true, "THÔNG KÊ THỜI GIAN ĐĂNG NHẬP \nNHÂN VIÊN " + dtWorkAssign.Rows[0][1].ToString() + " " + SetCardProcess.getSetCard().TitleReport, 3, 3, true);
                 ExcelController.rangeoneCell(expressionValue, "A3", "STT", "043CAC", 3, true);
                 ExcelController.rangeoneCell(expressionValue, "B3", "TÊN NHÂN VIÊN", "043CAC", 3, true);
                 ExcelController.rangeoneCell(expressionValue, "C3", "TG VÀO", "043CAC", 3, true);
