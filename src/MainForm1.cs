@@ -27,7 +27,7 @@ namespace LorveLio
 
         DataTable tbChucVu = new DataTable();
         DataTable tbNhanVien = new DataTable();
-        DataTable tbLoaiXe = new DataTable();
+        DataTable tbLoaiXe;
         DataTable tbDSThe = new DataTable();
         DataTable tbDSTongThe = new DataTable();
         DataTable tbGiaTriTien = new DataTable();
