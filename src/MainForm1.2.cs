@@ -106,7 +106,7 @@ namespace LorveLio
                 if (q == DialogResult.No)
                 {
                     num++;
-                    Application.Exit();
+                    Environment.Exit(0);
                 }
             }
         }
