@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
@@ -146,6 +147,77 @@ namespace LorveLio.Tests
             finally
             {
                 Screens.Query("delete from TicketMonth where ID = @p0", card);
+            }
+        }
+
+        [Fact]
+        public void AttendanceTab_ListsARangeOfDaysAndItsExportNamesTheStaffMember()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), "lorvelio-mf1-" + Guid.NewGuid().ToString("N"));
+            Environment.SetEnvironmentVariable("EXCEL_OUTPUT_DIR", folder);
+            try
+            {
+                AsUserWithCodes(AllCodes, user =>
+                {
+                    Screens.Query("insert into WorkAssign (ID, TimeStart, TimeEnd, Computer) values (@p0, '2024-05-19 07:00', '2024-05-19 11:00', 'PC1')", user.Id);
+                    Screens.Query("insert into WorkAssign (ID, TimeStart, TimeEnd, Computer) values (@p0, '2024-05-20 07:00', '2024-05-20 11:30', 'PC2')", user.Id);
+                    try
+                    {
+                        Open(user, form =>
+                        {
+                            Field<ToolStripItem>(form, "riQuanLiNhanSu").PerformClick();
+                            Field<TabControl>(form, "tabControNS").SelectedTab = Field<TabItem>(form, "tab_DoBangChamCong");
+                            DataGridView staff = Field<DataGridView>(form, "GridViewHumanKeeper");
+                            staff.CurrentCell = staff.Rows.Cast<DataGridViewRow>().Single(r => Convert.ToString(r.Cells[0].Value) == user.Id).Cells[0];
+                            Field<RadioButton>(form, "raDayMany").Checked = true;
+                            Field<DateTimePicker>(form, "InputDayBegin").Value = new DateTime(2024, 5, 19);
+                            Field<DateTimePicker>(form, "InputDayEnd").Value = new DateTime(2024, 5, 20);
+                            Field<Button>(form, "btDoChamcong").PerformClick();
+                            Assert.Equal(new[] { "PC1", "PC2" }, Screens.Rows(Field<DataGridView>(form, "gvNhanSu_ChamCong")).Select(r => r["computer"].ToString()).OrderBy(c => c));
+
+                            // What XUẤT EXCEL runs on its own thread.
+                            typeof(MainForm1).GetMethod("XuatExcelChamCong", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, null);
+                            Assert.Contains("NHÂN VIÊN " + user.NameUser + " ", XlsxCells.Read(Path.Combine(folder, "Book1.xlsx"))["A1"]);
+                        });
+                    }
+                    finally
+                    {
+                        Screens.Query("delete from WorkAssign where ID = @p0", user.Id);
+                    }
+                });
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("EXCEL_OUTPUT_DIR", null);
+                if (Directory.Exists(folder)) Directory.Delete(folder, true);
+            }
+        }
+
+        [Fact]
+        public void VehicleTypeTab_ListsTheTypesWhenItOpensAndShowsAnAddedOne()
+        {
+            string added = null;
+            try
+            {
+                AsUserWithCodes(AllCodes, user => Open(user, form =>
+                {
+                    Field<ToolStripItem>(form, "riQuanLyTheXe").PerformClick();
+                    Field<TabControl>(form, "tabControlXe").SelectedTab = Field<TabItem>(form, "tab_QuanLyLoaiXe");
+                    DataGridView types = Field<DataGridView>(form, "gridLoaiXe");
+                    Assert.Equal(PartProcess.getPart().Rows.Cast<System.Data.DataRow>().Select(r => r["id"].ToString()), Screens.Rows(types).Select(r => r["id"].ToString()));
+
+                    added = Field<TextBox>(form, "i_TaoLoaiXe_Ma").Text;
+                    Field<TextBox>(form, "i_TaoLoaiXe_Ten").Text = "Loại " + Screens.Key();
+                    Field<TextBox>(form, "i_TaoLoaiXe_Kyhieu").Text = Screens.Key(4);
+                    Field<TextBox>(form, "i_TaoLoaiXe_tien").Text = "5000";
+                    Field<TextBox>(form, "i_TaoLoaiXe_Limit").Text = "0";
+                    Assert.Empty(Screens.Answer(DialogResult.OK, Field<Button>(form, "btThemLoaiXe").PerformClick));
+                    Assert.Contains(added, Screens.Rows(types).Select(r => r["id"].ToString()));
+                }));
+            }
+            finally
+            {
+                if (added != null) Screens.DeletePart(added);
             }
         }
     }
