@@ -458,7 +458,7 @@ namespace LorveLio.V
                             string customerIdCardProviderTime = rows[i][2];
                             string customerIsActiveYN = "True";
                             string customerCheckInTime = "getdate()";
-                            if (customerIdCardNo != "" & SmartCardProcess.CheckID(customerIdCardNo) == true)
+                            if (customerIdCardNo != "" & SmartCardProcess.CheckID(customerIdCardNo.PadLeft(8, '0')) == true)
                             {
                                 while (customerIdCardNo.Length < 8)
                                 {
@@ -504,7 +504,7 @@ namespace LorveLio.V
 
                                 string idTable = rows[i][0];
                                 string cusDriverIdNumber = rows[i][1];
-                                if (cusDriverIdNumber != "" & TicketMonthProcess.CheckID(cusDriverIdNumber) == true)
+                                if (cusDriverIdNumber != "" & TicketMonthProcess.CheckID(cusDriverIdNumber.PadLeft(8, '0')) == true)
                                 {
                                     while (cusDriverIdNumber.Length < 8)
                                     {
