@@ -48,10 +48,11 @@ namespace LorveLio.Tests
         }
 
         // The rows stand where btn_open puts the sheet it reads (ReadXlsxFileCar): number, card code, kind.
+        // A code shorter than 8 characters is stored padded with zeros, and is a duplicate the second time.
         [Fact]
-        public void ImportVehicleCards_StoresEachRowOfTheSheet()
+        public void ImportVehicleCards_StoresEachRowOfTheSheetAndRefusesItTheSecondTime()
         {
-            string card = Screens.Key();
+            string code = Screens.Key(6), card = "00" + code;
             int number = 800000000 + System.Math.Abs(card.GetHashCode()) % 90000000;
             LorveLio.V.FormImport form = Screens.Open(new LorveLio.V.FormImport(LorveLio.V.FormImport.ImportMode.VehicleCard));
             // The worker reports back to the screen's thread, as on the program's UI thread (Mono's
@@ -62,15 +63,18 @@ namespace LorveLio.Tests
             {
                 DataTable sheet = new DataTable();
                 foreach (string column in new[] { "STT", "Mã thẻ", "Loại thẻ" }) sheet.Columns.Add(column);
-                sheet.Rows.Add(number.ToString(), card, "1");
+                sheet.Rows.Add(number.ToString(), code, "1");
                 GridViewPerformance.Bind(Screens.Find<DataGridView>(form, "GridImport"), sheet);
                 Button import = Screens.Find<Button>(form, "btn_Import");
-                List<string> shown = Screens.Answer(DialogResult.OK, () =>
+                foreach (string expected in new[] { "Import Thành Công!", "STT lỗi :" + number + "Trùng ID | " })
                 {
-                    import.PerformClick();
-                    for (int i = 0; i < 1500 && !import.Enabled; i++) { Application.DoEvents(); System.Threading.Thread.Sleep(20); }
-                });
-                Assert.Equal(new[] { "Import Thành Công!" }, shown);
+                    List<string> shown = Screens.Answer(DialogResult.OK, () =>
+                    {
+                        import.PerformClick();
+                        for (int i = 0; i < 1500 && !import.Enabled; i++) { Application.DoEvents(); System.Threading.Thread.Sleep(20); }
+                    });
+                    Assert.Equal(new[] { expected }, shown);
+                }
                 DataTable stored = UsingSql.GetQuery("select identify, [using] from smartcard where id = N'" + card + "'");
                 Assert.Equal(number.ToString(), stored.Rows.Cast<DataRow>().Single()["identify"].ToString());
             }
