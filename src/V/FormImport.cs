@@ -166,6 +166,7 @@ namespace LorveLio.V
                     foreach (DocumentFormat.OpenXml.Spreadsheet.Cell cell in row.Elements<DocumentFormat.OpenXml.Spreadsheet.Cell>())
                     {
                         string value = GetCellValue(cell, sharedStrings);
+                        if (cell.CellReference != null) columnIndex = cell.CellReference.Value.TakeWhile(char.IsLetter).Aggregate(0, (n, c) => n * 26 + c - 'A' + 1) - 1;
                         if (row.RowIndex == 1) // Assuming first row contains headers
                         {
                             dataTable.Columns.Add(value);

@@ -87,20 +87,22 @@ namespace LorveLio.Tests
         }
 
         // The template the build puts in File/ beside the program ("TẢI FILE MẪU" hands it out), two
-        // rows filled in under its header, chosen with "CHỌN FILE EXCEL" and stored by "BẮT ĐẦU IMPORT".
+        // rows filled in under its header as Excel writes them (an empty cell left out), chosen with
+        // "CHỌN FILE EXCEL" and stored by "BẮT ĐẦU IMPORT".
         [Fact]
         public void ImportMonthlyTickets_FromTheTemplateWithTwoRowsFilledIn()
         {
             string key = Screens.Key(6);
             string[][] rows = { new[] { "1", key + "01", "29A-" + key, "Khách A", "Công ty A", "Honda", "1", "2026-01-01", "2026-01-31", "Ghi chú A", "150000" },
-                                new[] { "2", key + "02", "30B-" + key, "Khách B", "Công ty B", "Yamaha", "2", "2026-02-01", "2026-02-28", "Ghi chú B", "200000" } };
+                                new[] { "2", key + "02", "30B-" + key, "Khách B", "Công ty B", "Yamaha", "2", "2026-02-01", "2026-02-28", "", "200000" } };
             string path = System.IO.Path.Combine(System.IO.Path.GetTempPath(), key + ".xlsx");
             System.IO.File.Copy(System.IO.Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, "File", "filevt.xlsx"), path);
             using (var document = DocumentFormat.OpenXml.Packaging.SpreadsheetDocument.Open(path, true))
             {
                 var sheet = document.WorkbookPart.WorksheetParts.Single().Worksheet.GetFirstChild<Xlsx.SheetData>();
                 for (int i = 0; i < rows.Length; i++)
-                    sheet.Append(new Xlsx.Row(rows[i].Select(v => new Xlsx.Cell { DataType = Xlsx.CellValues.String, CellValue = new Xlsx.CellValue(v) })) { RowIndex = (uint)i + 2 });
+                    sheet.Append(new Xlsx.Row(rows[i].Select((v, c) => new Xlsx.Cell { CellReference = (char)('A' + c) + (i + 2).ToString(), DataType = Xlsx.CellValues.String, CellValue = new Xlsx.CellValue(v) })
+                        .Where(cell => cell.CellValue.Text != "")) { RowIndex = (uint)i + 2 });
             }
             LorveLio.V.FormImport form = Screens.Open(new LorveLio.V.FormImport(LorveLio.V.FormImport.ImportMode.MonthlyTicket));
             // As in the card import; the file dialog's controls would put Mono's own context back.
