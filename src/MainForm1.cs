@@ -30,7 +30,7 @@ namespace LorveLio
         DataTable tbLoaiXe;
         DataTable tbDSThe = new DataTable();
         DataTable tbDSTongThe = new DataTable();
-        DataTable tbGiaTriTien = new DataTable();
+        DataTable tbGiaTriTien;
         DataSet excelCa = new DataSet();
         DataTable tblDSVeThang = new DataTable();
         DataTable tblDSGiahan_Hethan = new DataTable();
