@@ -196,7 +196,7 @@ namespace LorveLio.Tests
         [Fact]
         public void VehicleTypeTab_ListsTheTypesWhenItOpensAndShowsAnAddedOne()
         {
-            string added = null;
+            string existing = Screens.NewPart(), added = null;
             try
             {
                 AsUserWithCodes(AllCodes, user => Open(user, form =>
@@ -204,6 +204,7 @@ namespace LorveLio.Tests
                     Field<ToolStripItem>(form, "riQuanLyTheXe").PerformClick();
                     Field<TabControl>(form, "tabControlXe").SelectedTab = Field<TabItem>(form, "tab_QuanLyLoaiXe");
                     DataGridView types = Field<DataGridView>(form, "gridLoaiXe");
+                    Assert.Contains(existing, Screens.Rows(types).Select(r => r["id"].ToString()));
                     Assert.Equal(PartProcess.getPart().Rows.Cast<System.Data.DataRow>().Select(r => r["id"].ToString()), Screens.Rows(types).Select(r => r["id"].ToString()));
 
                     added = Field<TextBox>(form, "i_TaoLoaiXe_Ma").Text;
@@ -217,7 +218,29 @@ namespace LorveLio.Tests
             }
             finally
             {
+                Screens.DeletePart(existing);
                 if (added != null) Screens.DeletePart(added);
+            }
+        }
+
+        [Fact]
+        public void RevenueTab_ShowsTheSavedFormulaOfTheChosenType()
+        {
+            string part = Screens.NewPart();
+            Screens.Query("insert into Computer (ID, IDPart, Normal1, Normal2, Normal3, Night, HourBegin, HourEnd) values (1, @p0, 3000, 5000, 0, 0, 6, 18)", int.Parse(part));
+            try
+            {
+                AsUserWithCodes(AllCodes, user => Open(user, form =>
+                {
+                    ComboBox types = Field<ComboBox>(form, "cbxLoaiXe");
+                    types.SelectedIndex = -1;
+                    types.SelectedValue = int.Parse(part);
+                    Assert.Equal(new[] { 3000, 5000, 6, 18 }, new[] { "inputGiaThuong", "inputGiaDem", "inputTGDBD", "inputTGDKT" }.Select(name => Field<DevComponents.Editors.IntegerInput>(form, name).Value));
+                }));
+            }
+            finally
+            {
+                Screens.DeletePart(part);
             }
         }
     }
