@@ -47,7 +47,7 @@ namespace LorveLio.Tests
             }
         }
 
-        // The rows stand where btn_open puts the sheet it reads (ReadXlsxFileCar): number, card code, kind.
+        // The rows stand where btn_open puts the sheet it reads (ReadXlsxFile): number, card code, kind.
         // A code shorter than 8 characters is stored padded with zeros, and is a duplicate the second time.
         [Fact]
         public void ImportVehicleCards_StoresEachRowOfTheSheetAndRefusesItTheSecondTime()
