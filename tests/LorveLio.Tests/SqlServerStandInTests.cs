@@ -82,11 +82,13 @@ namespace LorveLio.Tests
         public void TicketMonthProcess_ImportLogAndRevenue()
         {
             Proccess("insert into part (id, name) values (2, N'Ô tô')");
-            Assert.Equal(1, Proccess("insert into ticketmonth values (1,5,'T1','2024-03-05 08:00:00','51F1',N'Nguyễn Văn A','',N'Công ty A','',N'Q1','Ô tô',2,"
+            // a row id that no ticket the other tests committed holds
+            int rowId = Convert.ToInt32(GetQuery("select isnull(max(rowid), 0) + 1 from (select rowid from ticketmonth union all select rowid from ticketlog) r").Rows[0][0]);
+            Assert.Equal(1, Proccess("insert into ticketmonth values (" + rowId + ",5,'T1','2024-03-05 08:00:00','51F1',N'Nguyễn Văn A','',N'Công ty A','',N'Q1','Ô tô',2,"
                 + "'2024-03-01 00:00:00','2024-03-31 23:59:59',N'',800000,800000,0,'nv1','','2024-03-01 00:00:00',newid())"));
-            Assert.Equal(1, Proccess("insert into ticketlog select rowid,N'Thêm vé tháng',stt,id,getdate(),digit,tenkh,cmnd,company,email,address,carkind,(select top 1 name from part where id = idpart),CONVERT(VARCHAR(8), datestart, 3),CONVERT(VARCHAR(8), dateend, 3),note,amount,0,account,images,dayunlimit,newid() \r\n                        from ticketmonth where rowid = 1"));
+            Assert.Equal(1, Proccess("insert into ticketlog select rowid,N'Thêm vé tháng',stt,id,getdate(),digit,tenkh,cmnd,company,email,address,carkind,(select top 1 name from part where id = idpart),CONVERT(VARCHAR(8), datestart, 3),CONVERT(VARCHAR(8), dateend, 3),note,amount,0,account,images,dayunlimit,newid() \r\n                        from ticketmonth where rowid = " + rowId));
 
-            DataRow log = GetQuery("select * from ticketlog where rowid = 1").Rows[0];
+            DataRow log = GetQuery("select * from ticketlog where rowid = " + rowId).Rows[0];
             Assert.Equal("01/03/24", log["DateStart"]);
             Assert.Equal("31/03/24", log["DateEnd"]);
             Assert.Equal("Ô tô", log["IDPart"]);
