@@ -710,6 +710,7 @@ namespace LorveLio
             this.NGAYBD = new System.Windows.Forms.DateTimePicker();
             this.NGAYDO = new System.Windows.Forms.DateTimePicker();
             this.ra1NGAY = new System.Windows.Forms.RadioButton();
+            this.raNHIEUNGAY = new System.Windows.Forms.RadioButton();
             System.Windows.Forms.TableLayoutPanel exportActionsLayout = new System.Windows.Forms.TableLayoutPanel();
             this.ExcelTongQuat = new DevComponents.DotNetBar.ButtonX();
             this.btExcelChiTiet = new DevComponents.DotNetBar.ButtonX();
@@ -920,7 +921,6 @@ namespace LorveLio
             this.groupSearchInOut.TabStop = false;
             this.cb_chonca.BackColor = System.Drawing.Color.White;
             this.cb_chonca.Cursor = System.Windows.Forms.Cursors.Hand;
-            this.cb_chonca.DrawMode = System.Windows.Forms.DrawMode.OwnerDrawFixed;
             this.cb_chonca.DropDownHeight = 220;
             this.cb_chonca.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.cb_chonca.DropDownWidth = 231;
@@ -942,6 +942,7 @@ namespace LorveLio
             this.groupBox5.Controls.Add(this.NGAYKT);
             this.groupBox5.Controls.Add(this.NGAYBD);
             this.groupBox5.Controls.Add(this.NGAYDO);
+            this.groupBox5.Controls.Add(this.raNHIEUNGAY);
             this.groupBox5.Controls.Add(this.ra1NGAY);
             this.groupBox5.Dock = System.Windows.Forms.DockStyle.Fill;
             this.groupBox5.Font = new System.Drawing.Font("Segoe UI Semibold", 11F, System.Drawing.FontStyle.Bold);
@@ -975,7 +976,6 @@ namespace LorveLio
             this.GIOKT.CalendarForeColor = System.Drawing.Color.FromArgb(31, 41, 55);
             this.GIOKT.CalendarMonthBackground = System.Drawing.Color.White;
             this.GIOKT.CustomFormat = "HH:mm";
-            this.GIOKT.Enabled = false;
             this.GIOKT.Font = new System.Drawing.Font("Segoe UI", 9.75F);
             this.GIOKT.Format = System.Windows.Forms.DateTimePickerFormat.Custom;
             this.GIOKT.Location = new System.Drawing.Point(217, 176);
@@ -987,7 +987,6 @@ namespace LorveLio
             this.GIOBD.CalendarForeColor = System.Drawing.Color.FromArgb(31, 41, 55);
             this.GIOBD.CalendarMonthBackground = System.Drawing.Color.White;
             this.GIOBD.CustomFormat = "HH:mm";
-            this.GIOBD.Enabled = false;
             this.GIOBD.Font = new System.Drawing.Font("Segoe UI", 9.75F);
             this.GIOBD.Format = System.Windows.Forms.DateTimePickerFormat.Custom;
             this.GIOBD.Location = new System.Drawing.Point(217, 133);
@@ -1011,7 +1010,6 @@ namespace LorveLio
             this.NGAYKT.CalendarForeColor = System.Drawing.Color.FromArgb(31, 41, 55);
             this.NGAYKT.CalendarMonthBackground = System.Drawing.Color.White;
             this.NGAYKT.CustomFormat = "dd/MM/yyyy";
-            this.NGAYKT.Enabled = false;
             this.NGAYKT.Font = new System.Drawing.Font("Segoe UI", 9.75F);
             this.NGAYKT.Format = System.Windows.Forms.DateTimePickerFormat.Custom;
             this.NGAYKT.Location = new System.Drawing.Point(81, 176);
@@ -1021,7 +1019,6 @@ namespace LorveLio
             this.NGAYBD.CalendarForeColor = System.Drawing.Color.FromArgb(31, 41, 55);
             this.NGAYBD.CalendarMonthBackground = System.Drawing.Color.White;
             this.NGAYBD.CustomFormat = "dd/MM/yyyy";
-            this.NGAYBD.Enabled = false;
             this.NGAYBD.Font = new System.Drawing.Font("Segoe UI", 9.75F);
             this.NGAYBD.Format = System.Windows.Forms.DateTimePickerFormat.Custom;
             this.NGAYBD.Location = new System.Drawing.Point(81, 133);
@@ -1049,6 +1046,15 @@ namespace LorveLio
             this.ra1NGAY.TabStop = true;
             this.ra1NGAY.Text = "Một ngày";
             this.ra1NGAY.UseVisualStyleBackColor = true;
+            this.raNHIEUNGAY.AutoSize = true;
+            this.raNHIEUNGAY.Font = new System.Drawing.Font("Segoe UI", 9.75F);
+            this.raNHIEUNGAY.ForeColor = System.Drawing.SystemColors.Desktop;
+            this.raNHIEUNGAY.Location = new System.Drawing.Point(12, 101);
+            this.raNHIEUNGAY.Name = "raNHIEUNGAY";
+            this.raNHIEUNGAY.Size = new System.Drawing.Size(92, 21);
+            this.raNHIEUNGAY.TabIndex = 4;
+            this.raNHIEUNGAY.Text = "Nhiều ngày";
+            this.raNHIEUNGAY.UseVisualStyleBackColor = true;
             exportActionsLayout.BackColor = System.Drawing.Color.FromArgb(218, 233, 248);
             exportActionsLayout.ColumnCount = 3;
             exportActionsLayout.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 25F));
@@ -1379,7 +1385,6 @@ namespace LorveLio
             this.inputPhuThuCost.Value = 500;
             this.cbxLoaiXe.Cursor = System.Windows.Forms.Cursors.IBeam;
             this.cbxLoaiXe.DisplayMember = "Text";
-            this.cbxLoaiXe.DrawMode = System.Windows.Forms.DrawMode.OwnerDrawFixed;
             this.cbxLoaiXe.DropDownHeight = 220;
             this.cbxLoaiXe.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.cbxLoaiXe.DropDownWidth = 204;
@@ -1999,7 +2004,6 @@ namespace LorveLio
             this.gio1.TabIndex = 2;
             this.gio1.Value = 21;
             this.comLoaiXe_CapNhat.DisplayMember = "Text";
-            this.comLoaiXe_CapNhat.DrawMode = System.Windows.Forms.DrawMode.OwnerDrawFixed;
             this.comLoaiXe_CapNhat.FormattingEnabled = true;
             this.comLoaiXe_CapNhat.ItemHeight = 16;
             this.comLoaiXe_CapNhat.Location = new System.Drawing.Point(99, 29);
@@ -3201,7 +3205,6 @@ namespace LorveLio
             this.NK_NgayBD.TabIndex = 2;
             this.cb_loaiXe.BackColor = System.Drawing.Color.White;
             this.cb_loaiXe.Cursor = System.Windows.Forms.Cursors.Hand;
-            this.cb_loaiXe.DrawMode = System.Windows.Forms.DrawMode.OwnerDrawFixed;
             this.cb_loaiXe.DropDownHeight = 220;
             this.cb_loaiXe.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.cb_loaiXe.DropDownWidth = 229;
@@ -3659,7 +3662,6 @@ namespace LorveLio
             this.dataGridViewTextBoxColumn10.Width = 109;
             this.cb_LoaiThaoTac.BackColor = System.Drawing.Color.White;
             this.cb_LoaiThaoTac.Cursor = System.Windows.Forms.Cursors.IBeam;
-            this.cb_LoaiThaoTac.DrawMode = System.Windows.Forms.DrawMode.OwnerDrawFixed;
             this.cb_LoaiThaoTac.DropDownHeight = 220;
             this.cb_LoaiThaoTac.DropDownWidth = 229;
             this.cb_LoaiThaoTac.Font = new System.Drawing.Font("Segoe UI", 9.75F);
@@ -5123,7 +5125,6 @@ namespace LorveLio
             this.tabControlPanel24.TabItem = this.tabPhanQuyenTruyCap;
             tabRoleManagement.Controls.Add(tabPermissions);
             tabRoleManagement.Dock = System.Windows.Forms.DockStyle.Fill;
-            tabRoleManagement.DrawMode = System.Windows.Forms.TabDrawMode.OwnerDrawFixed;
             tabRoleManagement.Font = new System.Drawing.Font("Segoe UI Semibold", 9.75F, System.Drawing.FontStyle.Bold);
             tabRoleManagement.ItemSize = new System.Drawing.Size(120, 34);
             tabRoleManagement.Location = new System.Drawing.Point(0, 0);
@@ -5266,7 +5267,6 @@ namespace LorveLio
             this.btLuuSec.TextColor = System.Drawing.Color.White;
             this.cbTaiKhoan.BackColor = System.Drawing.Color.White;
             this.cbTaiKhoan.Cursor = System.Windows.Forms.Cursors.Hand;
-            this.cbTaiKhoan.DrawMode = System.Windows.Forms.DrawMode.OwnerDrawFixed;
             this.cbTaiKhoan.DropDownHeight = 220;
             this.cbTaiKhoan.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.cbTaiKhoan.DropDownWidth = 360;
@@ -5638,7 +5638,6 @@ namespace LorveLio
             this.MAY.Width = 82;
             this.cbNKThaoTac.BackColor = System.Drawing.Color.White;
             this.cbNKThaoTac.Cursor = System.Windows.Forms.Cursors.IBeam;
-            this.cbNKThaoTac.DrawMode = System.Windows.Forms.DrawMode.OwnerDrawFixed;
             this.cbNKThaoTac.DropDownHeight = 220;
             this.cbNKThaoTac.DropDownWidth = 169;
             this.cbNKThaoTac.Font = new System.Drawing.Font("Segoe UI", 9.75F);
@@ -6175,7 +6174,6 @@ namespace LorveLio
             this.groupPanel14.TabIndex = 103;
             this.cbCongTyVt.BackColor = System.Drawing.Color.White;
             this.cbCongTyVt.Cursor = System.Windows.Forms.Cursors.IBeam;
-            this.cbCongTyVt.DrawMode = System.Windows.Forms.DrawMode.OwnerDrawFixed;
             this.cbCongTyVt.DropDownHeight = 220;
             this.cbCongTyVt.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.cbCongTyVt.DropDownWidth = 198;
@@ -6891,7 +6889,6 @@ namespace LorveLio
             this.dtpGioRa.Value = new System.DateTime(2013, 5, 6, 23, 59, 59, 0);
             this.cbxLoaiXeChang.BackColor = System.Drawing.Color.White;
             this.cbxLoaiXeChang.Cursor = System.Windows.Forms.Cursors.IBeam;
-            this.cbxLoaiXeChang.DrawMode = System.Windows.Forms.DrawMode.OwnerDrawFixed;
             this.cbxLoaiXeChang.DropDownHeight = 220;
             this.cbxLoaiXeChang.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.cbxLoaiXeChang.DropDownWidth = 280;

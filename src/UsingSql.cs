@@ -35,7 +35,7 @@ namespace LorveLio
             });
         }
 
-        /// <summary>Rows affected by the statement (summed over a batch), or -1 on error.</summary>
+        /// <summary>Rows affected by the statement (summed over a batch), or 0 on error.</summary>
         public static int Proccess(string sql)
         {
             return Execute(sql);
@@ -73,7 +73,7 @@ namespace LorveLio
         internal static int Execute(string sql, params SqlParameter[] parameters)
         {
             int? affected = Run<int?>(sql, parameters, command => command.ExecuteNonQuery());
-            return affected ?? -1;
+            return affected ?? 0;
         }
 
         private static T Run<T>(string sql, SqlParameter[] parameters, Func<SqlCommand, T> action)

@@ -515,7 +515,7 @@ namespace LorveLio.V
                                     query = "insert into ticketmonth values ('" + gettIDTable.ToString() + "','" + SqlText(rows[i][0]) + "','" + SqlText(cusDriverIdNumber) + "',getDate(),'" + SqlText(rows[i][2]) + "',N'" + SqlText(rows[i][3].Replace(".", "")) + "','',N'" + SqlText(rows[i][4]) + "','','',N'" + SqlText(rows[i][5]) + "','" + SqlText(rows[i][6]) + "','" + SqlText(rows[i][7]) + "','" + SqlText(rows[i][8]) + "',N'" + SqlText(rows[i][9]) + "','" + SqlText(rows[i][10]) + "','','','" + usertxt + "','" + SqlText(cusDriverIdNumber) + "',getDate())";
                                     if (UsingSql.Proccess(UsingSql.insertQuery("ticketmonth", query)) == 0)
                                     {
-                                        error = error + i.ToString() + ",";
+                                        error = error + idTable + ",";
                                     }
                                 }
                                 else

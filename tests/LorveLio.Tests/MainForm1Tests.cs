@@ -243,5 +243,30 @@ namespace LorveLio.Tests
                 Screens.DeletePart(part);
             }
         }
+
+        [Fact]
+        public void RevenueStatistics_OverSeveralDaysCountsTheEntriesOfEachDay()
+        {
+            string part = Screens.NewPart(), car = Screens.Key();
+            Screens.Query("insert into Car (ID, TimeStart, Digit, IDTicketMonth, IDPart, MatThe) values (@p0, '2024-06-10 08:00', @p0, '', @p1, 0), (@p0, '2024-06-11 17:00', @p0, '', @p1, 0)", car, part);
+            try
+            {
+                AsUserWithCodes(AllCodes, user => Open(user, form =>
+                {
+                    Field<ToolStripItem>(form, "riQuanLyDoanhThu").PerformClick();
+                    Field<TabControl>(form, "tabControlDT").SelectedTab = Field<TabItem>(form, "tab_TKeDoanhThu");
+                    Field<RadioButton>(form, "raNHIEUNGAY").Checked = true;
+                    Field<DateTimePicker>(form, "NGAYBD").Value = new DateTime(2024, 6, 10);
+                    Field<DateTimePicker>(form, "NGAYKT").Value = new DateTime(2024, 6, 12);
+                    Field<Button>(form, "btDoDoanhThu").PerformClick();
+                    Assert.Equal("2", Screens.Rows(Field<DataGridView>(form, "gridViewThongKe")).Single(r => r["id"].ToString() == part)["xevao"].ToString());
+                }));
+            }
+            finally
+            {
+                Screens.Query("delete from Car where ID = @p0", car);
+                Screens.DeletePart(part);
+            }
+        }
     }
 }

@@ -86,15 +86,17 @@ namespace LorveLio.Tests
             }
         }
 
-        // The template the build puts in File/ beside the program ("TẢI FILE MẪU" hands it out), two
+        // The template the build puts in File/ beside the program ("TẢI FILE MẪU" hands it out), three
         // rows filled in under its header as Excel writes them (an empty cell left out), chosen with
-        // "CHỌN FILE EXCEL" and stored by "BẮT ĐẦU IMPORT".
+        // "CHỌN FILE EXCEL" and stored by "BẮT ĐẦU IMPORT"; the third, whose "Mã Xe" the database
+        // refuses, is named in the message.
         [Fact]
-        public void ImportMonthlyTickets_FromTheTemplateWithTwoRowsFilledIn()
+        public void ImportMonthlyTickets_FromTheTemplateStoresTheGoodRowsAndNamesARefusedOne()
         {
             string key = Screens.Key(6);
             string[][] rows = { new[] { "1", key + "01", "29A-" + key, "Khách A", "Công ty A", "Honda", "1", "2026-01-01", "2026-01-31", "Ghi chú A", "150000" },
-                                new[] { "2", key + "02", "30B-" + key, "Khách B", "Công ty B", "Yamaha", "2", "2026-02-01", "2026-02-28", "", "200000" } };
+                                new[] { "2", key + "02", "30B-" + key, "Khách B", "Công ty B", "Yamaha", "2", "2026-02-01", "2026-02-28", "", "200000" },
+                                new[] { "3", key + "03", "31C-" + key, "Khách C", "Công ty C", "Vespa", "XM", "2026-03-01", "2026-03-31", "", "100000" } };
             string path = System.IO.Path.Combine(System.IO.Path.GetTempPath(), key + ".xlsx");
             System.IO.File.Copy(System.IO.Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, "File", "filevt.xlsx"), path);
             using (var document = DocumentFormat.OpenXml.Packaging.SpreadsheetDocument.Open(path, true))
@@ -119,17 +121,17 @@ namespace LorveLio.Tests
                         button.PerformClick();
                         for (int i = 0; i < 1500 && !button.Enabled; i++) { Application.DoEvents(); System.Threading.Thread.Sleep(20); }
                     }, path);
-                    Assert.Equal(name == "btn_open" ? new string[0] : new[] { "Import Thành Công!" }, shown);
+                    Assert.Equal(name == "btn_open" ? new string[0] : new[] { "STT lỗi :3," }, shown);
                 }
-                DataTable stored = Screens.Query("select stt, id, digit, tenkh, company, carkind, idpart, datestart, dateend, note, amount from ticketmonth where id in (@p0, @p1) order by id", rows[0][1], rows[1][1]);
-                Assert.Equal(rows.Select(r => string.Join("|", r)), stored.Rows.Cast<DataRow>().Select(r => string.Join("|", r.ItemArray.Select(v => v is System.DateTime d ? d.ToString("yyyy-MM-dd") : v.ToString()))));
+                DataTable stored = Screens.Query("select stt, id, digit, tenkh, company, carkind, idpart, datestart, dateend, note, amount from ticketmonth where id in (@p0, @p1, @p2) order by id", rows[0][1], rows[1][1], rows[2][1]);
+                Assert.Equal(rows.Take(2).Select(r => string.Join("|", r)), stored.Rows.Cast<DataRow>().Select(r => string.Join("|", r.ItemArray.Select(v => v is System.DateTime d ? d.ToString("yyyy-MM-dd") : v.ToString()))));
             }
             finally
             {
                 Screens.Close(form);
                 WindowsFormsSynchronizationContext.AutoInstall = true;
                 System.Threading.SynchronizationContext.SetSynchronizationContext(context);
-                Screens.Query("delete from ticketmonth where id in (@p0, @p1)", rows[0][1], rows[1][1]);
+                Screens.Query("delete from ticketmonth where id in (@p0, @p1, @p2)", rows[0][1], rows[1][1], rows[2][1]);
                 System.IO.File.Delete(path);
             }
         }

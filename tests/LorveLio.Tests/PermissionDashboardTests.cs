@@ -128,7 +128,7 @@ namespace LorveLio.Tests
                 int[] was = read();
                 try
                 {
-                    Assert.NotEqual(-1, UsingSql.Execute("insert into part (ID, Name, Amount, Sign, Limit) values (" + part + ", N'" + partName + "', 0, 'T', 0)"));
+                    Assert.Equal(1, UsingSql.Execute("insert into part (ID, Name, Amount, Sign, Limit) values (" + part + ", N'" + partName + "', 0, 'T', 0)"));
                     // Tickets: valid, expiring in 3 days, expired, and one whose newest row is expired.
                     int[] endDays = { 30, 3, -2, 30, -1 };
                     for (int i = 0; i < endDays.Length; i++)
