@@ -5108,6 +5108,7 @@ namespace LorveLio
             this.tabControlPanel24.SuspendLayout();
             tabRoleManagement.SuspendLayout();
             tabPermissions.SuspendLayout();
+            this.tabControlPanel24.Controls.Add(tabRoleManagement);
             this.tabControlPanel24.Dock = System.Windows.Forms.DockStyle.Fill;
             this.tabControlPanel24.DisabledBackColor = System.Drawing.Color.Empty;
             this.tabControlPanel24.Font = new System.Drawing.Font("Segoe UI", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point);
@@ -5131,7 +5132,6 @@ namespace LorveLio
             tabRoleManagement.Name = "tabRoleManagement";
             tabRoleManagement.SelectedIndex = 0;
             tabRoleManagement.Size = new System.Drawing.Size(1166, 619);
-            tabRoleManagement.SizeMode = System.Windows.Forms.TabSizeMode.Fixed;
             tabRoleManagement.TabIndex = 0;
             tabPermissions.BackColor = System.Drawing.Color.White;
             tabPermissions.Controls.Add(this.treeViewSec);
