@@ -13,10 +13,11 @@ namespace LorveLio
             return UsingSql.GetQuery("select ID, Name, Sec from functional order by ID");
         }
 
-        /// <summary>The roles whose permissions can be edited: every role but the administrator's.</summary>
+        /// <summary>The roles whose permissions can be edited: every role but the administrator's,
+        /// each with its id followed by its permission codes as the id column (MainForm1's role list reads both from it).</summary>
         public static DataTable getFunctionalAdmins()
         {
-            return UsingSql.GetQuery("select ID, Name, Sec from functional where ID <> 'Ad' order by ID");
+            return UsingSql.GetQuery("select ID + isnull(Sec, '') as ID, Name from functional where ID <> 'Ad' order by functional.ID");
         }
 
         public static string getFunctionalSec(string id)

@@ -367,9 +367,9 @@ namespace LorveLio
             NK_NgayBD.Value = DateTime.Now.AddMonths(-1);
             NK_NgayKT.Value = DateTime.Now;
             cb_LoaiThaoTac.DataSource = TicketLogProcess.getLoaiXuLy();
-            cb_LoaiThaoTac.DisplayMember = "Column1";
+            cb_LoaiThaoTac.DisplayMember = "ProcessType";
             cb_loaiXe.DataSource = TicketLogProcess.getLoaiXe();
-            cb_loaiXe.DisplayMember = "Column1";
+            cb_loaiXe.DisplayMember = "IDPart";
 
         }
 

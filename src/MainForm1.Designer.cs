@@ -84,6 +84,7 @@ namespace LorveLio
             this.tabControlHT = new DevComponents.DotNetBar.TabControl();
             this.tabControlHT.Name = "tabControlHT";
             this.tabControlHT.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.tabControlHT.Size = new System.Drawing.Size(1168, 647);
             this.tabControlHT.Visible = false;
             this.ribbonPanel5.Controls.Add(this.tabControlHT);
             this.riQuanLyHeThong = new DevComponents.DotNetBar.RibbonTabItem();
@@ -2005,7 +2006,6 @@ namespace LorveLio
             this.gio1.Value = 21;
             this.comLoaiXe_CapNhat.DisplayMember = "Text";
             this.comLoaiXe_CapNhat.FormattingEnabled = true;
-            this.comLoaiXe_CapNhat.ItemHeight = 16;
             this.comLoaiXe_CapNhat.Location = new System.Drawing.Point(99, 29);
             this.comLoaiXe_CapNhat.Name = "comLoaiXe_CapNhat";
             this.comLoaiXe_CapNhat.Size = new System.Drawing.Size(223, 22);

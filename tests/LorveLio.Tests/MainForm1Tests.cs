@@ -268,5 +268,59 @@ namespace LorveLio.Tests
                 Screens.DeletePart(part);
             }
         }
+
+        [Fact]
+        public void MonthlyTicketLogTab_ListsTheLogOfTheRangeAndNarrowsToTheChosenAction()
+        {
+            string key = Screens.Key(), wanted = "Gia hạn " + key;
+            Screens.Query("insert into TicketLog (ProcessType, ID, DateProcess, Digit, TenKH, IDPart) values (@p0, @p1, getdate(), '29A', N'Khách', N'Xe máy'), (@p2, @p1, getdate(), '29A', N'Khách', N'Xe máy')", wanted, key, "Khác " + key);
+            try
+            {
+                AsUserWithCodes(AllCodes, user => Open(user, form =>
+                {
+                    Field<ToolStripItem>(form, "riQuanLyVeThang").PerformClick();
+                    Field<TabControl>(form, "tabControlVT").SelectedTab = Field<TabItem>(form, "tabNhatKyVeThang");
+                    DataGridView grid = Field<DataGridView>(form, "gvHeThong_XemThongTin");
+                    Field<Button>(form, "btXemNhatKy").PerformClick();
+                    Assert.Equal(new[] { wanted, "Khác " + key }, Screens.Rows(grid).Where(r => r["ID"].ToString() == key).Select(r => r["ProcessType"].ToString()).OrderBy(t => t));
+
+                    ComboBox actions = Field<ComboBox>(form, "cb_LoaiThaoTac");
+                    actions.SelectedIndex = actions.FindStringExact(wanted);
+                    Field<Button>(form, "btXemNhatKy").PerformClick();
+                    Assert.Equal(new[] { wanted }, Screens.Rows(grid).Select(r => r["ProcessType"].ToString()));
+                }));
+            }
+            finally
+            {
+                Screens.Query("delete from TicketLog where ID = @p0", key);
+            }
+        }
+
+        [Fact]
+        public void RoleTab_TicksTheChosenRolesCodesAndSavesTheTickedOnes()
+        {
+            string role = Enumerable.Range(0, 10).Select(i => "z" + i).First(id => Screens.Query("select count(*) from Functional where ID = @p0", id).Rows[0][0].ToString() == "0");
+            Screens.Query("insert into Functional (ID, Name, Sec) values (@p0, @p1, ';11;12')", role, "Vai trò " + role);
+            try
+            {
+                AsUserWithCodes(AllCodes, user => Open(user, form =>
+                {
+                    Field<ToolStripItem>(form, "riQuanLyHeThong").PerformClick();
+                    Field<TabControl>(form, "tabControlHT").SelectedTab = Field<TabItem>(form, "tabPhanQuyenTruyCap");
+                    ComboBox roles = Field<ComboBox>(form, "cbTaiKhoan");
+                    roles.SelectedIndex = roles.FindStringExact("Vai trò " + role);
+                    TreeView tree = Field<TreeView>(form, "treeViewSec");
+                    Assert.Equal(new[] { ";11", ";12" }, tree.Nodes.Cast<TreeNode>().SelectMany(n => n.Nodes.Cast<TreeNode>()).Where(n => n.Checked).Select(n => n.Tag.ToString()));
+
+                    tree.Nodes[1].Nodes[0].Checked = true;
+                    Assert.Equal(new[] { "Cập nhật thành công" }, Screens.Answer(DialogResult.OK, Field<Button>(form, "btLuuSec").PerformClick));
+                    Assert.Equal(";11;12;21", FunctionalProcess.getFunctionalSec(role));
+                }));
+            }
+            finally
+            {
+                Screens.Query("delete from Functional where ID = @p0", role);
+            }
+        }
     }
 }
