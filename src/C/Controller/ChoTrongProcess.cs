@@ -137,7 +137,7 @@ namespace LorveLio.C.Controller
 
         public List<ChoTrong> SelectChoTrongToList(ChoTrong ct)
         {
-            sql = "select * from ChoTrong where id = '" + Escape(ct.MaBai) + "' or name = '" + Escape(ct.TenBai) + "'";
+            sql = "select * from ChoTrong where MaBai = '" + Escape(ct.MaBai) + "' or TenBai = N'" + Escape(ct.TenBai) + "'";
             dtChoTrong = UsingSql.GetQuery(sql);
             if (dtChoTrong != null && dtChoTrong.Rows.Count > 0)
             {
