@@ -38,7 +38,8 @@ namespace LorveLio.C.Controller
                 luongvao = int.Parse(thongtinHienThi.Rows[0]["xevao"].ToString()).ToString("#,##0");
                 luongra = int.Parse(thongtinHienThi.Rows[0]["xera"].ToString()).ToString("#,##0");
                 ton = int.Parse(thongtinHienThi.Rows[0]["xeton"].ToString()).ToString("#,##0");
-                conlai = int.Parse(thongtinHienThi.Rows[0]["conlai"].ToString()).ToString("#,##0");
+                if (thongtinHienThi.Rows[0]["conlai"] != DBNull.Value)
+                    conlai = int.Parse(thongtinHienThi.Rows[0]["conlai"].ToString()).ToString("#,##0");
             }
         }
     }
