@@ -1,5 +1,5 @@
 // Stand-in for SQL Server's T-SQL parser: rewrites the T-SQL text the program sends into PostgreSQL,
-// syntax only (N'..', [names], TOP, DELETE TOP, CONVERT/CAST, datepart keywords, DELETE without FROM,
+// syntax only (N'..', [names], TOP, DELETE TOP, CONVERT/CAST/TRY_CONVERT, datepart keywords, DELETE without FROM,
 // INSERT without INTO, table hints, SET NOCOUNT, AS 'alias', batches without semicolons, IDENTITY).
 // What depends on types (string +, text against numbers, bit against 0/1, ...) is done by compat.sql.
 using System.Collections.Generic;
@@ -384,6 +384,13 @@ namespace System.Data.SqlClient
                     i = close;
                     continue;
                 }
+                if (call && token.Is("try_convert"))
+                {
+                    int close = Close(tokens, i + 1);
+                    result.AddRange(TryConvert(Rewrite(tokens.GetRange(i + 2, close - i - 2), false), token.Space));
+                    i = close;
+                    continue;
+                }
                 if (call && DateParts.Contains(token.Lower ?? "") && i + 2 < tokens.Count && tokens[i + 2].Kind == Kind.Word)
                 {
                     result.Add(token);
@@ -561,6 +568,33 @@ namespace System.Data.SqlClient
             List<List<Token>> arguments = Arguments(inside);
             List<Token> style = arguments.Count > 2 ? arguments[2] : null;
             return Converted(arguments[0], arguments[1], style, space);
+        }
+
+        /// <summary>TRY_CONVERT(type, value[, style]): the conversion, or NULL where it fails.</summary>
+        private static List<Token> TryConvert(List<Token> inside, string space)
+        {
+            List<List<Token>> arguments = Arguments(inside);
+            int after;
+            var result = new List<Token> { new Token { Kind = Kind.Word, Text = "tsql_try_convert", Space = space }, Symbol("(", "") };
+            result.Add(Symbol("(", ""));
+            result.AddRange(arguments[1]);
+            result.Add(Symbol(")", ""));
+            result.Add(Symbol("::", ""));
+            result.Add(Word("text"));
+            result.Add(Symbol(",", ""));
+            if (arguments.Count > 2) result.AddRange(arguments[2]);
+            else result.Add(new Token { Kind = Kind.Number, Text = "0" });
+            result.Add(Symbol(",", ""));
+            result.Add(Word("cast"));
+            result.Add(Symbol("(", ""));
+            result.Add(Word("null"));
+            result.Add(Word("as"));
+            List<Token> type = Type(arguments[0], 0, out after) ?? arguments[0];
+            result.Add(Word(type[0].Text));
+            result.AddRange(type.Skip(1));
+            result.Add(Symbol(")", ""));
+            result.Add(Symbol(")", ""));
+            return result;
         }
 
         /// <summary>CAST(value AS type).</summary>

@@ -130,6 +130,17 @@ create function public.tsql_convert_datetime(text, integer) returns timestamp im
     when $2 = 112 then to_date(btrim($1), 'YYYYMMDD')::timestamp
     else btrim($1)::timestamp end$$;
 create function public.tsql_convert_datetime(timestamp, integer) returns timestamp immutable language sql as 'select $1';
+-- TRY_CONVERT(type, value, style): the translator passes the value as text and a NULL of the type
+create function public.tsql_try_convert(value text, style integer, target anyelement) returns anyelement stable language plpgsql as $$
+begin
+  if style <> 0 and pg_typeof(target) = 'timestamp'::regtype then
+    target := public.tsql_convert_datetime(value, style);
+  else
+    execute format('select %L::%s', value, pg_typeof(target)) into target;
+  end if;
+  return target;
+exception when others then return null;
+end$$;
 
 -- catalog: object_id, col_length, sys.columns, sys.types
 create function public.object_id(text, text default null) returns integer stable language sql as

@@ -287,6 +287,7 @@ order by NgayXuly desc;";
                 return null;
             try
             {
+                LastQueryError = null;
                 using (SqlConnection connection = new SqlConnection(connectionString))
                 using (SqlCommand command = new SqlCommand(sql, connection))
                 {
@@ -296,8 +297,9 @@ order by NgayXuly desc;";
                     return command.ExecuteScalar();
                 }
             }
-            catch
+            catch (Exception exception)
             {
+                LastQueryError = exception.ToString();
                 return null;
             }
         }
@@ -364,7 +366,7 @@ from
         cast(isnull(ikey,N'') as nvarchar(255)) as RecordKey,
         cast(ID as nvarchar(100)) as TurnID,
         cast(Digit as nvarchar(300)) as Digit,
-        case when isnumeric(replace(isnull(Amount,''),',','')) = 1
+        case when try_convert(decimal(18,0), replace(isnull(Amount,''),',','')) is not null
              then convert(decimal(18,0), replace(Amount,',',''))
              else convert(decimal(18,0),0) end as Cost,
         isnull([status], 0) as StatusValue,
@@ -375,10 +377,8 @@ from
         cast(Notax as nvarchar(50)) as InvoiceNo,
         cast(timeprocess as datetime) as ProcessDate,
         cast(errorlog as nvarchar(1000)) as ErrorLog,
-        case when isdate(DateStart) = 1 then convert(datetime, DateStart, 103)
-             else cast(null as datetime) end as TimeStart,
-        case when isdate(DateEnd) = 1 then convert(datetime, DateEnd, 103)
-             else cast(null as datetime) end as TimeEnd,
+        try_convert(datetime, DateStart, 103) as TimeStart,
+        try_convert(datetime, DateEnd, 103) as TimeEnd,
         cast(case when @DateMode = 1 then timeprocess else DateProcess end as datetime)
             as StatisticDate
     from dbo.ticketlog
@@ -479,7 +479,7 @@ select
     cast(isnull(CarKind,N'') as nvarchar(300)) as VehicleType,
     cast(isnull(DateStart,N'') as nvarchar(100)) as DateStart,
     cast(isnull(DateEnd,N'') as nvarchar(100)) as DateEnd,
-    case when isnumeric(replace(isnull(Amount,''),',','')) = 1
+    case when try_convert(decimal(18,0), replace(isnull(Amount,''),',','')) is not null
          then convert(decimal(18,0), replace(Amount,',',''))
          else convert(decimal(18,0),0) end as Amount,
     isnull([status],0) as StatusValue,
