@@ -346,7 +346,11 @@ namespace LorveLio.C.Controller
                 }
                 else
                 {
-                    if (ngayra < SKT2)
+                    if (ngayvao < SKT1)
+                    {
+                        ngayvao = ngayra < SKT1 ? ngayra : SKT1;
+                    }
+                    else if (ngayra < SKT2)
                     {
                         ngayvao = ngayra;
                     }
@@ -431,7 +435,7 @@ namespace LorveLio.C.Controller
             if (ptin1 > tiennien)
             {
                 if (tiennien == 0 && TgPK == 0) return sophat * tiend;
-                if (ptin1 % tiennien == 0)
+                if (ptin1 % tiennien == 0 && (ptin1 - tiennien) % TgPK == 0)
                 {
                     tong = ((ptin1 - tiennien) / TgPK) * thua1th + tien1th + sophat * tiend;
                 }
@@ -471,7 +475,7 @@ namespace LorveLio.C.Controller
             phutinh = (int)(timeEnd - timeStart).TotalHours;
             int solanphut = (timeEnd - timeStart).Minutes;
             if (solanphut != 0) phutinh++;
-            if (solanphut == 0 && timeEnd.Second > timeStart.Second) phutinh++;
+            if (solanphut == 0 && (timeEnd - timeStart).Seconds > 0) phutinh++;
 
             if (phutinh <= h1)
             {
@@ -485,14 +489,14 @@ namespace LorveLio.C.Controller
             {
                        
                 if(hient==0)
-                    tientinh = (phutinh/kp1+phutinh%kp1) * tiend; 
+                    tientinh = (phutinh/kp1 + (phutinh%kp1 == 0 ? 0 : 1)) * tiend; 
                 else if (hient == 1)
                 {
-                    tientinh = tien1th + ((phutinh - h1) / kp1 + (phutinh - h1) % kp1) * tiend;                  
+                    tientinh = tien1th + ((phutinh - h1) / kp1 + ((phutinh - h1) % kp1 == 0 ? 0 : 1)) * tiend;                  
                 }
                 else
                 {
-                    tientinh = tien1th + tientn + ((phutinh - h1 - ksb1) / kp1 + (phutinh - h1 - ksb1) % kp1) * tiend;                  
+                    tientinh = tien1th + tientn + ((phutinh - h1 - ksb1) / kp1 + ((phutinh - h1 - ksb1) % kp1 == 0 ? 0 : 1)) * tiend;                  
                 }
             }
             return tientinh;
@@ -513,7 +517,7 @@ namespace LorveLio.C.Controller
             phutinh = (tgKetThuc - tgBatDau).Hours;
             int solanphut = (tgKetThuc - tgBatDau).Minutes;
             if (solanphut != 0) phutinh++;
-            if (solanphut == 0 && tgKetThuc.Second > tgBatDau.Second) phutinh++;
+            if (solanphut == 0 && (tgKetThuc - tgBatDau).Seconds > 0) phutinh++;
             if (phutinh <= h1)
             {
                 tientinh = tien1th;
@@ -682,7 +686,8 @@ namespace LorveLio.C.Controller
                     if (isBanDem)
                     {
                         // tao mốc thời gian để tính: chuyển ca
-                        dateEnd = new DateTime(datetemp1.Year, datetemp1.Month, datetemp1.Day, BH1, 0, 0);
+                        DateTime ngayBatDau = datetemp1.Hour < BH1 ? datetemp1 : datetemp1.AddDays(1);
+                        dateEnd = new DateTime(ngayBatDau.Year, ngayBatDau.Month, ngayBatDau.Day, BH1, 0, 0);
 
                         // tính
                         note.dateStart = datetemp1;
@@ -692,6 +697,7 @@ namespace LorveLio.C.Controller
                         if (dateEnd >= timeEnd)
                         {
                             dateEnd = timeEnd;
+                            note.dateEnd = dateEnd;
                             sum += note.getCost();
                             break;
                         }
@@ -720,7 +726,6 @@ namespace LorveLio.C.Controller
 
                         sum+= note.getCost();
 
-                        dateEnd = dateEnd.AddDays(1);
                         isBanDem = true;
                     }
                 }
