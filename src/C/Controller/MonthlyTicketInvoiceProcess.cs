@@ -439,6 +439,7 @@ where ikey = @IKey and isnull([status], 0) <> 1;", connection))
 
             if (records.Count == 0)
                 return Failure("Không còn record vé tháng hợp lệ đang chờ đẩy.");
+            keys = records.Select(record => record.InvoiceKey).ToArray();
 
             if (configuration == null || !configuration.IsValid)
             {
@@ -790,7 +791,7 @@ where upper(ltrim(rtrim(isnull(location,N'')))) = @InvoiceLocation;", connection
             Append(document, invoice, "VATRate", configuration.VatRate.ToString(CultureInfo.InvariantCulture));
             Append(document, invoice, "VATAmount", FormatMoney(tax.VatAmount));
             Append(document, invoice, "Amount", amount);
-            Append(document, invoice, "AmountInWords", amount + " đồng");
+            Append(document, invoice, "AmountInWords", MoneyToText.NumberToText((double)tax.GrossAmount, true));
             Append(document, invoice, "Extra", record.PlateNumber);
             Append(document, invoice, "Extra1", record.CardNumber);
             Append(document, invoice, "Extra2", record.DateStart + " - " + record.DateEnd);
@@ -886,7 +887,7 @@ where upper(ltrim(rtrim(isnull(location,N'')))) = @InvoiceLocation;", connection
             Append(document, invoice, "VATRate", configuration.VatRate.ToString(CultureInfo.InvariantCulture));
             Append(document, invoice, "VATAmount", FormatMoney(totalTax.VatAmount));
             Append(document, invoice, "Amount", amount);
-            Append(document, invoice, "AmountInWords", amount + " đồng");
+            Append(document, invoice, "AmountInWords", MoneyToText.NumberToText((double)totalAmount, true));
             Append(document, invoice, "Extra", "Hóa đơn gộp " + records.Count + " vé tháng");
             Append(document, invoice, "Extra1", string.Join(", ", records.Select(record => record.CardNumber).Where(value => !string.IsNullOrWhiteSpace(value)).Take(20)));
             Append(document, invoice, "Extra2", string.Join(", ", records.Select(record => record.PlateNumber).Where(value => !string.IsNullOrWhiteSpace(value)).Take(20)));
@@ -1221,6 +1222,8 @@ where ikey = @IKey;", connection))
             }
             catch
             {
+                if (success)
+                    throw;
             }
         }
 
@@ -1268,6 +1271,8 @@ where ikey = @IKey;", connection, transaction))
             }
             catch
             {
+                if (success)
+                    throw;
             }
         }
 
@@ -1318,6 +1323,8 @@ where ikey = @OriginalIKey;", connection, transaction))
             }
             catch
             {
+                if (success)
+                    throw;
             }
         }
 
