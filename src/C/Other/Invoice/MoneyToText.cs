@@ -65,7 +65,7 @@ namespace LorveLio.C.Other.Invoice
                     if (placeValue > 3) placeValue = 1;
 
                     if ((ones == 1) && (tens > 1))
-                        result = "một " + result;
+                        result = "mốt " + result;
                     else
                     {
                         if ((ones == 5) && (tens > 0))
