@@ -44,17 +44,19 @@ namespace LorveLio.C.Other.Printer
             {
                 printFont = new System.Drawing.Font("Times New Roman", 9, System.Drawing.FontStyle.Bold);
                 g.DrawString(title, printFont, Brushes.Black, kcachSoDauTrang, sumary);
+                printFont.Dispose();
                 sumary = sumary + topSpace;
             }
             sumary = sumary + 20;
             try
             {
                 Image im;
-                Bitmap temp = (Bitmap)SaveDb.ShowTictketImages("HinhLogo", SetCardProcess.getSetCard().Logo).Clone();
+                Bitmap temp = SaveDb.ShowTictketImages("HinhLogo", SetCardProcess.getSetCard().Logo);
                 im = temp;
                 Point loc = new Point(10, sumary);
                 ev.Graphics.DrawImage(im, loc);
                 sumary = sumary + im.Height + 20;
+                temp.Dispose();
             }
             catch
             {
@@ -66,8 +68,10 @@ namespace LorveLio.C.Other.Printer
             sumary = sumary + 30;
             kcachSoDauTrang = kcachSoDauTrang + 10;
             // data
+            printFont.Dispose();
             printFont = new System.Drawing.Font("Times New Roman", 10, System.Drawing.FontStyle.Bold);
             g.DrawString("Ngày phát hành", printFont, Brushes.Black, kcachSoDauTrang, sumary);
+            printFont.Dispose();
             printFont = new System.Drawing.Font("Times New Roman", 10, System.Drawing.FontStyle.Bold);
             g.DrawString(notDot + DateTime.Now.ToString("dd/MM/yyyy"), printFont, Brushes.Black, kcachSoDauTrang + levelSpace, sumary);
             sumary = sumary + topSpace;
@@ -77,6 +81,7 @@ namespace LorveLio.C.Other.Printer
             g.DrawString("Loại xe", printFont, Brushes.Black, kcachSoDauTrang, sumary);
             g.DrawString(notDot + car.PartName, printFont, Brushes.Black, kcachSoDauTrang + levelSpace, sumary);
             sumary = sumary + topSpace;
+            printFont.Dispose();
             printFont = new System.Drawing.Font("Times New Roman", 10, System.Drawing.FontStyle.Regular);
             g.DrawString("Giờ vào", printFont, Brushes.Black, kcachSoDauTrang, sumary);
             g.DrawString(notDot + car.TimeStart.ToString("dd/MM/yyyy HH:mm:ss"), printFont, Brushes.Black, kcachSoDauTrang + levelSpace, sumary);
@@ -98,6 +103,7 @@ namespace LorveLio.C.Other.Printer
             sumary = sumary + topSpace;
             g.DrawString("Nhân viên", printFont, Brushes.Black, kcachSoDauTrang, sumary);
             g.DrawString(notDot + car.IdOut, printFont, Brushes.Black, kcachSoDauTrang + levelSpace, sumary);
+            printFont.Dispose();
             sumary = sumary + topSpace;
         }
 
