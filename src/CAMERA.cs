@@ -54,6 +54,7 @@ namespace LorveLio
 
         public string title;
         public static Dictionary<string, Bitmap> bm;
+        private static readonly object bmLock = new object();
         public Bitmap thisbm;
         public int uRealHandle;
         static bool bInit = false;
@@ -70,11 +71,19 @@ namespace LorveLio
             {
                 byte[] bPicture = new byte[RevLen];
                 Marshal.Copy(pBuf, bPicture, 0, (Int32)RevLen);
-                MemoryStream ms = new MemoryStream(bPicture);
-                Bitmap bmp = (Bitmap)Bitmap.FromStream(ms);
-                bm[lLoginID.ToString()] = (Bitmap)bmp.Clone();
+                using (MemoryStream ms = new MemoryStream(bPicture))
+                using (Bitmap bmp = (Bitmap)Bitmap.FromStream(ms))
+                {
+                    Bitmap old;
+                    lock (bmLock)
+                    {
+                        bm.TryGetValue(lLoginID.ToString(), out old);
+                        bm[lLoginID.ToString()] = new Bitmap(bmp);
+                    }
+                    if (old != null) old.Dispose();
+                }
             }
-            catch { bm[lLoginID.ToString()] = null; }
+            catch { lock (bmLock) { bm[lLoginID.ToString()] = null; } }
         }
         #endregion
 
@@ -139,9 +148,10 @@ namespace LorveLio
                     snapIntPtr = Marshal.AllocHGlobal(Marshal.SizeOf(typeof(NETDEV_SNAP_CFG)) * (int)32);
                     for (int i = 0; i < 32; ++i)
                     {
-                        Marshal.StructureToPtr(m_stuSnapCfg[i], (IntPtr)((uint)snapIntPtr + i * Marshal.SizeOf(typeof(NETDEV_SNAP_CFG))), false);
+                        Marshal.StructureToPtr(m_stuSnapCfg[i], (IntPtr)((long)snapIntPtr + i * Marshal.SizeOf(typeof(NETDEV_SNAP_CFG))), false);
                     }
                     NETClient.NETSetDevConfig(loginid, CONFIG_COMMAND.NET_SNAP_CFG, cam.defaulcam, snapIntPtr, (uint)(Marshal.SizeOf(typeof(NETDEV_SNAP_CFG)) * (int)32), 1000);
+                    Marshal.FreeHGlobal(snapIntPtr);
                     return true;
                 }
             }
@@ -168,7 +178,11 @@ namespace LorveLio
                     uRealHandle = NETClient.NETRealPlay(loginid, cam.defaulcam, pic.Handle);
                     cbRealData = new fRealDataCallBack(cbRealDataFun);
                 }
-                bm.Add(loginid.ToString(), null);
+                else
+                {
+                    return false;
+                }
+                lock (bmLock) { bm.Add(loginid.ToString(), null); }
                 snapPic();
                 return true;
             }
@@ -178,8 +192,9 @@ namespace LorveLio
         {
             try
             {
-                NETPlay.NETPlayControl(PLAY_COMMAND.PLAY_STOP, cam.defaulcam);
-                NETPlay.NETPlayControl(PLAY_COMMAND.PLAY_STOPAUDIO, cam.defaulcam);
+                NETClient.NETStopRealPlay(uRealHandle);
+                NETPlay.NETPlayControl(PLAY_COMMAND.PLAY_STOP, 0);
+                NETPlay.NETPlayControl(PLAY_COMMAND.PLAY_STOPAUDIO, 0);
                 pic.Refresh();
                 logout();
                 return true;

@@ -64,6 +64,8 @@ namespace NetSDK
 
         public static int NETRealPlay(int lLoginID, int nChannelID, IntPtr hWnd) { return 0; }
 
+        public static bool NETStopRealPlay(int lRealHandle) { return false; }
+
         public static bool NETSnapPicture(int lLoginID, SNAP_PARAMS par) { return false; }
     }
 }
