@@ -130,6 +130,7 @@ namespace LorveLio
             }
             catch (Exception ex)
             {
+                System.Diagnostics.Trace.TraceError("Camera config load failed for '" + filename + "': " + ex);
 
             }
         }
