@@ -96,7 +96,7 @@ namespace LorveLio
         {
             try
             {
-                UpdateDigit(XeVao);
+                if (!UpdateDigit(XeVao)) return false;
                 if (face == null && feet == null) return true;
                 else
                 {
@@ -433,7 +433,7 @@ where ID = @ID and TimeStart = @TimeStart;",
         {
             try
             {
-                UpdateDigit(XeVao);
+                if (!UpdateDigit(XeVao)) return false;
                 if (face == null) return true;
                 else
                 {
@@ -734,7 +734,7 @@ where ID = @ID and TimeStart = @TimeStart;",
                           note NVARCHAR(350),
                           cost int,
                           costbefore int,
-                          account nvarchar(50) ) update car set cost = "+cost+",note = N'"+EscapeSql(note)+"',account = '"+EscapeSql(nhanvien)+"',costbefore = cost, dateupdate = getdate() OUTPUT Inserted.note, Inserted.cost,inserted.costbefore,inserted.account  INTO @T where cost <>" + cost + " and id = '" + EscapeSql(id) + "' and digit = '" + EscapeSql(digit) + "' and timeStart = '" + timeStart.ToString("yyyy-MM-dd HH:mm:ss") + "' SELECT * FROM   @T ";
+                          account nvarchar(50) ) update car set cost = '"+EscapeSql(cost)+"',note = N'"+EscapeSql(note)+"',account = '"+EscapeSql(nhanvien)+"',costbefore = cost, dateupdate = getdate() OUTPUT Inserted.note, Inserted.cost,inserted.costbefore,inserted.account  INTO @T where cost <>'" + EscapeSql(cost) + "' and id = '" + EscapeSql(id) + "' and digit = '" + EscapeSql(digit) + "' and timeStart = '" + timeStart.ToString("yyyy-MM-dd HH:mm:ss") + "' SELECT * FROM   @T ";
             System.Data.DataTable dt = UsingSql.GetQuery(sql);
             if (dt != null && dt.Rows.Count > 0)
                 return dt.Rows[0];
@@ -751,7 +751,7 @@ where ID = @ID and TimeStart = @TimeStart;",
                           cost int,
                           costbefore int,
                           account nvarchar(50) ) 
-                          update car set matthe = " + tien + ",note = N'" + EscapeSql(note) + "', dateupdate = getdate() OUTPUT Inserted.note, Inserted.cost,inserted.costbefore,inserted.account into @t where   id = '" + EscapeSql(id) + "' and digit = '" + EscapeSql(digit) + "' and timeStart = '" + timeStart.ToString("yyyy-MM-dd HH:mm:ss") + "'  SELECT * FROM   @T";
+                          update car set matthe = '" + EscapeSql(tien) + "',note = N'" + EscapeSql(note) + "', dateupdate = getdate() OUTPUT Inserted.note, Inserted.cost,inserted.costbefore,inserted.account into @t where   id = '" + EscapeSql(id) + "' and digit = '" + EscapeSql(digit) + "' and timeStart = '" + timeStart.ToString("yyyy-MM-dd HH:mm:ss") + "'  SELECT * FROM   @T";
             System.Data.DataTable dt = UsingSql.GetQuery(sql);
             if (dt != null && dt.Rows.Count > 0)
                 return dt.Rows[0];
@@ -762,8 +762,8 @@ where ID = @ID and TimeStart = @TimeStart;",
         public static System.Data.DataTable getListCarChangeCost(System.DateTime dateStart,System.DateTime dateEnd)
         {
             string sql = @"SELECT  ROW_NUMBER() OVER(ORDER BY dateupdate DESC) AS Row,ID,DIGIT,
-                            CASE COSTBEFORE WHEN NULL THEN 0 ELSE COSTBEFORE END AS COSTBEFORE,
-                            CASE COST WHEN NULL THEN 0 ELSE COST END AS COST,NOTE,TIMESTART,TIMEEND,
+                            ISNULL(COSTBEFORE, 0) AS COSTBEFORE,
+                            ISNULL(COST, 0) AS COST,NOTE,TIMESTART,TIMEEND,
                             DATEUPDATE,ACCOUNT FROM CAR  where note is not null and dateupdate 
                             between '"+dateStart.ToString("yyyy-MM-dd 00:00:00")+"' and '"+dateEnd.ToString("yyyy-MM-dd 23:59:59")+"'";
             return UsingSql.GetQuery(sql);
