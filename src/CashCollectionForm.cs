@@ -192,7 +192,7 @@ namespace LorveLio
         /// set. A value such as "50000" gives ModernTheme.Danger, exactly "0" gives
         /// ModernTheme.Primary, and a null value leaves the colour unchanged.
         /// </summary>
-        private void FormatAdjustedRows(object sender, DataGridViewCellFormattingEventArgs e) { if (e.RowIndex >= 0 && e.Value != null && GridViewR.Columns[e.ColumnIndex].Name == "matthetienthu") GridViewR.Rows[e.RowIndex].DefaultCellStyle.ForeColor = e.Value.ToString() != "0" ? ModernTheme.Danger : ModernTheme.Primary; }
+        private void FormatAdjustedRows(object sender, DataGridViewCellFormattingEventArgs e) { if (e.RowIndex >= 0 && e.Value != null && e.Value != DBNull.Value && GridViewR.Columns[e.ColumnIndex].Name == "matthetienthu") GridViewR.Rows[e.RowIndex].DefaultCellStyle.ForeColor = e.Value.ToString() != "0" ? ModernTheme.Danger : ModernTheme.Primary; }
 
         protected override void OnFormClosed(FormClosedEventArgs e)
         {
