@@ -140,6 +140,7 @@ namespace LorveLio
 
                 if (isFirst)
                 {
+                    comPort.DataReceived -= new SerialDataReceivedEventHandler(comPort_DataReceived);
                     comPort.DataReceived += new SerialDataReceivedEventHandler(comPort_DataReceived);
                     if (comPort.IsOpen)
                         comPort.Close();
@@ -196,6 +197,16 @@ namespace LorveLio
             }
         }
 
+        private void ReopenPort()
+        {
+            try
+            {
+                if (comPort != null && !comPort.IsOpen)
+                    comPort.Open();
+            }
+            catch { }
+        }
+
         /// <summary>
         /// Returns the trimmed code read through RfidSdk. On any failure it returns an empty string
         /// and sets ticketError.
@@ -217,6 +228,8 @@ namespace LorveLio
             }
             catch
             {
+                try { rfidSdk.CloseSerialPort(); } catch { }
+                ReopenPort();
                 ticketError = "NO READ DATA " + port.ToString();
                 return "";
             }
@@ -244,6 +257,8 @@ namespace LorveLio
             }
             catch
             {
+                try { rfidSdk.CloseSerialPort(); } catch { }
+                ReopenPort();
                 ticketError = "NO READ DATA " + port.ToString();
                 return false;
             }
@@ -271,6 +286,8 @@ namespace LorveLio
             }
             catch
             {
+                try { rfidSdk.CloseSerialPort(); } catch { }
+                ReopenPort();
                 ticketError = "NO READ DATA " + port.ToString();
                 return false;
             }
@@ -317,6 +334,7 @@ namespace LorveLio
             }
             catch
             {
+                ReopenPort();
                 ticketError = "NO READ CODE " + port.ToString();
             }
             flag = true;
