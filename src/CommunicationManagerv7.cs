@@ -118,6 +118,7 @@ namespace LorveLio
                     comPort.Close();
                 isOpen = false;
                 StopReadingTags();
+                try { readerObj.CloseCom(); } catch { }
                 return true;
             }
             catch (Exception)
@@ -127,6 +128,7 @@ namespace LorveLio
         }
 
         private static bool flag = true;
+        private static readonly object _startLock = new object();
 
 
         /// <summary>
@@ -171,7 +173,7 @@ namespace LorveLio
             }
             catch
             {
-
+                flag = true;
                 return null;
 
             }
@@ -189,6 +191,8 @@ namespace LorveLio
 
         public static void StartReadingTags()
         {
+            lock (_startLock)
+            {
             if (_isReading) return;
             _isReading = true;
             _readThread = new Thread(() =>
@@ -205,6 +209,7 @@ namespace LorveLio
             });
             _readThread.IsBackground = true;
             _readThread.Start();
+            }
         }
 
         /// <summary>
