@@ -165,9 +165,10 @@ ORDER BY CompanyName;";
                     }
                 }
             }
-            catch
+            catch (Exception exception)
             {
                 result.Clear();
+                LastError = exception.Message;
             }
 
             return result;
