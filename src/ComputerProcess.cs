@@ -122,7 +122,7 @@ namespace LorveLio
                 }
                 catch
                 {
-
+                    c = null;
                 }
 
             }
@@ -160,7 +160,7 @@ namespace LorveLio
                 }
                 catch
                 {
-
+                    c = null;
                 }
 
             }
