@@ -21,7 +21,7 @@ namespace LorveLio
             }
             catch
             {
-                return Temp;
+                throw;
             }
 
         }
@@ -44,11 +44,11 @@ namespace LorveLio
                             if (Nullable.GetUnderlyingType(objProperty.PropertyType) != null)
                             {
                                 value = row[columnname].ToString().Replace("$", "").Replace(",", "");
-                                objProperty.SetValue(obj, Convert.ChangeType(value, Type.GetType(Nullable.GetUnderlyingType(objProperty.PropertyType).ToString())), null);
+                                objProperty.SetValue(obj, Nullable.GetUnderlyingType(objProperty.PropertyType).IsEnum ? Enum.Parse(Nullable.GetUnderlyingType(objProperty.PropertyType), value) : Convert.ChangeType(value, Nullable.GetUnderlyingType(objProperty.PropertyType)), null);
                             }
                             else
                             {
-                                value = row[columnname].ToString().Replace("%", "");
+                                value = objProperty.PropertyType == typeof(string) ? row[columnname].ToString() : row[columnname].ToString().Replace("%", "");
                                 objProperty.SetValue(obj, Convert.ChangeType(value, Type.GetType(objProperty.PropertyType.ToString())), null);
                             }
                         }
@@ -58,7 +58,7 @@ namespace LorveLio
             }
             catch
             {
-                return obj;
+                throw;
             }
         }
     }
