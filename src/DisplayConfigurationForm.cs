@@ -160,9 +160,16 @@ namespace LorveLio
 
                 // The source image is disposed once it has been copied, so the chosen file is not
                 // kept locked.
-                using (Image source = Image.FromFile(dialog.FileName))
+                try
                 {
-                    qlLogo.Image = new Bitmap(source);
+                    using (Image source = Image.FromFile(dialog.FileName))
+                    {
+                        qlLogo.Image = new Bitmap(source);
+                    }
+                }
+                catch
+                {
+                    return;
                 }
 
                 logoChanged = true;
