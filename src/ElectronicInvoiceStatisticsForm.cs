@@ -571,8 +571,8 @@ namespace LorveLio
             // is stopped by the count check on the combined button.
             var oneCompany = companies.Length <= 1;
 
-            btnMonthlyPublishSingle.Enabled = selectedRows.Count == 1;
-            btnMonthlyPublishCombined.Enabled = selectedRows.Count > 0 && oneCompany;
+            btnMonthlyPublishSingle.Enabled = !monthlyBusy && selectedRows.Count == 1;
+            btnMonthlyPublishCombined.Enabled = !monthlyBusy && selectedRows.Count > 0 && oneCompany;
 
             if (selectedRows.Count == 0)
             {
@@ -945,6 +945,7 @@ namespace LorveLio
         /// </summary>
         private void SetMonthlyBusy(bool busy)
         {
+            monthlyBusy = busy;
             UseWaitCursor = busy;
             btnMonthlySearch.Enabled = !busy;
             btnMonthlyThisMonth.Enabled = !busy;
@@ -956,6 +957,8 @@ namespace LorveLio
             }
             btnMonthlyExport.Enabled = !busy;
         }
+
+        private bool monthlyBusy;
 
         private void btnMonthlyExport_Click(object sender, EventArgs e)
         {
