@@ -5,18 +5,37 @@ using System.Windows.Forms;
 using Excel = Microsoft.Office.Interop.Excel;
 using System.Threading;
 using System.Globalization;
+using System.Runtime.InteropServices;
 
 namespace LorveLio
 {
     partial class ExcelController
     {
+        private static void ReleaseHiddenExcelApp(Excel.Application xlApp)
+        {
+            if (xlApp == null)
+                return;
+            try
+            {
+                if (!xlApp.Visible)
+                {
+                    xlApp.DisplayAlerts = false;
+                    xlApp.Quit();
+                    Marshal.ReleaseComObject(xlApp);
+                }
+            }
+            catch (Exception)
+            {
+            }
+        }
+
         public static void Excel_ThongTinXeTon(DataSet xeton)
         {
             CultureInfo ci = Thread.CurrentThread.CurrentCulture;
             Thread.CurrentThread.CurrentCulture = new CultureInfo("en-US");
+            Excel.Application xlApp = null;
             try
             {
-                Excel.Application xlApp;
                 Excel.Workbook xlWorkBook;
                 Excel.Worksheet xlWorkSheet;
                 object misValue = System.Reflection.Missing.Value;
@@ -218,10 +237,12 @@ namespace LorveLio
             }
             catch (Exception ex)
             {
+                MessageBox.Show(ex.Message);
             }
             finally
             {
                 Thread.CurrentThread.CurrentCulture = ci;
+                ReleaseHiddenExcelApp(xlApp);
             }
         }
 
@@ -229,9 +250,9 @@ namespace LorveLio
         {
             CultureInfo ci = Thread.CurrentThread.CurrentCulture;
             Thread.CurrentThread.CurrentCulture = new CultureInfo("en-US");
+            Excel.Application xlApp = null;
             try
             {
-                Excel.Application xlApp;
                 Excel.Workbook xlWorkBook;
                 Excel.Worksheet xlWorkSheet;
                 object misValue = System.Reflection.Missing.Value;
@@ -505,10 +526,12 @@ namespace LorveLio
             }
             catch (Exception ex)
             {
+                MessageBox.Show(ex.Message);
             }
             finally
             {
                 Thread.CurrentThread.CurrentCulture = ci;
+                ReleaseHiddenExcelApp(xlApp);
             }
         }
 

@@ -16,6 +16,14 @@ namespace Microsoft.Office.Interop.Excel
 
         public Workbooks Workbooks { get; } = new Workbooks();
 
+        public bool DisplayAlerts { get; set; } = true;
+
+        /// <summary>Closing Excel drops its workbooks unsaved.</summary>
+        public void Quit()
+        {
+            Workbooks.Items.Clear();
+        }
+
         /// <summary>Showing Excel shows its workbooks: each one is written to a file.</summary>
         public bool Visible
         {
