@@ -12,9 +12,9 @@ namespace LorveLio
         {
             System.Globalization.CultureInfo formerCI = System.Threading.Thread.CurrentThread.CurrentCulture;
             System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("en-US");
+            Excel.Application xlApp = null;
             try
             {
-                Excel.Application xlApp;
                 Excel.Workbook xlWorkBook;
                 Excel.Worksheet xlWorkSheet;
                 object misValue = System.Reflection.Missing.Value;
@@ -205,21 +205,23 @@ namespace LorveLio
                 xlWorkSheet.Columns.AutoFit();
                 xlApp.Visible = true;
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                System.Windows.Forms.MessageBox.Show(ex.Message);
             }
             finally
             {
                 System.Threading.Thread.CurrentThread.CurrentCulture = formerCI;
+                ReleaseHiddenExcelApp(xlApp);
             }
         }
         public static void Excel_XeQuaDem(DataSet xematthe, string timestart, string timeend)
         {
             System.Globalization.CultureInfo formerCI = System.Threading.Thread.CurrentThread.CurrentCulture;
             System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("en-US");
+            Excel.Application xlApp = null;
             try
             {
-                Excel.Application xlApp;
                 Excel.Workbook xlWorkBook;
                 Excel.Worksheet xlWorkSheet;
                 object misValue = System.Reflection.Missing.Value;
@@ -410,12 +412,14 @@ namespace LorveLio
                 xlWorkSheet.Columns.AutoFit();
                 xlApp.Visible = true;
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                System.Windows.Forms.MessageBox.Show(ex.Message);
             }
             finally
             {
                 System.Threading.Thread.CurrentThread.CurrentCulture = formerCI;
+                ReleaseHiddenExcelApp(xlApp);
             }
         }
     }
