@@ -16,10 +16,11 @@ namespace LorveLio
         {
             CultureInfo CultureInformation = Thread.CurrentThread.CurrentCulture;
             Thread.CurrentThread.CurrentCulture = new CultureInfo("en-US");
+            Microsoft.Office.Interop.Excel.Application xlexcel = null;
             try
             {
                 object missValue = System.Reflection.Missing.Value;
-                Microsoft.Office.Interop.Excel.Application xlexcel = new Microsoft.Office.Interop.Excel.Application();
+                xlexcel = new Microsoft.Office.Interop.Excel.Application();
                 Workbook xlWorkBook = xlexcel.Workbooks.Add(missValue);
                 Worksheet xlWorkSheet = (Worksheet)xlWorkBook.Worksheets[1];
                 
@@ -264,11 +265,12 @@ namespace LorveLio
             }
             catch (Exception ex)
             {
-
+                System.Windows.Forms.MessageBox.Show(ex.Message);
             }
             finally
             {
                 Thread.CurrentThread.CurrentCulture = CultureInformation;
+                ReleaseHiddenExcelApp(xlexcel);
             }
         }
     }
