@@ -17,9 +17,9 @@ namespace LorveLio
         {
             CultureInfo ci = Thread.CurrentThread.CurrentCulture;
             Thread.CurrentThread.CurrentCulture = new CultureInfo("en-US");
+            Excel.Application excel = null;
             try
             {
-                Excel.Application excel;
                 Excel.Workbook excelworkBook;
                 Excel.Worksheet excelSheet;
                 Excel.Range excelCell;
@@ -258,10 +258,11 @@ namespace LorveLio
                 excel.Visible = true;
 
             }
-            catch (Exception ex) { }
+            catch (Exception ex) { MessageBox.Show(ex.Message); }
             finally
             {
                 Thread.CurrentThread.CurrentCulture = ci;
+                ReleaseHiddenExcelApp(excel);
             }
         }
     }
