@@ -15,9 +15,9 @@ namespace LorveLio
             CultureInfo defaultCulture = Thread.CurrentThread.CurrentCulture;
 
             Thread.CurrentThread.CurrentCulture = new CultureInfo("en-US");
+            Microsoft.Office.Interop.Excel.Application excel = null;
             try
             {
-                Microsoft.Office.Interop.Excel.Application excel;
                 Microsoft.Office.Interop.Excel.Workbook worKbooK;
                 Microsoft.Office.Interop.Excel.Worksheet worKsheeT;
 
@@ -291,9 +291,10 @@ namespace LorveLio
              
             }
             catch (Exception e)
-            { }
+            { System.Windows.Forms.MessageBox.Show(e.Message); }
             finally
             {
+                ReleaseHiddenExcelApp(excel);
                 Thread.CurrentThread.CurrentCulture = defaultCulture;
             }
         }
@@ -303,9 +304,9 @@ namespace LorveLio
             CultureInfo defaultCulture = Thread.CurrentThread.CurrentCulture;
 
             Thread.CurrentThread.CurrentCulture = new CultureInfo("en-US");
+            Microsoft.Office.Interop.Excel.Application excel = null;
             try
             {
-                Microsoft.Office.Interop.Excel.Application excel;
                 Microsoft.Office.Interop.Excel.Workbook worKbooK;
                 Microsoft.Office.Interop.Excel.Worksheet worKsheeT;
 
@@ -381,7 +382,7 @@ namespace LorveLio
                 rangeFormatManyCells(worKsheeT, "G" + (1 + j).ToString(), "G" + (xematthe.Tables[1].DefaultView.ToTable().Rows.Count + j).ToString(), blue, true);
 
                 rangeFormatManyCells(worKsheeT, "H" + (1 + j).ToString(), "H" + (xematthe.Tables[1].DefaultView.ToTable().Rows.Count + j).ToString(), green, true);
-                rangeFormatManyCells(worKsheeT, "H" + (1 + j).ToString(), "H" + (xematthe.Tables[1].DefaultView.ToTable().Rows.Count + j).ToString(), blue, true);
+                rangeFormatManyCells(worKsheeT, "I" + (1 + j).ToString(), "I" + (xematthe.Tables[1].DefaultView.ToTable().Rows.Count + j).ToString(), blue, true);
                 foreach (DataRow row in xematthe.Tables[1].DefaultView.ToTable().Rows)
                 {
 
@@ -518,9 +519,10 @@ namespace LorveLio
 				excel.Visible = true;
 			}
             catch (Exception e)
-            { }
+            { System.Windows.Forms.MessageBox.Show(e.Message); }
             finally
             {
+                ReleaseHiddenExcelApp(excel);
                 Thread.CurrentThread.CurrentCulture = defaultCulture;
             }
         }
