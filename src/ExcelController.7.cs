@@ -18,10 +18,10 @@ namespace LorveLio
 
             System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("en-US");
 
+            Excel.Application excelApp = null;
             try
             {
 
-                Excel.Application excelApp;
                 Excel.Workbook excelWorkBook;
                 Excel.Worksheet excelWorkSheet;
                 object misValue = System.Reflection.Missing.Value;
@@ -124,10 +124,11 @@ namespace LorveLio
                 excelWorkSheet.Columns.AutoFit();
                 excelApp.Visible = true;
             }
-            catch (Exception) { }
+            catch (Exception ex) { System.Windows.Forms.MessageBox.Show(ex.Message); }
             finally
             {
                 System.Threading.Thread.CurrentThread.CurrentCulture = oldCI;
+                ReleaseHiddenExcelApp(excelApp);
             }
 
 
@@ -153,14 +154,20 @@ namespace LorveLio
                             sqlx = "Select * FROM [Sheet1$]";
                             cnn.Open();
                         }
-                        OleDbCommand cmn = new OleDbCommand(sqlx, cnn);
-                        OleDbDataAdapter da = new OleDbDataAdapter();
-                        da.SelectCommand = cmn;
-                        DataSet ds = new DataSet();
-                        da.Fill(ds);
-                        DataTable dt = ds.Tables[0];
-                        cnn.Close();
-                        return dt;
+                        try
+                        {
+                            OleDbCommand cmn = new OleDbCommand(sqlx, cnn);
+                            OleDbDataAdapter da = new OleDbDataAdapter();
+                            da.SelectCommand = cmn;
+                            DataSet ds = new DataSet();
+                            da.Fill(ds);
+                            DataTable dt = ds.Tables[0];
+                            return dt;
+                        }
+                        finally
+                        {
+                            cnn.Close();
+                        }
 
                     }
                 return null;
@@ -175,10 +182,10 @@ namespace LorveLio
 
             System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("en-US");
 
+            Excel.Application excelApp = null;
             try
             {
 
-                Excel.Application excelApp;
                 Excel.Workbook excelWorkBook;
                 Excel.Worksheet excelWorkSheet;
                 object misValue = System.Reflection.Missing.Value;
@@ -232,10 +239,11 @@ namespace LorveLio
                 excelWorkSheet.Columns.AutoFit();
                 excelApp.Visible = true;
             }
-            catch (Exception ) { }
+            catch (Exception ex) { System.Windows.Forms.MessageBox.Show(ex.Message); }
             finally
             {
                 System.Threading.Thread.CurrentThread.CurrentCulture = oldCI;
+                ReleaseHiddenExcelApp(excelApp);
             }
 
 
@@ -246,10 +254,10 @@ namespace LorveLio
 
             System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("en-US");
 
+            Excel.Application excelApp = null;
             try
             {
                 if (DataSource == null) return;
-                Excel.Application excelApp;
                 Excel.Workbook excelWorkBook;
                 Excel.Worksheet excelWorkSheet;
                 object misValue = System.Reflection.Missing.Value;
@@ -321,10 +329,11 @@ namespace LorveLio
                 excelWorkSheet.Columns.AutoFit();
                 excelApp.Visible = true;
             }
-            catch (Exception) { }
+            catch (Exception ex) { System.Windows.Forms.MessageBox.Show(ex.Message); }
             finally
             {
                 System.Threading.Thread.CurrentThread.CurrentCulture = oldCI;
+                ReleaseHiddenExcelApp(excelApp);
             }
         }
         public static void Excel_ThongKeNhatky(string title, string date, string codition, DataTable DataSource)
@@ -334,10 +343,10 @@ namespace LorveLio
 
             System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("en-US");
 
+            Excel.Application excelApp = null;
             try
             {
 
-                Excel.Application excelApp;
                 Excel.Workbook excelWorkBook;
                 Excel.Worksheet excelWorkSheet;
                 object misValue = System.Reflection.Missing.Value;
@@ -462,10 +471,11 @@ namespace LorveLio
                 excelWorkSheet.Columns.AutoFit();
                 excelApp.Visible = true;
             }
-            catch (Exception ) { }
+            catch (Exception ex) { System.Windows.Forms.MessageBox.Show(ex.Message); }
             finally
             {
                 System.Threading.Thread.CurrentThread.CurrentCulture = oldCI;
+                ReleaseHiddenExcelApp(excelApp);
             }
 
 
