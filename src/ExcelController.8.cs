@@ -12,10 +12,11 @@ namespace LorveLio
         {
             System.Globalization.CultureInfo oldCI = System.Threading.Thread.CurrentThread.CurrentCulture;
             System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("en-US");
+            Excel.Application oExcel = null;
             try
             {
                 //Khởi động excel
-                Excel.Application oExcel = new Excel.Application();
+                oExcel = new Excel.Application();
                 Excel._Workbook oBook = (Excel._Workbook)(oExcel.Workbooks.Add(System.Reflection.Missing.Value));
                 Excel._Worksheet oSheet = (Excel._Worksheet)oBook.Worksheets[1];
                 rangeManyCells(oSheet, "A1", "G2", 14, "E46D0A", true, titlte + "\r\n" + SetCardProcess.getSetCard().TitleReport, 2, 3, 20, 20, false);
@@ -29,13 +30,16 @@ namespace LorveLio
                 rangeoneCell(oSheet, "G4", "   TIỀN\r\nMẤT THẺ  ", "043CAC", 3, 14, 35);
 
 
-                rangeFormatManyCells(oSheet, "A5", "A" + (4 + table.Rows.Count).ToString(), green, true);
-                rangeFormatManyCells(oSheet, "B5", "B" + (4 + table.Rows.Count).ToString(), blue, true);
-                rangeFormatManyCells(oSheet, "C5", "C" + (4 + table.Rows.Count).ToString(), green, true);
-                rangeFormatManyCells(oSheet, "D5", "D" + (4 + table.Rows.Count).ToString(), blue, true);
-                rangeFormatManyCells(oSheet, "E5", "E" + (4 + table.Rows.Count).ToString(), green, true);
-                rangeFormatManyCells(oSheet, "F5", "F" + (4 + table.Rows.Count).ToString(), blue, true);
-                rangeFormatManyCells(oSheet, "G5", "G" + (4 + table.Rows.Count).ToString(), green, true);
+                if (table != null)
+                {
+                    rangeFormatManyCells(oSheet, "A5", "A" + (4 + table.Rows.Count).ToString(), green, true);
+                    rangeFormatManyCells(oSheet, "B5", "B" + (4 + table.Rows.Count).ToString(), blue, true);
+                    rangeFormatManyCells(oSheet, "C5", "C" + (4 + table.Rows.Count).ToString(), green, true);
+                    rangeFormatManyCells(oSheet, "D5", "D" + (4 + table.Rows.Count).ToString(), blue, true);
+                    rangeFormatManyCells(oSheet, "E5", "E" + (4 + table.Rows.Count).ToString(), green, true);
+                    rangeFormatManyCells(oSheet, "F5", "F" + (4 + table.Rows.Count).ToString(), blue, true);
+                    rangeFormatManyCells(oSheet, "G5", "G" + (4 + table.Rows.Count).ToString(), green, true);
+                }
                 Excel.Range oRng;
                 string []yeu = new string[] { "A", "B", "C", "D", "E","F","G" };
                 int stt = 4;
@@ -198,21 +202,23 @@ namespace LorveLio
             catch (Exception e)
             {
                
-                return;
+                System.Windows.Forms.MessageBox.Show(e.Message);
             }
             finally
             {
                 System.Threading.Thread.CurrentThread.CurrentCulture = oldCI;
+                ReleaseHiddenExcelApp(oExcel);
             }
         }
         public static void Excel_ThongKeTQ(string titlte, string date, DataTable table)
         {
             System.Globalization.CultureInfo oldCI = System.Threading.Thread.CurrentThread.CurrentCulture;
             System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("en-US");
+            Excel.Application oExcel = null;
             try
             {
                 //Khởi động excel
-                Excel.Application oExcel = new Excel.Application();
+                oExcel = new Excel.Application();
                 Excel._Workbook oBook = (Excel._Workbook)(oExcel.Workbooks.Add(System.Reflection.Missing.Value));
                 Excel._Worksheet oSheet = (Excel._Worksheet)oBook.Worksheets[1];
                 rangeManyCells(oSheet, "A1", "D2", 14, "E46D0A", true, titlte+" "+ SetCardProcess.getSetCard().TitleReport);
@@ -276,21 +282,23 @@ namespace LorveLio
             catch (Exception e)
             {
                
-                return;
+                System.Windows.Forms.MessageBox.Show(e.Message);
             }
             finally
             {
                 System.Threading.Thread.CurrentThread.CurrentCulture = oldCI;
+                ReleaseHiddenExcelApp(oExcel);
             }
         }
         public static void Excel_ThongKeCTVT(string title, string date, string condition, DataSet table)
         {
             System.Globalization.CultureInfo oldCI = System.Threading.Thread.CurrentThread.CurrentCulture;
             System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("en-US");
+            Excel.Application oExcel = null;
             try
             {
                 //Khởi động excel
-                Excel.Application oExcel = new Excel.Application();
+                oExcel = new Excel.Application();
                 Excel._Workbook oBook = (Excel._Workbook)(oExcel.Workbooks.Add(System.Reflection.Missing.Value));
                 Excel._Worksheet oSheet = (Excel._Worksheet)oBook.Worksheets[1];
                 rangeManyCells(oSheet, "A1", "I2", 14, "E46D0A", true, title + " " + SetCardProcess.getSetCard().TitleReport);
@@ -430,21 +438,23 @@ namespace LorveLio
             catch (Exception e)
             {
                
-                return;
+                System.Windows.Forms.MessageBox.Show(e.Message);
             }
             finally
             {
                 System.Threading.Thread.CurrentThread.CurrentCulture = oldCI;
+                ReleaseHiddenExcelApp(oExcel);
             }
         }
         public static void Excel_ThongKeCTVR(string title, string date, string condition, DataSet table)
         {
             System.Globalization.CultureInfo oldCI = System.Threading.Thread.CurrentThread.CurrentCulture;
             System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("en-US");
+            Excel.Application oExcel = null;
             try
             {
                 //Khởi động excel
-                Excel.Application oExcel = new Excel.Application();
+                oExcel = new Excel.Application();
                 Excel._Workbook oBook = (Excel._Workbook)(oExcel.Workbooks.Add(System.Reflection.Missing.Value));
                 Excel._Worksheet oSheet = (Excel._Worksheet)oBook.Worksheets[1];
                 rangeManyCells(oSheet, "A1", "J2", 14, "E46D0A", true, title + " " + SetCardProcess.getSetCard().TitleReport);
@@ -470,7 +480,7 @@ namespace LorveLio
 
                 string[] yeu = new string[] { "A", "B", "C", "D", "E", "F", "G", "H", "I","J" };
                 int set = dem + 1;
-                int end = set - 2 + table.Tables[0].Rows.Count + table.Tables[1].Rows.Count;
+                int end = set - 1 + table.Tables[0].Rows.Count + table.Tables[1].Rows.Count;
 
                 rangeFormatManyCells(oSheet, "A" + set.ToString(), "A" + end.ToString(), green, true);
                 rangeFormatManyCells(oSheet, "B" + set.ToString(), "B" + end.ToString(), blue, true);
@@ -547,7 +557,7 @@ namespace LorveLio
                         }
                       }
                     tongtien += tien;
-                    rangeManyCells(oSheet, "I" + hang.ToString(), "I" + hang.ToString(), 12, "E46AAA", true, tien.ToString("#,##0"), 2, 2,true);
+                    rangeManyCells(oSheet, "G" + hang.ToString(), "J" + hang.ToString(), 12, "E46AAA", true, tien.ToString("#,##0"), 2, 2,true);
                 }
                 dem++;
                 rangeManyCells(oSheet, "A" + dem.ToString(), "G" + dem.ToString(), 12, blue, true, "TỔNG CỘNG", 2, 2,true);
@@ -565,11 +575,12 @@ namespace LorveLio
             catch (Exception e)
             {
                
-                return;
+                System.Windows.Forms.MessageBox.Show(e.Message);
             }
             finally
             {
                 System.Threading.Thread.CurrentThread.CurrentCulture = oldCI;
+                ReleaseHiddenExcelApp(oExcel);
             }
         }
     }
