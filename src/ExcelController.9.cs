@@ -14,9 +14,9 @@ namespace LorveLio
         {
             CultureInfo oldCI = Thread.CurrentThread.CurrentCulture;
             Thread.CurrentThread.CurrentCulture = new CultureInfo("en-US");
+            Excel.Application excelApp = null;
             try
             {
-                Excel.Application excelApp;
                 Excel.Workbook wb;
                 Excel.Worksheet ws;
                 object Missing = System.Reflection.Missing.Value;
@@ -100,10 +100,11 @@ namespace LorveLio
                 excelApp.Visible = true;
 
             }
-            catch (Exception ex) { }
+            catch (Exception ex) { MessageBox.Show(ex.Message); }
             finally
             {
                 Thread.CurrentThread.CurrentCulture = oldCI;
+                ReleaseHiddenExcelApp(excelApp);
             }
         }
 
@@ -111,9 +112,9 @@ namespace LorveLio
         {
             CultureInfo oldCI = Thread.CurrentThread.CurrentCulture;
             Thread.CurrentThread.CurrentCulture = new CultureInfo("en-US");
+            Excel.Application excelApp = null;
             try
             {
-                Excel.Application excelApp;
                 Excel.Workbook wb;
                 Excel.Worksheet ws;
                 object Missing = System.Reflection.Missing.Value;
@@ -351,10 +352,11 @@ namespace LorveLio
                 excelApp.Visible = true;
 
             }
-            catch (Exception ex) { }
+            catch (Exception ex) { MessageBox.Show(ex.Message); }
             finally
             {
                 Thread.CurrentThread.CurrentCulture = oldCI;
+                ReleaseHiddenExcelApp(excelApp);
             }
         }
 
@@ -362,9 +364,9 @@ namespace LorveLio
         {
             CultureInfo oldCI = Thread.CurrentThread.CurrentCulture;
             Thread.CurrentThread.CurrentCulture = new CultureInfo("en-US");
+            Excel.Application excelApp = null;
             try
             {
-                Excel.Application excelApp;
                 Excel.Workbook wb;
                 Excel.Worksheet ws;
                 object Missing = System.Reflection.Missing.Value;
@@ -480,10 +482,11 @@ namespace LorveLio
                 excelApp.Visible = true;
 
             }
-            catch (Exception ex) { }
+            catch (Exception ex) { MessageBox.Show(ex.Message); }
             finally
             {
                 Thread.CurrentThread.CurrentCulture = oldCI;
+                ReleaseHiddenExcelApp(excelApp);
             }
         }
         
