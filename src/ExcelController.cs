@@ -154,10 +154,11 @@ namespace LorveLio
         {
             CultureInfo currentCulture = Thread.CurrentThread.CurrentCulture;
             Thread.CurrentThread.CurrentCulture = new CultureInfo("en-US");
+            Application application = null;
             try
             {
                 object missing = Missing.Value;
-                Application application = new Application();
+                application = new Application();
                 Workbook workbook = application.Workbooks.Add(missing);
                 Worksheet expressionValue = (Worksheet)workbook.Worksheets[(object)1];
                 ExcelController.rangeManyCells(expressionValue, "A1", "F2", 13, "E46D0A", true, "THÔNG KÊ THỜI GIAN ĐĂNG NHẬP \nNHÂN VIÊN " + dtWorkAssign.Rows[0][1].ToString() + " " + SetCardProcess.getSetCard().TitleReport, 3, 3, true);
@@ -207,13 +208,13 @@ namespace LorveLio
                                     if (row["timestart"].ToString() == "")
                                         ExcelController.rangeoneCell(expressionValue, range, "");
                                     else
-                                        ExcelController.rangeoneCell(expressionValue, range, ((DateTime)row["timestart"]).ToString("dd/MM/yyyy HH:mm"));
+                                        ExcelController.rangeoneCell(expressionValue, range, "'" + ((DateTime)row["timestart"]).ToString("dd/MM/yyyy HH:mm"));
                                     continue;
                                 case "D":
                                     if (row["timeend"].ToString() == "")
                                         ExcelController.rangeoneCell(expressionValue, range, "");
                                     else
-                                        ExcelController.rangeoneCell(expressionValue, range, ((DateTime)row["timeend"]).ToString("dd/MM/yyyy HH:mm"));
+                                        ExcelController.rangeoneCell(expressionValue, range, "'" + ((DateTime)row["timeend"]).ToString("dd/MM/yyyy HH:mm"));
                                     continue;
                                 case "E":
                                     ExcelController.rangeoneCell(expressionValue, range, row["computer"].ToString());
@@ -242,20 +243,23 @@ namespace LorveLio
             }
             catch (Exception ex)
             {
+                System.Windows.Forms.MessageBox.Show(ex.Message);
             }
             finally
             {
                 Thread.CurrentThread.CurrentCulture = currentCulture;
+                ExcelController.ReleaseHiddenExcelApp(application);
             }
         }
         public static void Excel_ThongTinTheXe(DataTable tblTongQuat, DataTable tblChiTiet)
         {
             CultureInfo currentCulture = Thread.CurrentThread.CurrentCulture;
             Thread.CurrentThread.CurrentCulture = new CultureInfo("en-US");
+            Application application = null;
             try
             {
                 object missing = Missing.Value;
-                Application application = new Application();
+                application = new Application();
                 Workbook workbook = application.Workbooks.Add(missing);
                 Worksheet expressionValue = (Worksheet)workbook.Worksheets[(object)1];
                 ExcelController.rangeManyCells(expressionValue, "A1", "D2", 18, "E46D0A", true, "DANH SÁCH THẺ XE " + SetCardProcess.getSetCard().TitleReport, 3, 3, true);
@@ -344,10 +348,12 @@ namespace LorveLio
             }
             catch (Exception ex)
             {
+                System.Windows.Forms.MessageBox.Show(ex.Message);
             }
             finally
             {
                 Thread.CurrentThread.CurrentCulture = currentCulture;
+                ExcelController.ReleaseHiddenExcelApp(application);
             }
         }
     }

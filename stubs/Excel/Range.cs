@@ -45,14 +45,16 @@ namespace Microsoft.Office.Interop.Excel
 
         public object VerticalAlignment { set { foreach (Cell cell in Each()) cell.Vertical = Convert.ToInt32(value); } }
 
-        /// <summary>Text that reads as a number is kept as a number, as Excel does with what is typed.</summary>
+        /// <summary>Text that reads as a number is kept as a number, as Excel does with what is typed;
+        /// a leading apostrophe keeps the rest as text.</summary>
         public object Formula
         {
             set
             {
                 string text = Convert.ToString(value, CultureInfo.CurrentCulture);
                 double number;
-                object entry = double.TryParse(text, NumberStyles.Float, CultureInfo.CurrentCulture, out number) ? (object)number : text;
+                object entry = text.StartsWith("'") ? text.Substring(1)
+                    : double.TryParse(text, NumberStyles.Float, CultureInfo.CurrentCulture, out number) ? (object)number : text;
                 foreach (Cell cell in Each())
                 {
                     cell.Value = entry;
