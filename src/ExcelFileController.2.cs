@@ -61,13 +61,13 @@ namespace LorveLio
 					attributes = ExcelFileController.SetColumnWidth(3, 3, 10.0);
 					openXmlWriter.WriteStartElement(new Column(), attributes);
 					openXmlWriter.WriteEndElement();
-					attributes = ExcelFileController.SetColumnWidth(4, 5, 10.0);
+					attributes = ExcelFileController.SetColumnWidth(4, 4, 10.0);
 					openXmlWriter.WriteStartElement(new Column(), attributes);
 					openXmlWriter.WriteEndElement();
-					attributes = ExcelFileController.SetColumnWidth(5, 7, 10.0);
+					attributes = ExcelFileController.SetColumnWidth(5, 5, 10.0);
 					openXmlWriter.WriteStartElement(new Column(), attributes);
 					openXmlWriter.WriteEndElement();
-					attributes = ExcelFileController.SetColumnWidth(6, 10, 10.0);
+					attributes = ExcelFileController.SetColumnWidth(6, 6, 10.0);
 					openXmlWriter.WriteStartElement(new Column(), attributes);
 					openXmlWriter.WriteEndElement();
 					attributes = ExcelFileController.SetColumnWidth(7, 12, 12.0);
@@ -219,6 +219,7 @@ namespace LorveLio
 			catch (Exception ex)
 			{
 				Trace.WriteLine("Failed, exception thrown: " + ex.Message);
+				throw;
 			}
 		}
 	}
