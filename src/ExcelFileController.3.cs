@@ -55,6 +55,8 @@ namespace LorveLio
                     // List style MERGE CELL
                     List<string> listMergeCells = new List<string>();
                     OpenXmlWriter spreadSheetWriter = OpenXmlWriter.Create(data_worksheetPart, Encoding.ASCII);
+                    try
+                    {
                     spreadSheetWriter.WriteStartElement(new Worksheet());
                     spreadSheetWriter.WriteStartElement(new Columns());
 
@@ -158,8 +160,6 @@ namespace LorveLio
                                 cellReference = "A" + pushDown.ToString() + ":" + "H" + pushDown.ToString();
                                 listMergeCells.Add(cellReference);
                                 AppendTextCells(("A" + pushDown.ToString()), (dr[1].ToString()), 4, ref spreadSheetWriter);
-                                spreadSheetWriter.WriteEndElement();
-                                spreadSheetWriter.WriteStartElement(new Row() { RowIndex = pushDown });
                                 cellReference = "J" + pushDown.ToString() + ":" + "L" + pushDown.ToString();
                                 listMergeCells.Add(cellReference);
                                 AppendTextCells(("J" + pushDown.ToString()), (""), 4, ref spreadSheetWriter);
@@ -231,13 +231,7 @@ namespace LorveLio
                         cellReference = "A" + index.ToString() + ":" + "H" + index.ToString();
                         listMergeCells.Add(cellReference);
                         AppendTextCells(("A" + index.ToString()), "TỔNG CỘNG", 9, ref spreadSheetWriter);
-                        spreadSheetWriter.WriteEndElement();
-
-                        spreadSheetWriter.WriteStartElement(new Row() { RowIndex = index });
                         AppendNumericCells(("I" + index.ToString()), gia.ToString(), 10, ref spreadSheetWriter);
-                        spreadSheetWriter.WriteEndElement();
-
-                        spreadSheetWriter.WriteStartElement(new Row() { RowIndex = index });
                         cellReference = "J" + index.ToString() + ":" + "L" + index.ToString();
                         listMergeCells.Add(cellReference);
                         AppendTextCells(("J" + index.ToString()), (""), 9, ref spreadSheetWriter);
@@ -281,8 +275,6 @@ namespace LorveLio
                                 cellReference = "A" + pushDown.ToString() + ":" + "F" + pushDown.ToString();
                                 listMergeCells.Add(cellReference);
                                 AppendTextCells(("A" + pushDown.ToString()), (dr[1].ToString()), 4, ref spreadSheetWriter);
-                                spreadSheetWriter.WriteEndElement();
-                                spreadSheetWriter.WriteStartElement(new Row() { RowIndex = pushDown });
                                 cellReference = "H" + pushDown.ToString() + ":" + "J" + pushDown.ToString();
                                 listMergeCells.Add(cellReference);
                                 AppendTextCells(("H" + pushDown.ToString()), (""), 4, ref spreadSheetWriter);
@@ -349,13 +341,7 @@ namespace LorveLio
                         cellReference = "A" + index.ToString() + ":" + "F" + index.ToString();
                         listMergeCells.Add(cellReference);
                         AppendTextCells(("A" + index.ToString()), "TỔNG CỘNG", 9, ref spreadSheetWriter);
-                        spreadSheetWriter.WriteEndElement();
-
-                        spreadSheetWriter.WriteStartElement(new Row() { RowIndex = index });
                         AppendNumericCells(("G" + index.ToString()), itt.ToString(), 10, ref spreadSheetWriter);
-                        spreadSheetWriter.WriteEndElement();
-
-                        spreadSheetWriter.WriteStartElement(new Row() { RowIndex = index });
                         cellReference = "H" + index.ToString() + ":" + "J" + index.ToString();
                         listMergeCells.Add(cellReference);
                         AppendTextCells(("H" + index.ToString()), (""), 9, ref spreadSheetWriter);
@@ -366,13 +352,7 @@ namespace LorveLio
                         cellReference = "A" + index.ToString() + ":" + "F" + index.ToString();
                         listMergeCells.Add(cellReference);
                         AppendTextCells(("A" + index.ToString()), "TIỀN THU TỔNG CỘNG", 9, ref spreadSheetWriter);
-                        spreadSheetWriter.WriteEndElement();
-
-                        spreadSheetWriter.WriteStartElement(new Row() { RowIndex = index });
                         AppendNumericCells(("G" + index.ToString()), (itt + gia).ToString(), 10, ref spreadSheetWriter);
-                        spreadSheetWriter.WriteEndElement();
-
-                        spreadSheetWriter.WriteStartElement(new Row() { RowIndex = index });
                         cellReference = "H" + index.ToString() + ":" + "J" + index.ToString();
                         listMergeCells.Add(cellReference);
                         AppendTextCells(("H" + index.ToString()), (""), 9, ref spreadSheetWriter);
@@ -387,7 +367,11 @@ namespace LorveLio
                     spreadSheetWriter.WriteEndElement();
 
                     spreadSheetWriter.WriteEndElement();
-                    spreadSheetWriter.Close();
+                    }
+                    finally
+                    {
+                        spreadSheetWriter.Close();
+                    }
                     sheetId++;
 
                     if (data_worksheetPart != null)
@@ -405,6 +389,7 @@ namespace LorveLio
             catch (Exception ex)
             {
                 Trace.WriteLine("Failed, exception thrown: " + ex.Message);
+                throw;
             }
         }
     }
