@@ -170,7 +170,7 @@ namespace LorveLio
                                         break;
                                 }
                             }
-                            catch { }
+                            catch (Exception ex) { Trace.WriteLine("Failed, exception thrown: " + ex.Message); }
                         }
 
                         oxmlWriter.WriteEndElement();
@@ -379,6 +379,7 @@ namespace LorveLio
             catch (Exception ex)
             {
                 Trace.WriteLine("Failed, exception thrown: " + ex.Message);
+                throw;
             }
         }
     }
