@@ -369,6 +369,7 @@ namespace LorveLio
             catch (Exception ex)
             {
                 Trace.WriteLine("Failed, exception thrown: " + ex.Message);
+                throw;
             }
         }
     }
