@@ -317,7 +317,7 @@ namespace LorveLio
             catch (Exception exc)
             {
                 Trace.WriteLine("Failed, exception thrown: " + exc.Message);
-                return;
+                throw;
             }
         }
 
@@ -440,7 +440,7 @@ namespace LorveLio
             catch (Exception exc)
             {
                 Trace.WriteLine("Failed, exception thrown: " + exc.Message);
-                return;
+                throw;
             }
         }
     }
