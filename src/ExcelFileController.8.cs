@@ -45,9 +45,10 @@ namespace LorveLio
 
                     List<String> columns = new List<String>();
 
+                    OpenXmlWriter openXmlWriter = null;
                     try
                     {
-                        OpenXmlWriter openXmlWriter = OpenXmlWriter.Create(worksheetPart, Encoding.ASCII);
+                        openXmlWriter = OpenXmlWriter.Create(worksheetPart, Encoding.ASCII);
                         {
                             openXmlWriter.WriteStartElement(new DocumentFormat.OpenXml.Spreadsheet.Worksheet());
 
@@ -196,8 +197,9 @@ namespace LorveLio
                                                         break;
                                                 }
                                             }
-                                            catch
+                                            catch (Exception ex)
                                             {
+                                                Trace.WriteLine("Failed, exception thrown: " + ex.Message);
                                             }
                                         }
 
@@ -309,8 +311,9 @@ namespace LorveLio
                                                                 break;
                                                         }
                                                     }
-                                                    catch
+                                                    catch (Exception ex)
                                                     {
+                                                        Trace.WriteLine("Failed, exception thrown: " + ex.Message + order.ToString());
                                                     }
                                                 }
 
@@ -493,7 +496,7 @@ namespace LorveLio
 
                                                             case "L":
 
-                                                                AppendTextCells(colAlpha[i] + rowIndex.ToString(), drx["cost"].ToString(), 8, ref openXmlWriter);
+                                                                AppendNumericCells(colAlpha[i] + rowIndex.ToString(), drx["cost"].ToString(), 8, ref openXmlWriter);
                                                                 break;
 
                                                             #endregion L
@@ -511,7 +514,7 @@ namespace LorveLio
                                                     }
                                                     catch (Exception ex)
                                                     {
-                                                        Trace.WriteLine("Failed, exception thrown: " + ex.Message + order.ToString() + drx["sttthe"].ToString());
+                                                        Trace.WriteLine("Failed, exception thrown: " + ex.Message + order.ToString() + (drx.Table.Columns.Contains("sttthe") ? drx["sttthe"].ToString() : ""));
                                                     }
                                                 }
 
@@ -546,6 +549,11 @@ namespace LorveLio
                     catch (Exception ex)
                     {
                         Trace.WriteLine("Failed, exception thrown: " + ex.Message);
+                        if (openXmlWriter != null)
+                        {
+                            openXmlWriter.Close();
+                        }
+                        throw;
                     }
                     try
                     {
@@ -570,6 +578,7 @@ namespace LorveLio
             catch (Exception ex)
             {
                 Trace.WriteLine("Failed, exception thrown: " + ex.Message);
+                throw;
             }
 
             #endregion EXCEL FILE
