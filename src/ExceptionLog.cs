@@ -17,28 +17,30 @@ namespace LorveLio
             {
                 // The writer opens in append mode. FolderRoot must end in a backslash, because the
                 // path is joined without one.
-                StreamWriter oStreamWriter = new StreamWriter(MyServerConfig.serverConfigObj.FolderRoot + MyServerConfig.serverConfigObj.FolderName + @"\ExceptionLog.txt", true);
-                oStreamWriter.WriteLine(System.DateTime.Now.ToString("dd/MM/yyyy hh:mm:ss"));
-                oStreamWriter.WriteLine(tFunc);
-                oStreamWriter.WriteLine(tCase);
-                if (tException != null)
+                using (StreamWriter oStreamWriter = new StreamWriter(MyServerConfig.serverConfigObj.FolderRoot + MyServerConfig.serverConfigObj.FolderName + @"\ExceptionLog.txt", true))
                 {
-                    oStreamWriter.WriteLine("Message:" + tException.Message);
-                    oStreamWriter.WriteLine("Source:" + tException.Source);
-                    oStreamWriter.WriteLine("StackTrace:" + tException.StackTrace);
-                    oStreamWriter.WriteLine("HelpLink" + tException.HelpLink);
+                    oStreamWriter.WriteLine(System.DateTime.Now.ToString("dd/MM/yyyy HH:mm:ss"));
+                    oStreamWriter.WriteLine(tFunc);
+                    oStreamWriter.WriteLine(tCase);
+                    if (tException != null)
+                    {
+                        oStreamWriter.WriteLine("Message:" + tException.Message);
+                        oStreamWriter.WriteLine("Source:" + tException.Source);
+                        oStreamWriter.WriteLine("StackTrace:" + tException.StackTrace);
+                        oStreamWriter.WriteLine("HelpLink" + tException.HelpLink);
+                    }
+                    if (tException != null && tException.InnerException != null)
+                    {
+                        oStreamWriter.WriteLine("==InnerException==");
+                        Exception inner = tException.InnerException;
+                        oStreamWriter.WriteLine("Message:" + inner.Message);
+                        oStreamWriter.WriteLine("Source:" + inner.Source);
+                        oStreamWriter.WriteLine("StackTrace:" + inner.StackTrace);
+                        oStreamWriter.WriteLine("HelpLink" + inner.HelpLink);
+                    }
+                    oStreamWriter.WriteLine("==****************==");
+                    oStreamWriter.Close();
                 }
-                if (tException != null && tException.InnerException != null)
-                {
-                    oStreamWriter.WriteLine("==InnerException==");
-                    Exception inner = tException.InnerException;
-                    oStreamWriter.WriteLine("Message:" + inner.Message);
-                    oStreamWriter.WriteLine("Source:" + inner.Source);
-                    oStreamWriter.WriteLine("StackTrace:" + inner.StackTrace);
-                    oStreamWriter.WriteLine("HelpLink" + inner.HelpLink);
-                }
-                oStreamWriter.WriteLine("==****************==");
-                oStreamWriter.Close();
             }
             catch
             {
