@@ -252,7 +252,7 @@ namespace LorveLio
 			// scroll area adds 24 so that a 12-pixel margin shows on both sides.
 			int x = Math.Max(12, (pnlCanvas.ClientSize.Width - picImage.Width) / 2);
 			int y = Math.Max(12, (pnlCanvas.ClientSize.Height - picImage.Height) / 2);
-			picImage.Location = new Point(x, y);
+			picImage.Location = new Point(x + pnlCanvas.AutoScrollPosition.X, y + pnlCanvas.AutoScrollPosition.Y);
 			pnlCanvas.AutoScrollMinSize = new Size(picImage.Width + 24, picImage.Height + 24);
 			// Centring scrolls half of the overflow plus the 12 margin. For example, an 1800-wide
 			// picture in a 1184 canvas scrolls to 308 + 12 = 320.
