@@ -343,6 +343,7 @@ namespace LorveLio
             }
             catch (Exception ex)
             {
+                SetVisible(false);
                 MessageBox.Show("Couldn't create Excel file.\r\nException: " + ex.Message);
                 return;
             }
@@ -369,6 +370,7 @@ namespace LorveLio
             }
             catch (Exception ex)
             {
+                SetVisible(false);
                 MessageBox.Show("Couldn't create Excel file.\r\nException: " + ex.Message);
                 return;
             }
@@ -403,6 +405,7 @@ namespace LorveLio
             }
             catch (Exception ex)
             {
+                SetVisible(false);
                 MessageBox.Show("Couldn't create Excel file.\r\nException: " + ex.Message);
                 return;
             }
@@ -433,6 +436,7 @@ namespace LorveLio
             }
             catch (Exception ex)
             {
+                SetVisible(false);
                 MessageBox.Show("Couldn't create Excel file.\r\nException: " + ex.Message);
                 return;
             }
@@ -464,6 +468,8 @@ namespace LorveLio
             string ngay = "Từ ngày : " + getTimeStartVRVT().ToString("dd/MM/yy") + "  " + "Đến ngày : " + getTimeEndVRVT().ToString("dd/MM/yy");
             string sDanhDau = "";
             System.Data.DataSet src = new System.Data.DataSet();
+            if (gridVaoRaVT.DataSource == null)
+                return;
             src.Tables.Add(((System.Data.DataTable)gridVaoRaVT.DataSource).Copy());
             string query = "select distinct  1,company from ticketmonth order by company";
             System.Data.DataTable dt = UsingSql.GetQuery(query);
