@@ -33,7 +33,7 @@ namespace LorveLio
             {
                 string nguoitao = nhanvien.NameUser;
                 DataTable tb = ExcelFileController.ReadExcel(@file.FileName.ToString(), "");
-                if (tb != null || tb.Rows.Count > 0)
+                if (tb != null && tb.Rows.Count > 0)
                 {
                     errorTicketmonth = TicketMonthProcess.importExcel(tb, nguoitao);
                 }
@@ -45,13 +45,15 @@ namespace LorveLio
                     ngayXuLy = DateTime.Now,
                     thongTin = "Import danh sách vé tháng : "
                 };
-                LogProcess.insertLog(addLog);
+                if (tb != null && tb.Rows.Count > 0)
+                    LogProcess.insertLog(addLog);
                 tblDSVeThang = TicketMonthProcess.getTicketList();
                 Thread trs = new Thread(new ThreadStart(viewGridViewQLTT));
                 trs.Start();
             }
-            catch
+            catch (Exception ex)
             {
+                errorTicketmonth = ex.Message;
             }
             SetVisible(false);
             MessageBox.Show(errorTicketmonth);
@@ -68,6 +70,8 @@ namespace LorveLio
                     SetVisible(true);
                     new System.Threading.Thread(new ThreadStart(pImportDSVT)).Start();
                 }
+                else
+                    SetVisible(false);
             }
             catch (Exception ex)
             {
@@ -133,10 +137,14 @@ namespace LorveLio
 
         }
 
+        private bool dongBoTheVT = false;
+
         private void tbSTTVT_TextChanged(object sender, EventArgs e)
         {
+            if (dongBoTheVT) return;
             try
             {
+                dongBoTheVT = true;
                 DataTable tb = SmartCardProcess.getSmartCardStt(tbSTTVT.Text);
 
                 if (tb != null && tb.Rows.Count > 0)
@@ -153,12 +161,18 @@ namespace LorveLio
             {
 
             }
+            finally
+            {
+                dongBoTheVT = false;
+            }
         }
 
         private void tbMTVT_TextChanged(object sender, EventArgs e)
         {
+            if (dongBoTheVT) return;
             try
             {
+                dongBoTheVT = true;
                 DataTable tb = SmartCardProcess.getSmartCardId(tbMTVT.Text);
 
                 if (tb != null && tb.Rows.Count > 0)
@@ -173,6 +187,10 @@ namespace LorveLio
             catch (Exception ex)
             {
 
+            }
+            finally
+            {
+                dongBoTheVT = false;
             }
         }
         private void GridViewV_MouseClick(object sender, System.Windows.Forms.MouseEventArgs e)
@@ -202,8 +220,9 @@ namespace LorveLio
                     string imagesName = row["images"]?.ToString();
                     DateTime timeStart = row["timestart"] == DBNull.Value ? DateTime.MinValue : Convert.ToDateTime(row["timestart"]);
                     string imagePath = MyServerConfig.serverConfigObj.FolderRoot + MyServerConfig.serverConfigObj.FolderName + @"\xevao\" + timeStart.ToString("yyyy-MM-dd") + @"\" + imagesName + ".jpg";
-                    Bitmap lienhop = new Bitmap(imagePath);
-                    string digitAuto = AnprManager.ReadANPR(lienhop);
+                    string digitAuto;
+                    using (Bitmap lienhop = new Bitmap(imagePath))
+                        digitAuto = AnprManager.ReadANPR(lienhop);
 
                     string digit = Microsoft.VisualBasic.Interaction.InputBox("Nhập biển số xe:", "Cập nhật biển số",digitAuto.Replace("-", "").Replace(".", "").Replace(" ", ""), -1, -1);
                     if (string.IsNullOrWhiteSpace(digit)) return;
@@ -298,13 +317,13 @@ namespace LorveLio
                 }
                 else
                 {
-                    if (int.Parse(txtTLCT_ChoTrongHienTai.Text) > int.Parse(txtTLCT_ChoTrongToiDa.Text)) txtTLCT_ChoTrongHienTai.Text = txtTLCT_ChoTrongToiDa.Text;
-                    if (int.Parse(txtTLCT_ChoTrongToiDa.Text) < 0) txtTLCT_ChoTrongToiDa.Text = "0";
-                    if (int.Parse(txtTLCT_ChoTrongHienTai.Text) < 0) txtTLCT_ChoTrongHienTai.Text = "0";
 
 
                     try
                     {
+                        if (int.Parse(txtTLCT_ChoTrongHienTai.Text) > int.Parse(txtTLCT_ChoTrongToiDa.Text)) txtTLCT_ChoTrongHienTai.Text = txtTLCT_ChoTrongToiDa.Text;
+                        if (int.Parse(txtTLCT_ChoTrongToiDa.Text) < 0) txtTLCT_ChoTrongToiDa.Text = "0";
+                        if (int.Parse(txtTLCT_ChoTrongHienTai.Text) < 0) txtTLCT_ChoTrongHienTai.Text = "0";
                         ChoTrongProcess cho = new C.Controller.ChoTrongProcess();
                         cho.Chotrong.MaBai = txtTLCT_MaBai.Text;
                         cho.Chotrong.TenBai = txtTLCT_TenBai.Text;
@@ -352,8 +371,8 @@ namespace LorveLio
         private void gridTLCT_DataTable_SelectionChanged(object sender, EventArgs e)
         {
 
-            if (gridTLCT_DataTable.Rows.Count == 0) return;
-            DataRow row = (gridTLCT_DataTable.SelectedRows[0].DataBoundItem as DataRowView).Row;
+            if (gridTLCT_DataTable.SelectedRows.Count == 0) return;
+            DataRow row = (gridTLCT_DataTable.SelectedRows[0].DataBoundItem as DataRowView)?.Row;
             if (row == null) return;
             txtTLCT_MaBai.Text = row["MaBai"].ToString();
             txtTLCT_TenBai.Text = row["TenBai"].ToString();
@@ -464,6 +483,8 @@ namespace LorveLio
                     SetVisible(true);
                     new System.Threading.Thread(new ThreadStart(pImportDelDSVT)).Start();
                 }
+                else
+                    SetVisible(false);
             }
             catch (Exception ex)
             {
@@ -476,7 +497,7 @@ namespace LorveLio
             {
                 string nguoitao = nhanvien.NameUser;
                 DataTable tb = ExcelFileController.ReadExcel(@file.FileName.ToString(), "");
-                if (tb != null || tb.Rows.Count > 0)
+                if (tb != null && tb.Rows.Count > 0)
                 {
                     errorTicketmonth = TicketMonthProcess.importDelTic(tb, nguoitao);
                 }
@@ -492,7 +513,8 @@ namespace LorveLio
                     ngayXuLy = DateTime.Now,
                     thongTin = "Import xóa danh sách vé tháng : "
                 };
-                LogProcess.insertLog(addLog);
+                if (tb != null && tb.Rows.Count > 0)
+                    LogProcess.insertLog(addLog);
                 tblDSVeThang = TicketMonthProcess.getTicketList();
                 Thread trs = new Thread(new ThreadStart(viewGridViewQLTT));
                 trs.Start();
@@ -517,6 +539,8 @@ namespace LorveLio
                     SetVisible(true);
                     new System.Threading.Thread(new ThreadStart(pImportDelDSTheChip)).Start();
                 }
+                else
+                    SetVisible(false);
             }
             catch (Exception ex)
             {
@@ -530,7 +554,7 @@ namespace LorveLio
             {
                 string nguoitao = nhanvien.NameUser;
                 DataTable tb = ExcelFileController.ReadExcel(@file.FileName.ToString(), "");
-                if (tb != null || tb.Rows.Count > 0)
+                if (tb != null && tb.Rows.Count > 0)
                 {
                     errorTicketmonth = SmartCardProcess.importDelTheChip(tb, nguoitao);
                 }
@@ -546,7 +570,8 @@ namespace LorveLio
                     ngayXuLy = DateTime.Now,
                     thongTin = "Import xóa danh sách thẻ chip : "
                 };
-                LogProcess.insertLog(addLog);
+                if (tb != null && tb.Rows.Count > 0)
+                    LogProcess.insertLog(addLog);
                 tblDSVeThang = TicketMonthProcess.getTicketList();
                 Thread trs = new Thread(new ThreadStart(viewGridViewQLTT));
                 trs.Start();
@@ -566,7 +591,7 @@ namespace LorveLio
             {
                 string nguoitao = nhanvien.NameUser;
                 DataTable tb = ExcelFileController.ReadExcel(@file.FileName.ToString(), "");
-                if (tb != null || tb.Rows.Count > 0)
+                if (tb != null && tb.Rows.Count > 0)
                 {
                     errorTicketmonth = SmartCardProcess.importDelSTT(tb, nguoitao);
                 }
@@ -582,7 +607,8 @@ namespace LorveLio
                     ngayXuLy = DateTime.Now,
                     thongTin = "Import xóa danh sách thẻ chip : "
                 };
-                LogProcess.insertLog(addLog);
+                if (tb != null && tb.Rows.Count > 0)
+                    LogProcess.insertLog(addLog);
                 tblDSVeThang = TicketMonthProcess.getTicketList();
                 Thread trs = new Thread(new ThreadStart(viewGridViewQLTT));
                 trs.Start();
@@ -801,6 +827,8 @@ namespace LorveLio
                     SetVisible(true);
                     new System.Threading.Thread(new ThreadStart(pImportDelDSTheChipStt)).Start();
                 }
+                else
+                    SetVisible(false);
             }
             catch (Exception ex)
             {
