@@ -96,8 +96,11 @@ namespace LorveLio
             cbLoaiXeThem.ValueMember = "id";
             cbLoaiXeThem.DisplayMember = "name";
             lbdatontaithe.Text = "";
-            int idPart = int.Parse(cbLoaiXeThem.SelectedValue.ToString());
-            tbTaoTheChip_STT.Text = SmartCardProcess.getMaxSmartCard(idPart).ToString();
+            if (cbLoaiXeThem.SelectedValue != null)
+            {
+                int idPart = int.Parse(cbLoaiXeThem.SelectedValue.ToString());
+                tbTaoTheChip_STT.Text = SmartCardProcess.getMaxSmartCard(idPart).ToString();
+            }
             txtTheChip_MaThe.Text = "";
         }
 
@@ -147,8 +150,8 @@ namespace LorveLio
                  {
                      DataTable tbThe = ExcelController.ReadExcel(od.FileName, od.SafeFileName);
                      if (tbThe != null && tbThe.Rows.Count > 0)
+                     {
                         SmartCardProcess.importExcel(tbThe);
-                 }
                     Log lg = new Log();
                     lg.loaiThaoTac = "Import danh sách thẻ ";
                     lg.may = Environment.MachineName;
@@ -156,8 +159,13 @@ namespace LorveLio
                     lg.ngayXuLy = DateTime.Now;
                     lg.thongTin = "Import danh sách thẻ : ";
                     LogProcess.insertLog(lg);
+                     }
+                 }
              }
-             catch (Exception) { }
+             catch (Exception ex)
+             {
+                 MessageBox.Show("Couldn't import Excel file.\r\nException: " + ex.Message);
+             }
              SetVisible(false);
          }
 
