@@ -268,7 +268,10 @@ namespace LorveLio
                 cb_chonca.ValueMember = "id";
                 cb_chonca.DisplayMember = "nameuser";
             }
-            catch { }
+            catch (Exception ex)
+            {
+                MessageBox.Show(this, ex.Message, "Thông báo");
+            }
 
             if (tbLoaiXe == null)
                 tbLoaiXe = PartProcess.getPart();
