@@ -574,6 +574,11 @@ namespace LorveLio
                     MessageBox.Show(this, "Trùng ký hiệu");
                     return;
                 }
+                else if (infoStatus == PartStatus.thatbai)
+                {
+                    MessageBox.Show(this, "Thất bại");
+                    return;
+                }
 
                 DataGridViewRow row = gridLoaiXe.SelectedRows[0];
                 row.Cells[0].Value = i_ChinhSuaLoaiXe_Ma.Text;
