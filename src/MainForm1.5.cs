@@ -25,7 +25,10 @@ namespace LorveLio
             else if (cbDonmoc2.Checked)
                 pcess.computer.IsCongDon="2".ToString();
             else
-                pcess.computer.Night = "0".ToString();
+                pcess.computer.IsCongDon = "0".ToString();
+            pcess.computer.Night = "0".ToString();
+            pcess.computer.PhuThuBD = "0".ToString();
+            pcess.computer.PhuThuKT = "0".ToString();
             pcess.computer.PhuThuCost =sluotlt.Value.ToString();
             pcess.computer.HourBegin = gio1.Value.ToString();
             pcess.computer.HourEnd = gio2.Value.ToString();
@@ -90,13 +93,13 @@ namespace LorveLio
                 log.thongTin += "\n   -Tiền thu vé tháng:" + com.MoneyTicketLimit.ToString() + " -> " + pcess.computer.MoneyTicketLimit.ToString();
                 flag = true;
             }
+            ComputerProcess.computerStatus status = pcess.accessData();
+            if (status == ComputerProcess.computerStatus.themthatbai || status == ComputerProcess.computerStatus.updatethatbai)
+                return;
             if (flag)
             {
                 LorveLio.C.Controller.LogProcess.insertLog(log);
             }
-            ComputerProcess.computerStatus status = pcess.accessData();
-            if (status == ComputerProcess.computerStatus.themthatbai || status == ComputerProcess.computerStatus.updatethatbai)
-                return;
             if (status == ComputerProcess.computerStatus.themthanhcong)
             {
                 if (pcess.rowacess != null)
