@@ -52,8 +52,8 @@ namespace LorveLio
                     int giapt = 0;
                     int ctvt = 0;
                     int gvt = 0;
-                    int.TryParse(row["HourBeginPT"].ToString(),out bdpt);
-                    int.TryParse(row["HourEndPT"].ToString(), out ktpt);
+                    if (!int.TryParse(row["HourBeginPT"].ToString(),out bdpt)) bdpt = 20;
+                    if (!int.TryParse(row["HourEndPT"].ToString(), out ktpt)) ktpt = 22;
                     int.TryParse(row["Normal4"].ToString(), out giapt);
                     int.TryParse(row["UnitTicket"].ToString(), out ctvt);
                     int.TryParse(row["MoneyTicket"].ToString(), out gvt);
