@@ -51,7 +51,7 @@ namespace LorveLio
             }
             else if (tb_timKiemTheChip.Text.Length == 8)
             {
-                tbDSThe.DefaultView.RowFilter = "id = '" + tb_timKiemTheChip.Text + "'";
+                tbDSThe.DefaultView.RowFilter = "id = '" + tb_timKiemTheChip.Text.Replace("'", "''") + "'";
                 btImportDSXe.DataSource = tbDSThe.DefaultView.ToTable();
             }
             else
@@ -97,6 +97,7 @@ namespace LorveLio
                 SmartCardProcess.getSmartCard(strId);
                 if (sta == SmartCardStatus.thanhcong)
                 {
+                    string tenLoaiCu = dr["typename"].ToString();
                     tbDSThe.Rows.Remove(dr);
                     dr = SmartCardProcess.getSmartCardRow(card.smartCard.Id);
                     tbDSThe.ImportRow(dr);
@@ -127,7 +128,7 @@ namespace LorveLio
                     }
                     if (card.smartCard.Type != themCu.Type)
                     {
-                        lg.thongTin += "\n   -Loại thẻ : " + dr["typename"].ToString() + " -> " + cbLoaiXeTim.Text.ToString();
+                        lg.thongTin += "\n   -Loại thẻ : " + tenLoaiCu + " -> " + cbLoaiXeTim.Text.ToString();
                         thaydoi = true;
                     }
                     if (card.smartCard.Using != themCu.Using)
