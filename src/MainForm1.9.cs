@@ -94,7 +94,10 @@ namespace LorveLio
                     System.Windows.Forms.MessageBox.Show(this, "Cập nhật thành công");
                 }
             }
-            catch { }
+            catch (System.Exception ex)
+            {
+                System.Windows.Forms.MessageBox.Show(this, ex.Message);
+            }
         }
         private void tabCauHinhKetNoi_Click(object sender, System.EventArgs e)
         {
@@ -121,6 +124,8 @@ namespace LorveLio
             serverConfig.ServerAdd = tbKNIP1.Text;
             serverConfig.ServerAdd2 = tbKNIP2.Text;
             serverConfig.FolderName = tbKNImg.Text;
+            try
+            {
             serverConfig.RFID1 = System.Convert.ToInt32(tbKNRFID1.Text);
             serverConfig.RFID2 = System.Convert.ToInt32(tbKNRFID2.Text);
             serverConfig.LED1 = System.Convert.ToInt32(tbKNLED1.Text);
@@ -134,6 +139,12 @@ namespace LorveLio
             serverConfig.FolderUSB = tbKNFolderUSB.Text;
             serverConfig.InOut = tbKNIO.Text;
             serverConfig.ANPR = int.Parse(tbKNANPR.Text);
+            }
+            catch (System.FormatException ex)
+            {
+                System.Windows.Forms.MessageBox.Show(this, ex.Message);
+                return;
+            }
             if (MyServerConfig.SaveServerConfig(serverConfig))
                 System.Windows.Forms.MessageBox.Show("Lưu thành công ");
         }
@@ -161,9 +172,13 @@ namespace LorveLio
                 System.Windows.Forms.MessageBox.Show("Couldn't create Excel file." + "\r\nException: " + ex.Message);
                 return;
             }
-            System.Diagnostics.Process process = new System.Diagnostics.Process();
-            process.StartInfo = new System.Diagnostics.ProcessStartInfo(sFileName);
-            process.Start();
+            if (tblDSGiahan_Hethan == null)
+                return;
+            using (System.Diagnostics.Process process = new System.Diagnostics.Process())
+            {
+                process.StartInfo = new System.Diagnostics.ProcessStartInfo(sFileName);
+                process.Start();
+            }
         }
         private void pbtXualExcelttGH()
         {
@@ -192,22 +207,38 @@ namespace LorveLio
                 try
                 {
                     int count = 0;
+                    string eqText = textBoxTimVT.Text.Replace("'", "''");
+                    string likeText = EscapeLikeValue(textBoxTimVT.Text);
                     if (!int.TryParse(textBoxTimVT.Text, out count))
-                        tbDSMatthe.DefaultView.RowFilter = "id= '" + textBoxTimVT.Text +
-                                                               "'  or address like '%" + textBoxTimVT.Text +
-                                                               "%' or tenkh like '%" + textBoxTimVT.Text +
-                                                               "%' or digit like '%" + textBoxTimVT.Text + "%'";
+                        tbDSMatthe.DefaultView.RowFilter = "id= '" + eqText +
+                                                               "'  or address like '%" + likeText +
+                                                               "%' or tenkh like '%" + likeText +
+                                                               "%' or digit like '%" + likeText + "%'";
                     else
-                        tbDSMatthe.DefaultView.RowFilter = "id= '" + textBoxTimVT.Text +
-                                                           "' or stt='" + textBoxTimVT.Text +
-                                                           "' or address like '%" + textBoxTimVT.Text +
-                                                           "%' or tenkh like '%" + textBoxTimVT.Text +
-                                                           "%' or digit like '%" + textBoxTimVT.Text + "%'";
+                        tbDSMatthe.DefaultView.RowFilter = "id= '" + eqText +
+                                                           "' or stt='" + eqText +
+                                                           "' or address like '%" + likeText +
+                                                           "%' or tenkh like '%" + likeText +
+                                                           "%' or digit like '%" + likeText + "%'";
                     gridViewMatThe.AutoGenerateColumns = false;
                     gridViewMatThe.DataSource = tbDSMatthe.DefaultView.Table;
                 }
                 catch { }
             }
+        }
+        private static string EscapeLikeValue(string value)
+        {
+            System.Text.StringBuilder sb = new System.Text.StringBuilder();
+            foreach (char c in value)
+            {
+                if (c == '*' || c == '%' || c == '[' || c == ']')
+                    sb.Append('[').Append(c).Append(']');
+                else if (c == '\'')
+                    sb.Append("''");
+                else
+                    sb.Append(c);
+            }
+            return sb.ToString();
         }
         private void gridViewMatThe_CellFormatting(object sender, System.Windows.Forms.DataGridViewCellFormattingEventArgs e)
         {
@@ -379,10 +410,6 @@ namespace LorveLio
                 log.thongTin += "\n   -Tiền thu vé tháng:" + oldComputer.MoneyTicketLimit.ToString() + " -> " + computerprocess.computer.MoneyTicketLimit.ToString();
                 isthaydoi = true;
             }
-            if (isthaydoi)
-            {
-                C.Controller.LogProcess.insertLog(log);
-            }
             ComputerProcess.computerStatus status = computerprocess.accessData();
             if (status == ComputerProcess.computerStatus.themthatbai || status == ComputerProcess.computerStatus.updatethatbai)
                 return;
@@ -397,7 +424,7 @@ namespace LorveLio
                 int idpart = 0;
                 try
                 {
-                    idpart = int.Parse(comLoaiXe_CapNhat.SelectedValue.ToString());
+                    idpart = int.Parse(thcomLoaiXe.SelectedValue.ToString());
                 }
                 catch { }
                 tbGiaTriTien.DefaultView.RowFilter = "id = 3 and idpart = '" + idpart.ToString() + "'";
@@ -411,6 +438,10 @@ namespace LorveLio
                     }
                     catch { }
                 }
+            }
+            if (isthaydoi)
+            {
+                C.Controller.LogProcess.insertLog(log);
             }
             System.Windows.Forms.MessageBox.Show(this, "Đã cập nhật");
         }
@@ -462,12 +493,14 @@ namespace LorveLio
             SmartCardProcess smartCard = new SmartCardProcess();
             smartCard.smartCard.Id = tb_timKiemTheChipMa.Text;
             SmartCardM s = SmartCardProcess.getSmartCardbyId(smartCard.smartCard.Id);
-            System.Data.DataRow sds = tbDSThe.Select("id='" + smartCard.smartCard.Id + "'")[0];
+            System.Data.DataRow[] found = tbDSThe.Select("id='" + smartCard.smartCard.Id.Replace("'", "''") + "'");
+            System.Data.DataRow sds = found.Length > 0 ? found[0] : null;
             if (SmartCardProcess.forceDeleteCard(smartCard.smartCard.Id, nhanvien.NameUser))
             {
                 if (btImportDSXe.SelectedRows.Count > 0)
                     btImportDSXe.Rows.Remove(btImportDSXe.SelectedRows[0]);
-                tbDSThe.Rows.Remove(sds);
+                if (sds != null)
+                    tbDSThe.Rows.Remove(sds);
                 btImportDSXe.AutoGenerateColumns = false;
                 btImportDSXe.DataSource = tbDSThe;
                 tbDSTongThe = SmartCardProcess.getTotalSmartCard();
