@@ -113,16 +113,20 @@ namespace LorveLio
         private void tbCSVT_TIM_TextChanged(object sender, EventArgs e)
         {
             if (tbCSVT_TIM.Text == "")
+            {
+                tblDSVeThang.DefaultView.RowFilter = "";
                 return;
+            }
 
             try
             {
                 int temInt = 0;
                 string tim = tbCSVT_TIM.Text.Replace("'", "''");
+                string timLike = EscapeLikeValue(tbCSVT_TIM.Text);
                 if (!int.TryParse(tbCSVT_TIM.Text, out temInt))
-                    tblDSVeThang.DefaultView.RowFilter = "id= '" + tim + "'  or company like '%" + tim + "%'  or address like '%" + tim + "%' or tenkh like '%" + tim + "%'  or digit like '%" + tim + "%'  or note like '%" + tim + "%'";
+                    tblDSVeThang.DefaultView.RowFilter = "id= '" + tim + "'  or company like '%" + timLike + "%'  or address like '%" + timLike + "%' or tenkh like '%" + timLike + "%'  or digit like '%" + timLike + "%'  or note like '%" + timLike + "%'";
                 else
-                    tblDSVeThang.DefaultView.RowFilter = "id= '" + tim + "'   or company like '%" + tim + "%'  or stt='" + tim + "' or address like '%" + tim + "%' or tenkh like '%" + tim + "%'   or digit like '%" + tim + "%'  or note like '%" + tim + "%'";
+                    tblDSVeThang.DefaultView.RowFilter = "id= '" + tim + "'   or company like '%" + timLike + "%'  or stt='" + tim + "' or address like '%" + timLike + "%' or tenkh like '%" + timLike + "%'   or digit like '%" + timLike + "%'  or note like '%" + timLike + "%'";
                 gridViewQLTT.AutoGenerateColumns = false;
                 gridViewQLTT.DataSource = tblDSVeThang.DefaultView.Table;
 
