@@ -167,6 +167,7 @@ namespace LorveLio
                 }
                 catch (Exception ex)
                 {
+                    SetVisible(false);
                     MessageBox.Show("Couldn't create Excel file.\r\nException: " + ex.Message);
                     return;
                 }
@@ -174,6 +175,7 @@ namespace LorveLio
                 prc.StartInfo = new ProcessStartInfo(saveFileToEx);
                 prc.Start();
             }
+            SetVisible(false);
         }
 
         void btExcelThuTienThang_Click(object sender, EventArgs e)
@@ -196,7 +198,7 @@ namespace LorveLio
             if (ra1NGAY.Checked)
             {
                 fromdate = new DateTime(NGAYDO.Value.Year, NGAYDO.Value.Month, NGAYDO.Value.Day, GIODO.Value.Hour, GIODO.Value.Minute, 0);
-                todate = new DateTime(NGAYDO.Value.Year, NGAYDO.Value.Month, NGAYDO.Value.Day,23, 59,59);
+                todate = fromdate.AddDays(1);
                
                 if (getCa() != "") date += " - NHÂN VIÊN : " + getCa().ToUpper();
                 count ="NGÀY " + NGAYDO.Value.ToString("dd/MM/yyyy")+ GIODO.Value.ToString(" HH:mm");
@@ -327,7 +329,10 @@ namespace LorveLio
                 saveFileDialog1.RestoreDirectory = true;
                 saveFileDialog1.OverwritePrompt = false;
                 if (saveFileDialog1.ShowDialog() != DialogResult.OK)
+                {
+                    SetVisible(false);
                     return;
+                }
 
                 string saveFileToEx;
                 saveFileToEx = saveFileDialog1.FileName;
@@ -335,7 +340,7 @@ namespace LorveLio
                 DataSet tblB = TicketMonthProcess.getTienThuVT(fromdate, todate);
 
                 DataSet tbl = new DataSet();
-                tbl.Tables.Add((DataTable)gridViewThongKe.DataSource);
+                tbl.Tables.Add(((DataTable)gridViewThongKe.DataSource).Copy());
 
                 try
                 {
@@ -344,6 +349,8 @@ namespace LorveLio
                 catch
                 {
                     MessageBox.Show("Tạo file excel thất bại");
+                    SetVisible(false);
+                    return;
                 }
                 Process prc = new Process();
                 prc.StartInfo = new ProcessStartInfo(saveFileToEx);
@@ -433,7 +440,7 @@ namespace LorveLio
         {
             if (tbCSVT_TIM.Text == "")
             {
-                tblDSVeThang.DefaultView.RowFilter = "status in (0,1)";
+                tblDSVeThang.DefaultView.RowFilter = "";
                 gridViewQLTT.AutoGenerateColumns = false;
                 gridViewQLTT.DataSource = tblDSVeThang.DefaultView.Table;
             }
@@ -441,16 +448,18 @@ namespace LorveLio
                 try
                 {
                     int id = 0;
+                    string tim = tbCSVT_TIM.Text.Replace("'", "''");
+                    string timLike = EscapeLikeValue(tbCSVT_TIM.Text);
                     if (!int.TryParse(tbCSVT_TIM.Text, out id))
-                        tblDSVeThang.DefaultView.RowFilter = "id= '" + tbCSVT_TIM.Text + "'  or company like '%" + tbCSVT_TIM.Text + "%'  or address like '%" + tbCSVT_TIM.Text + "%' or tenkh like '%" + tbCSVT_TIM.Text + "%'" +
-                            "  or digit like '%" + tbCSVT_TIM.Text + "%'" +
-                            "  or note like '%" + tbCSVT_TIM.Text + "%'";
+                        tblDSVeThang.DefaultView.RowFilter = "id= '" + tim + "'  or company like '%" + timLike + "%'  or address like '%" + timLike + "%' or tenkh like '%" + timLike + "%'" +
+                            "  or digit like '%" + timLike + "%'" +
+                            "  or note like '%" + timLike + "%'";
                     else
-                        tblDSVeThang.DefaultView.RowFilter = "id= '" + tbCSVT_TIM.Text + "'" +
-                            "   or company like '%" + tbCSVT_TIM.Text + "%'" +
-                            "  or stt='" + tbCSVT_TIM.Text + "' or address like '%" + tbCSVT_TIM.Text + "%' or tenkh like '%" + tbCSVT_TIM.Text + "%' " +
-                            "   or digit like '%" + tbCSVT_TIM.Text + "%'" +
-                            "  or note like '%" + tbCSVT_TIM.Text + "%'";
+                        tblDSVeThang.DefaultView.RowFilter = "id= '" + tim + "'" +
+                            "   or company like '%" + timLike + "%'" +
+                            "  or stt='" + tim + "' or address like '%" + timLike + "%' or tenkh like '%" + timLike + "%' " +
+                            "   or digit like '%" + timLike + "%'" +
+                            "  or note like '%" + timLike + "%'";
 
                     gridViewQLTT.AutoGenerateColumns = false;
                     gridViewQLTT.DataSource = tblDSVeThang.DefaultView.Table;
@@ -630,12 +639,12 @@ namespace LorveLio
                         if (tbCSVT_STT.Text != databyrow["stt"].ToString()) return 1;
                         if (tbCSVT_BS.Text != databyrow["digit"].ToString()) return 1;
                         if (tbCSVT_TKH.Text != databyrow["tenkh"].ToString()) return 1;
-                        if (tbCSVT_TKH.Text != databyrow["CMND"].ToString()) return 1;
-                        if (tbCSVT_TKH.Text != databyrow["company"].ToString()) return 1;
-                        if (tbCSVT_TKH.Text != databyrow["email"].ToString()) return 1;
+                        if (tbCSVT_CMND.Text != databyrow["CMND"].ToString()) return 1;
+                        if (tbCSVT_Congty.Text != databyrow["company"].ToString()) return 1;
+                        if (tbCSVT_Email.Text != databyrow["email"].ToString()) return 1;
                         if (tbCSVT_DC.Text != databyrow["address"].ToString()) return 1;
                         if (tbCSVT_NH.Text != databyrow["carkind"].ToString()) return 1;
-                        if (tbCSVT_LX.SelectedValue.ToString() != databyrow["idpart"].ToString()) return 1;
+                        if (tbCSVT_LX.Text != databyrow["partName"].ToString()) return 1;
                         if (tbCSVT_NDK.Value.ToString("yyyy-MM-dd 00:00:00") != ((DateTime)databyrow["dateStart"]).ToString("yyyy-MM-dd 00:00:00")) return 1;
                         if (tbCSVT_NHH.Value.ToString("yyyy-MM-dd 23:59:59") != ((DateTime)databyrow["dateEnd"]).ToString("yyyy-MM-dd 23:59:59")) return 1;
                         if (tbCSVT_PDX.Text != databyrow["amount"].ToString()) return 1;
@@ -644,6 +653,8 @@ namespace LorveLio
                     else if (gridViewQLTT.SelectedRows.Count > 1)
                     {
 
+                        if (tbCSVT_Congty.Text != databyrow["company"].ToString()) return 2;
+                        if (tbCSVT_DC.Text != databyrow["address"].ToString()) return 3;
                         if (tbCSVT_GC.Text != databyrow["note"].ToString()) return 4;
                     }
                 }
