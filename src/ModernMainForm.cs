@@ -1755,6 +1755,7 @@ namespace LorveLio
             this.navFlow.Controls.Add(this.btnMonthlyTickets);
             this.navFlow.Controls.Add(this.btnAccess);
             this.navFlow.Controls.Add(this.btnSystem);
+            this.navFlow.Controls.Add(this.btnLogout);
             this.navFlow.Dock = System.Windows.Forms.DockStyle.Fill;
             this.navFlow.FlowDirection = System.Windows.Forms.FlowDirection.TopDown;
             this.navFlow.Location = new System.Drawing.Point(14, 108);
