@@ -289,8 +289,9 @@ namespace LorveLio
 
         /// <summary>
         /// Reached only for user-driven selection, and with several rows selected CurrentRow
-        /// decides which one loads. The ids are stored before loading, so if isTicketmoth is false
-        /// they stay set while Copy stays disabled and the editor keeps its previous content.
+        /// decides which one loads. The ids are stored only after a successful load, so if
+        /// isTicketmoth is false they keep matching the editor's previous content while Copy stays
+        /// disabled.
         /// </summary>
         private void gridTickets_SelectionChanged(object sender, EventArgs e)
         {
@@ -301,11 +302,14 @@ namespace LorveLio
                 ? null
                 : gridTickets.CurrentRow.DataBoundItem as DataRowView;
             if (view == null) return;
-            selectedTicketId = view.Row["id"].ToString();
-            selectedRowId = view.Row["rowid"].ToString();
+            string ticketId = view.Row["id"].ToString();
+            string rowId = view.Row["rowid"].ToString();
 
-            TicketMonthProcess process = new TicketMonthProcess(selectedTicketId, this);
+            TicketMonthProcess process = new TicketMonthProcess(ticketId, this);
             if (!process.ticketMonth.isTicketmoth) return;
+
+            selectedTicketId = ticketId;
+            selectedRowId = rowId;
 
             editEditor.LoadTicket(process.ticketMonth);
             btnCopy.Enabled = true;
@@ -766,7 +770,7 @@ namespace LorveLio
         private void ApplyFilter()
         {
             if (tickets == null) return;
-            string keyword = txtSearch.Text.Replace("'", "''");
+            string keyword = EscapeLikeValue(txtSearch.Text);
             bool previousSuppression = suppressSelection;
             suppressSelection = true;
             try
@@ -782,6 +786,19 @@ namespace LorveLio
             {
                 suppressSelection = previousSuppression;
             }
+        }
+
+        private static string EscapeLikeValue(string value)
+        {
+            var builder = new System.Text.StringBuilder(value.Length);
+            foreach (char c in value)
+            {
+                if (c == '*' || c == '%' || c == '[' || c == ']')
+                    builder.Append('[').Append(c).Append(']');
+                else
+                    builder.Append(c);
+            }
+            return builder.ToString().Replace("'", "''");
         }
 
         /// <summary>
