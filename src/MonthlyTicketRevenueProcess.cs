@@ -42,8 +42,8 @@ SELECT
     DateStart AS TuNgay,
     DateEnd AS DenNgay,
     CASE
-        WHEN ISNUMERIC(NULLIF(Amount, '')) = 1
-            THEN CONVERT(decimal(18,2), Amount)
+        WHEN TRY_CONVERT(decimal(18,2), NULLIF(Amount, '')) IS NOT NULL
+            THEN TRY_CONVERT(decimal(18,2), NULLIF(Amount, ''))
         ELSE CONVERT(decimal(18,2), 0)
     END AS SoTien,
     Account AS NhanVien
