@@ -163,9 +163,10 @@ where columnInfo.object_id = object_id(@TableName)
             int currentCharacters = isUnicode ? maxLength / 2 : maxLength;
             if (currentCharacters >= capacity.Length && string.Equals(typeName, "nvarchar", StringComparison.OrdinalIgnoreCase))
                 return false;
+            int targetCharacters = Math.Max(currentCharacters, capacity.Length);
 
             string sql = "alter table dbo." + Quote(capacity.TableName) + " alter column " + Quote(capacity.ColumnName) +
-                " nvarchar(" + capacity.Length + ")" +
+                " nvarchar(" + (targetCharacters > 4000 ? "max" : targetCharacters.ToString()) + ")" +
                 (string.IsNullOrWhiteSpace(collation) ? string.Empty : " collate " + collation) +
                 (isNullable ? " null;" : " not null;");
             using (SqlCommand command = new SqlCommand(sql, connection, transaction))
