@@ -370,8 +370,10 @@ end;";
         private static void AddConfigParameters(SqlCommand command, ServerConfigObj config)
         {
             command.Parameters.Add("@MachineName", SqlDbType.NVarChar, 128).Value = Environment.MachineName;
-            command.Parameters.Add("@TicketType", SqlDbType.NVarChar, 20).Value = DbText(config.TicketType);
-            command.Parameters.Add("@AppVersion", SqlDbType.NVarChar, 20).Value = DbText(config.Version);
+            command.Parameters.Add("@TicketType", SqlDbType.NVarChar, 20).Value =
+                string.IsNullOrWhiteSpace(config.TicketType) ? "0" : config.TicketType.Trim();
+            command.Parameters.Add("@AppVersion", SqlDbType.NVarChar, 20).Value =
+                string.IsNullOrWhiteSpace(config.Version) ? "C" : config.Version.Trim();
             command.Parameters.Add("@ServerAddress", SqlDbType.NVarChar, 255).Value = DbText(config.ServerAdd);
             command.Parameters.Add("@ServerAddress2", SqlDbType.NVarChar, 255).Value = DbText(config.ServerAdd2);
             command.Parameters.Add("@ImageFolderName", SqlDbType.NVarChar, 255).Value = DbText(config.FolderName);
