@@ -108,6 +108,8 @@ where convert(nvarchar(100), ID) = @idPart;", connection))
                             CultureInfo.CurrentCulture,
                             out dailyAmount);
                 }
+                else
+                    return new CachedRates();
             }
 
             CachedRates rates = new CachedRates
