@@ -308,10 +308,10 @@ namespace LorveLio
                     // Totals are recomputed from the bound table rather than parsed back out of
                     // the summary labels.
                     DataTable data = gridMonthlyRevenue.DataSource as DataTable;
-                    // These sums match exact transaction types only; a row whose type is neither
-                    // value counts toward the total but toward neither split, whereas the
-                    // on-screen summary counts it as renewal.
-                    decimal total = SumMonthlyRevenue(data, null), create = SumMonthlyRevenue(data, "Tạo mới"), renew = SumMonthlyRevenue(data, "Gia hạn");
+                    // New revenue matches the exact transaction type; renewal is the rest of the
+                    // total, so a row whose type is neither value counts as renewal, as in the
+                    // on-screen summary.
+                    decimal total = SumMonthlyRevenue(data, null), create = SumMonthlyRevenue(data, "Tạo mới"), renew = total - create;
                     // Filter entries use the combos' display text, so an unfiltered report shows
                     // "Tất cả" rather than an empty value.
                     System.Collections.Generic.List<System.Collections.Generic.KeyValuePair<string, string>> summary = new System.Collections.Generic.List<System.Collections.Generic.KeyValuePair<string, string>>
