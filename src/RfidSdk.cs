@@ -174,6 +174,7 @@ namespace LorveLio
             try
             {
                 rf_ClosePort();
+                bConnectedDevice = false;
                 return true;
             }
             catch
