@@ -83,6 +83,7 @@ namespace LorveLio
             try
             {
                 rf_ClosePort();
+                bConnectedDevice = false;
                 return true;
             }
             catch
@@ -162,6 +163,12 @@ namespace LorveLio
             rf_light(icdev, Convert.ToChar(2));
 
             pSnr = Marshal.AllocHGlobal(1024);
+            UInt16 pTagType = 0;
+            if (rf_request(icdev, (byte)0x52, ref pTagType) != 0 || rf_anticoll(icdev, (byte)0x04, pSnr, ref RLength) != 0)
+            {
+                Marshal.FreeHGlobal(pSnr);
+                return CardNo;
+            }
             byte[] SnrBytes = new byte[RLength]; // mảng chứa UID sau khi đọc
             string strSnr = string.Empty;
             for (int ii = 0; ii < RLength; ii++)
@@ -252,7 +259,7 @@ namespace LorveLio
             if (bConnectedDevice == false)
                 return false;
             secnr = Convert.ToByte(sector);
-            byte adr = (byte)(Convert.ToByte(block) + secnr * 4);
+            byte adr = (byte)(secnr * 4);
 
             pKey = Marshal.AllocHGlobal(1024);
             KeyBytes = ToDigitsBytes(newKey);
@@ -361,7 +368,7 @@ namespace LorveLio
                         m_cardNo += byteHEX(SnrBytes[ii]);
                     }
                     Marshal.FreeHGlobal(pSnr);
-                    return false;
+                    return true;
                 }
                 Marshal.FreeHGlobal(pSnr);
                 return true;
