@@ -155,9 +155,9 @@ namespace LorveLio
         /// </summary>
         public static bool ThreadProcSafe(string path, string img, System.Drawing.Bitmap data)
         {
+            System.Drawing.Bitmap bmp = null;
             try
             {
-                System.Drawing.Bitmap bmp = null;
                 if (data != null)
                     bmp = (System.Drawing.Bitmap)data.Clone();
 
@@ -208,19 +208,24 @@ namespace LorveLio
                     }
                     // The second share is written only when it differs from the first, so a setup
                     // where ServerAdd2 equals ServerAdd does not write twice. An exception in this
-                    // block is not caught here; it goes to the outer catch and the USB step is
-                    // skipped.
+                    // block is caught here so that the USB step is still tried.
                     if (MyServerConfig.serverConfigObj.ServerAdd != MyServerConfig.serverConfigObj.ServerAdd2)
                     {
-                        if (IsLanIP(MyServerConfig.serverConfigObj.ServerAdd2))
+                        try
                         {
-                            if (!Directory.Exists(ServerFolder2))
-                                Directory.CreateDirectory(ServerFolder2);
-                            if (bmp != null)
+                            if (IsLanIP(MyServerConfig.serverConfigObj.ServerAdd2))
                             {
-                                WriteFileStream(bmp, ServerFolder2 + @"\" + img + ".jpg");
-                                count++;
+                                if (!Directory.Exists(ServerFolder2))
+                                    Directory.CreateDirectory(ServerFolder2);
+                                if (bmp != null)
+                                {
+                                    WriteFileStream(bmp, ServerFolder2 + @"\" + img + ".jpg");
+                                    count++;
+                                }
                             }
+                        }
+                        catch
+                        {
                         }
                     }
                 }
@@ -240,6 +245,8 @@ namespace LorveLio
                 // call.
                 if (data != null)
                     data.Dispose();
+                if (bmp != null)
+                    bmp.Dispose();
                 if (count == 0)
                     return false;
                 return true;
@@ -248,6 +255,8 @@ namespace LorveLio
             {
                 if (data != null)
                     data.Dispose();
+                if (bmp != null)
+                    bmp.Dispose();
                 return false;
             }
         }
@@ -263,7 +272,7 @@ namespace LorveLio
             try
             {
                 System.IO.MemoryStream outStream = new System.IO.MemoryStream();
-                System.IO.FileStream stream = new System.IO.FileStream(path, System.IO.FileMode.Open);
+                System.IO.FileStream stream = new System.IO.FileStream(path, System.IO.FileMode.Open, System.IO.FileAccess.Read, System.IO.FileShare.Read);
                 byte[] by = new byte[stream.Length];
                 try
                 {
@@ -281,7 +290,9 @@ namespace LorveLio
                 catch
                 {
                 }
-                System.Drawing.Bitmap outbt = new System.Drawing.Bitmap(outStream);
+                System.Drawing.Bitmap outbt;
+                using (System.Drawing.Bitmap streamBitmap = new System.Drawing.Bitmap(outStream))
+                    outbt = new System.Drawing.Bitmap(streamBitmap);
                 outStream.Close();
                 outStream.Dispose();
                 return outbt;
@@ -336,9 +347,9 @@ namespace LorveLio
         /// </summary>
         public static bool SaveTictketImages(string path, string img, System.Drawing.Bitmap data)
         {
+            System.Drawing.Bitmap bmp = null;
             try
             {
-                System.Drawing.Bitmap bmp = null;
                 if (data != null)
                     bmp = (System.Drawing.Bitmap)data.Clone();
 
@@ -378,15 +389,21 @@ namespace LorveLio
                     }
                     if (MyServerConfig.serverConfigObj.ServerAdd != MyServerConfig.serverConfigObj.ServerAdd2)
                     {
-                        if (IsLanIP(MyServerConfig.serverConfigObj.ServerAdd2))
+                        try
                         {
-                            if (!Directory.Exists(ServerFolder2))
-                                Directory.CreateDirectory(ServerFolder2);
-                            if (bmp != null)
+                            if (IsLanIP(MyServerConfig.serverConfigObj.ServerAdd2))
                             {
-                                WriteFileStream(bmp, ServerFolder2 + @"\" + img + ".jpg");
-                                count++;
+                                if (!Directory.Exists(ServerFolder2))
+                                    Directory.CreateDirectory(ServerFolder2);
+                                if (bmp != null)
+                                {
+                                    WriteFileStream(bmp, ServerFolder2 + @"\" + img + ".jpg");
+                                    count++;
+                                }
                             }
+                        }
+                        catch
+                        {
                         }
                     }
                 }
@@ -402,6 +419,8 @@ namespace LorveLio
                 }
                 if (data != null)
                     data.Dispose();
+                if (bmp != null)
+                    bmp.Dispose();
                 if (count == 0)
                     return false;
                 return true;
@@ -410,6 +429,8 @@ namespace LorveLio
             {
                 if (data != null)
                     data.Dispose();
+                if (bmp != null)
+                    bmp.Dispose();
                 return false;
             }
         }
@@ -462,7 +483,9 @@ namespace LorveLio
                     bmpImage = new System.Drawing.Bitmap(320, 480);
 
                 // Clone gives the caller its own Bitmap object.
-                return (System.Drawing.Bitmap)bmpImage.Clone();
+                System.Drawing.Bitmap result = (System.Drawing.Bitmap)bmpImage.Clone();
+                bmpImage.Dispose();
+                return result;
             }
             catch
             {
@@ -473,7 +496,9 @@ namespace LorveLio
                         bmpImage = readFileStream(USBFolder);
                 if (bmpImage == null)
                     bmpImage = new System.Drawing.Bitmap(320, 480);
-                return (System.Drawing.Bitmap)bmpImage.Clone();
+                System.Drawing.Bitmap result = (System.Drawing.Bitmap)bmpImage.Clone();
+                bmpImage.Dispose();
+                return result;
             }
         }
 
@@ -499,12 +524,12 @@ namespace LorveLio
                 {
                     bool isLoad = false;
                     // Here the first share is read with no File.Exists check, and isLoad becomes
-                    // true whenever that share answers the ping. So the second share is skipped
-                    // even if the read returned null, and USB is the next source.
+                    // true only when that read returns an image. So the second share is still
+                    // tried when the read returned null, and USB is the next source.
                     if (IsLanIP(MyServerConfig.serverConfigObj.ServerAdd))
                     {
                         bmpImage = readFileStream(ServerFolder);
-                        isLoad = true;
+                        isLoad = bmpImage != null;
                     }
                     if (!isLoad)
                         if (MyServerConfig.serverConfigObj.ServerAdd != MyServerConfig.serverConfigObj.ServerAdd2)
@@ -518,7 +543,9 @@ namespace LorveLio
                 if (bmpImage == null)
                     bmpImage = new System.Drawing.Bitmap(320, 480);
 
-                return (System.Drawing.Bitmap)bmpImage.Clone();
+                System.Drawing.Bitmap result = (System.Drawing.Bitmap)bmpImage.Clone();
+                bmpImage.Dispose();
+                return result;
             }
             catch
             {
@@ -527,7 +554,9 @@ namespace LorveLio
                         bmpImage = readFileStream(USBFolder);
                 if (bmpImage == null)
                     bmpImage = new System.Drawing.Bitmap(320, 480);
-                return (System.Drawing.Bitmap)bmpImage.Clone();
+                System.Drawing.Bitmap result = (System.Drawing.Bitmap)bmpImage.Clone();
+                bmpImage.Dispose();
+                return result;
             }
         }
 
@@ -572,7 +601,9 @@ namespace LorveLio
                 if (bmpImage == null)
                     bmpImage = new System.Drawing.Bitmap(320, 480);
 
-                return (System.Drawing.Bitmap)bmpImage.Clone();
+                System.Drawing.Bitmap result = (System.Drawing.Bitmap)bmpImage.Clone();
+                bmpImage.Dispose();
+                return result;
             }
             catch
             {
@@ -581,7 +612,9 @@ namespace LorveLio
                         bmpImage = readFileStream(USBFolder);
                 if (bmpImage == null)
                     bmpImage = new System.Drawing.Bitmap(320, 480);
-                return (System.Drawing.Bitmap)bmpImage.Clone();
+                System.Drawing.Bitmap result = (System.Drawing.Bitmap)bmpImage.Clone();
+                bmpImage.Dispose();
+                return result;
             }
         }
 
@@ -608,6 +641,7 @@ namespace LorveLio
                     // pixels without scaling.
                     System.Drawing.Rectangle dstRt = new System.Drawing.Rectangle(0, 0, newBitmap.Width, newBitmap.Height);
                     g.DrawImage(bmp, dstRt, srcRt, System.Drawing.GraphicsUnit.Pixel);
+                    g.Dispose();
                 }
                 else if (position == 2)
                 {
@@ -618,6 +652,7 @@ namespace LorveLio
                     System.Drawing.Rectangle srcRt = new System.Drawing.Rectangle(bmp.Width / 2, 0, bmp.Width / 2, bmp.Height);
                     System.Drawing.Rectangle dstRt = new System.Drawing.Rectangle(0, 0, newBitmap.Width, newBitmap.Height);
                     g.DrawImage(bmp, dstRt, srcRt, System.Drawing.GraphicsUnit.Pixel);
+                    g.Dispose();
                 }
                 else if (position == 3)
                 {
@@ -626,6 +661,7 @@ namespace LorveLio
                     System.Drawing.Rectangle srcRt = new System.Drawing.Rectangle(0, 0, bmp.Width, bmp.Height / 2);
                     System.Drawing.Rectangle dstRt = new System.Drawing.Rectangle(0, 0, newBitmap.Width, newBitmap.Height);
                     g.DrawImage(bmp, dstRt, srcRt, System.Drawing.GraphicsUnit.Pixel);
+                    g.Dispose();
                 }
                 else
                 {
@@ -636,6 +672,7 @@ namespace LorveLio
                     System.Drawing.Rectangle srcRt = new System.Drawing.Rectangle(0, bmp.Height / 2, bmp.Width, bmp.Height / 2);
                     System.Drawing.Rectangle dstRt = new System.Drawing.Rectangle(0, 0, newBitmap.Width, newBitmap.Height);
                     g.DrawImage(bmp, dstRt, srcRt, System.Drawing.GraphicsUnit.Pixel);
+                    g.Dispose();
                 }
             }
             catch
