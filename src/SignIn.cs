@@ -60,7 +60,7 @@ namespace LorveLio
                 if (communicationManager._ticketCode.Length == 8)
                 {
                     nv = null;
-                    ucP = new UserCarProcess(communicationManager._ticketCode);
+                    UserCarProcess ucP = this.ucP = new UserCarProcess(communicationManager._ticketCode);
                     if (ucP.UserCar.Status == UserCarStatus.NotExist)
                     {
                         SetlblStatus("Thông tin không chính xác");
@@ -100,9 +100,9 @@ namespace LorveLio
                     }
                 }
             }
-            catch
+            catch (Exception ex)
             {
-
+                SetlblStatus(ex.Message);
             }
         }
 
