@@ -137,7 +137,7 @@ order by Identify;", connection))
             dt.Columns["total"].ReadOnly = false;
             dt.Columns["type"].ReadOnly = false;
             dt.Columns["isusing"].ReadOnly = false;
-            return UsingSql.GetQuery(sql);
+            return dt;
         }
 
         public static int getMaxSmartCard(int loai)
@@ -309,7 +309,7 @@ order by Identify;", connection))
             DataTable dt = UsingSql.GetQuery(sql);
             foreach (DataColumn col in dt.Columns)
                 col.ReadOnly = false;
-             return UsingSql.GetQuery(sql);
+             return dt;
         }
 
         public static limitTicket getLitmitStatus(string id)
@@ -418,15 +418,20 @@ order by Identify;", connection))
            
             foreach (string i in rowid)
             {
-                sql2 = "delete SmartCard where id = '" + Escape(i) + "'";
-                if (UsingSql.Proccess(sql2) > 0)
+                if (isFirstID == 1)
                 {
-
+                    idList = "'" + Escape(i) + "'";
+                    isFirstID = 0;
                 }
+                else
+                    idList = idList + ",'" + Escape(i) + "'";
             }
             sql2 = "insert into ticketlog select rowid,N'Gia hạn vé tháng',stt,id,getdate(),digit,tenkh,cmnd,company,email,address,carkind, (select top 1 name from part where id = idpart), CONVERT(VARCHAR(8), datestart, 3)+ '->' + CONVERT(VARCHAR(8), dateadd(dd," + days.ToString() + ",dateStart), 3),CONVERT(VARCHAR(8), dateend, 3)+ '->'+ CONVERT(VARCHAR(8), dateadd(dd," + days.ToString() + ",dateend), 3),note,amount,amount,'" + Escape(nhanvien) + "',images,dayunlimit,newid() from ticketmonth where rowid in( " + idList + ")";
             if (UsingSql.Proccess(UsingSql.insertQuery("ticketlog", sql2)) > 0)
-                return true;
+            {
+                sql2 = "update ticketmonth set datestart = dateadd(dd," + days.ToString() + ",datestart), dateend = dateadd(dd," + days.ToString() + ",dateend) where rowid in( " + idList + ")";
+                return UsingSql.Proccess(sql2) > 0;
+            }
             else
                 return false;
         }
