@@ -94,9 +94,12 @@ namespace LorveLio
             try
             {
                 Assembly asm = Assembly.GetExecutingAssembly();
-                System.IO.Stream istrm = asm.GetManifestResourceStream(st);
-                SoundPlayer sp = new SoundPlayer(istrm);
-                sp.Play();
+                using (System.IO.Stream istrm = asm.GetManifestResourceStream(st))
+                using (SoundPlayer sp = new SoundPlayer(istrm))
+                {
+                    sp.Load();
+                    sp.Play();
+                }
             }
             catch { }
         }
