@@ -49,6 +49,11 @@ namespace LorveLio
         /// description visibility.
         /// </summary>
         private bool advancedMode;
+        /// <summary>
+        /// Fonts made by SetPreviewFont that a preview control still holds. Each one is disposed
+        /// when its control gets a new font, and any left are disposed with the form.
+        /// </summary>
+        private readonly List<Font> previewFonts = new List<Font>();
 
         private System.ComponentModel.IContainer components = null;
         private Panel pnlRoot;
@@ -1091,40 +1096,40 @@ namespace LorveLio
             grpPreview.ForeColor = text;
             lblPreviewMenu.BackColor = dark;
             lblPreviewMenu.ForeColor = buttonText;
-            lblPreviewMenu.Font = CreatePreviewFont(baseSize, FontStyle.Regular);
+            SetPreviewFont(lblPreviewMenu, baseSize, FontStyle.Regular);
 
             btnPreviewPrimary.BackColor = primary;
             btnPreviewPrimary.ForeColor = buttonText;
-            btnPreviewPrimary.Font = CreatePreviewFont(buttonSize, FontStyle.Bold);
+            SetPreviewFont(btnPreviewPrimary, buttonSize, FontStyle.Bold);
             btnPreview.BackColor = accent;
             btnPreview.ForeColor = buttonText;
-            btnPreview.Font = CreatePreviewFont(buttonSize, FontStyle.Bold);
+            SetPreviewFont(btnPreview, buttonSize, FontStyle.Bold);
             btnPreviewDanger.BackColor = danger;
             btnPreviewDanger.ForeColor = buttonText;
-            btnPreviewDanger.Font = CreatePreviewFont(buttonSize, FontStyle.Bold);
+            SetPreviewFont(btnPreviewDanger, buttonSize, FontStyle.Bold);
 
             pnlPreviewContent.BackColor = surface;
             pnlPreviewGrid.BackColor = surface;
             pnlPreviewGrid.BorderStyle = BorderStyle.None;
             lblPreviewGridHeader.BackColor = dark;
             lblPreviewGridHeader.ForeColor = buttonText;
-            lblPreviewGridHeader.Font = CreatePreviewFont(buttonSize, FontStyle.Bold);
+            SetPreviewFont(lblPreviewGridHeader, buttonSize, FontStyle.Bold);
             lblPreviewGridRow.BackColor = canvas;
             lblPreviewGridRow.ForeColor = text;
-            lblPreviewGridRow.Font = CreatePreviewFont(baseSize, FontStyle.Regular);
+            SetPreviewFont(lblPreviewGridRow, baseSize, FontStyle.Regular);
             string density = SelectedDensity();
             // Row height follows density: 25 for Compact, 31 for Comfortable and 37 for Spacious.
             lblPreviewGridRow.Height = density == "Compact" ? 25 : (density == "Spacious" ? 37 : 31);
 
             lblPreviewDescription.ForeColor = text;
             lblPreviewDescription.BackColor = surface;
-            lblPreviewDescription.Font = CreatePreviewFont(baseSize, FontStyle.Regular);
+            SetPreviewFont(lblPreviewDescription, baseSize, FontStyle.Regular);
             lblPreviewFontInfo.ForeColor = text;
             lblPreviewFontInfo.BackColor = canvas;
-            lblPreviewFontInfo.Font = CreatePreviewFont(baseSize, FontStyle.Italic);
+            SetPreviewFont(lblPreviewFontInfo, baseSize, FontStyle.Italic);
             lblPreviewMetric.BackColor = canvas;
             lblPreviewMetric.ForeColor = text;
-            lblPreviewMetric.Font = CreatePreviewFont(metricSize, FontStyle.Bold);
+            SetPreviewFont(lblPreviewMetric, metricSize, FontStyle.Bold);
             // Height is the metric size times 1.45, rounded up, plus 12, kept within 42..72. For
             // example, 24 gives 35 + 12 = 47, 16 gives 36 and is raised to 42, and 42 gives 73 and
             // is cut to 72.
@@ -1132,15 +1137,15 @@ namespace LorveLio
 
             lblPreviewTabSelected.BackColor = primary;
             lblPreviewTabSelected.ForeColor = buttonText;
-            lblPreviewTabSelected.Font = CreatePreviewFont(buttonSize, FontStyle.Bold);
+            SetPreviewFont(lblPreviewTabSelected, buttonSize, FontStyle.Bold);
             lblPreviewTabNormal.BackColor = canvas;
             lblPreviewTabNormal.ForeColor = text;
-            lblPreviewTabNormal.Font = CreatePreviewFont(buttonSize, FontStyle.Regular);
+            SetPreviewFont(lblPreviewTabNormal, buttonSize, FontStyle.Regular);
 
             lblPreviewMetric.Text = "Số giao dịch: 24   |   Tổng doanh thu: 8.450.000 đ";
-            lblPreviewTitle.Font = CreatePreviewFont(titleSize, FontStyle.Bold);
+            SetPreviewFont(lblPreviewTitle, titleSize, FontStyle.Bold);
             lblPreviewTitle.ForeColor = buttonText;
-            lblPreviewText.Font = CreatePreviewFont(baseSize, FontStyle.Regular);
+            SetPreviewFont(lblPreviewText, baseSize, FontStyle.Regular);
             lblPreviewText.ForeColor = buttonText;
             pnlPreviewTabs.BackColor = canvas;
             pnlPreviewButtons.BackColor = canvas;
@@ -1179,6 +1184,26 @@ namespace LorveLio
             {
                 return new Font("Segoe UI", size, style, GraphicsUnit.Point);
             }
+        }
+
+        /// <summary>
+        /// Gives the control a new preview font. A control keeps its font when the new one is
+        /// equal, so the unused one is disposed; otherwise the font it replaced is disposed if
+        /// this form created it.
+        /// </summary>
+        private void SetPreviewFont(Control control, float size, FontStyle style)
+        {
+            Font old = control.Font;
+            Font font = CreatePreviewFont(size, style);
+            control.Font = font;
+            if (!ReferenceEquals(control.Font, font))
+            {
+                font.Dispose();
+                return;
+            }
+            previewFonts.Add(font);
+            if (previewFonts.RemoveAll(f => ReferenceEquals(f, old)) > 0)
+                old.Dispose();
         }
 
         /// <summary>
@@ -1286,6 +1311,12 @@ namespace LorveLio
             if (disposing && components != null)
                 components.Dispose();
             base.Dispose(disposing);
+            if (disposing)
+            {
+                foreach (Font font in previewFonts)
+                    font.Dispose();
+                previewFonts.Clear();
+            }
         }
     }
 }
