@@ -258,6 +258,7 @@ order by DateProcess desc;", CreateFilterParameters(search, action, vehicleType,
             if (string.IsNullOrWhiteSpace(connectionString)) return null;
             try
             {
+                LastQueryError = null;
                 using (SqlConnection connection = new SqlConnection(connectionString))
                 using (SqlCommand command = new SqlCommand(sql, connection))
                 {
@@ -266,8 +267,9 @@ order by DateProcess desc;", CreateFilterParameters(search, action, vehicleType,
                     return command.ExecuteScalar();
                 }
             }
-            catch
+            catch (Exception ex)
             {
+                LastQueryError = ex.ToString();
                 return null;
             }
         }
