@@ -25,7 +25,7 @@ namespace LorveLio
             string sql = "select distinct note from TICKETMONTH where status in (0,1) ";
             System.Data.DataTable dtNote = UsingSql.GetQuery(sql);
             if (dtNote != null) dtNote.Columns["note"].ReadOnly = false;
-            return UsingSql.GetQuery(sql);
+            return dtNote;
         }
         public static System.Data.DataTable getTicketCty()
         {
@@ -121,6 +121,8 @@ order by address;";
                 UsingSql.Proccess(UsingSql.insertQuery("ticketlog", sqlInsert));
                 sqlInsert = "select *,(select top 1 name from part where id = idpart) as partName from ticketmonth where rowid = " + dtInsert.Rows[0][0].ToString();
             }
+            else
+                return null;
             System.Data.DataTable dt = UsingSql.GetQuery(sqlInsert);
             if (dt != null && dt.Rows.Count > 0)
             {
@@ -296,9 +298,10 @@ order by address;";
             }
             string sqlGetHH = "\r\n                            select * from (\r\n                            select rowid,stt,id,digit,tenkh,cmnd,company,email,images,address,amount,chargesamount,carkind,idpart,datediff(day,dayunlimit,getdate()) as r, \n                            case when datediff(day,dayunlimit,getdate()) > (select ticketlimitday from setcard) then N'Đã khóa' else N'Chưa khóa' end as status, \r\n                            abs(datediff(day,getdate(),dayunlimit)) as songay,datestart,dateend ,dayunlimit,account \r\n                            from (select *   from ticketmonth where rowid in( select stt from (\r\n                                select max(rowid) as stt,id from ticketmonth  group by id) t) and status in(0,1) " + add + " ) tc)\r\n                            t order by status desc,songay  \r\n                            ";
             System.Data.DataTable dtSQLHH = UsingSql.GetQuery(sqlGetHH);
+            if (dtSQLHH == null) return new System.Data.DataTable();
             foreach (System.Data.DataColumn c in dtSQLHH.Columns)
                 c.ReadOnly = false;
-            return UsingSql.GetQuery(sqlGetHH);
+            return dtSQLHH;
         }
         public static bool giahanVe(List<string> rowid, DateTime dateStart, DateTime dateEnd, string nhanvien)
         {
@@ -1077,7 +1080,7 @@ where object_id = object_id(@TableName) and name = @ColumnName;",
                         continue;
                     }
                     sqlInsert = "insert into ticketmonth values (" + col0 + ","
-                                + col1 + ",'" + EscapeSql(r.ItemArray[2].ToString()) + "','" + EscapeSql(lstDateNgayBD) + "','"
+                                + col1 + ",'" + EscapeSql(id) + "','" + EscapeSql(lstDateNgayBD) + "','"
                                 + EscapeSql(r.ItemArray[4].ToString()) + "',N'" + EscapeSql(r.ItemArray[5].ToString()) + "','"
                                 + EscapeSql(r.ItemArray[6].ToString()) + "',N'" + EscapeSql(r.ItemArray[7].ToString()) + "','" + EscapeSql(r.ItemArray[8].ToString())
                                 + "',N'" + EscapeSql(r.ItemArray[9].ToString()) + "','" + EscapeSql(r.ItemArray[10].ToString()) + "'," + col11
@@ -1143,7 +1146,7 @@ where object_id = object_id(@TableName) and name = @ColumnName;",
                             dateStart = r.ItemArray[8].ToString();
                         }
 
-                        sqlInsert = "select * from ticketmonth where id = '" + EscapeSql(r.ItemArray[1].ToString()) + "' and status in (0,1)";
+                        sqlInsert = "select * from ticketmonth where id = '" + EscapeSql(id) + "' and status in (0,1)";
                         System.Data.DataTable dtInsert = UsingSql.GetQuery(sqlInsert);
                         if (dtInsert.Rows.Count == 0)
                         {
