@@ -235,7 +235,7 @@ namespace LorveLio
         {
             string sql = "select pass from usercar where id = '" + SqlValue(id) + "'";
             DataTable pass1 = UsingSql.GetQuery(sql);
-            string pass2 = pass1.Rows[0][0].ToString();
+            string pass2 = (pass1 != null && pass1.Rows.Count > 0) ? pass1.Rows[0][0].ToString() : "";
             return pass2;
 
         }
