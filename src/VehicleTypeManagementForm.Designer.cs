@@ -164,7 +164,7 @@ namespace LorveLio
             this.btnReload.UseVisualStyleBackColor = false;
             this.btnReload.Click += new EventHandler(btnReload_Click);
             this.lblCount.Anchor = AnchorStyles.Top | AnchorStyles.Right;
-            this.lblCount.Location = new Point(1166, 30);
+            this.lblCount.Location = new Point(610, 30);
             this.lblCount.Name = "lblCount";
             this.lblCount.Size = new Size(130, 24);
             this.lblCount.TabIndex = 3;
