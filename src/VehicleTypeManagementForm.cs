@@ -7,6 +7,7 @@
  */
 using System;
 using System.Data;
+using System.Text;
 using System.Windows.Forms;
 
 namespace LorveLio
@@ -38,6 +39,7 @@ namespace LorveLio
             data = PartProcess.getPart();
             gridVehicleTypes.AutoGenerateColumns = true;
             GridViewPerformance.Bind(gridVehicleTypes, data);
+            txtSearch_TextChanged(txtSearch, EventArgs.Empty);
             if (gridVehicleTypes.Columns.Contains("amount"))
                 gridVehicleTypes.Columns["amount"].HeaderText = "Phí 30 ngày";
             if (gridVehicleTypes.Columns.Contains("limit"))
@@ -165,10 +167,21 @@ namespace LorveLio
             // Doubling a single quote keeps it inside the quoted literal of the filter, so O'Neil
             // becomes O''Neil. Because the code is converted to a string, typing "1" matches codes
             // 1, 10 and 21.
-            var value = txtSearch.Text.Replace("'", "''");
+            var value = EscapeLikeValue(txtSearch.Text);
             data.DefaultView.RowFilter = string.IsNullOrWhiteSpace(value)
                 ? string.Empty
                 : "Convert(id, 'System.String') LIKE '%" + value + "%' OR name LIKE '%" + value + "%' OR sign LIKE '%" + value + "%'";
+        }
+
+        private static string EscapeLikeValue(string text)
+        {
+            var sb = new StringBuilder();
+            foreach (char c in text)
+            {
+                if (c == '*' || c == '%' || c == '[' || c == ']') sb.Append('[').Append(c).Append(']');
+                else sb.Append(c);
+            }
+            return sb.ToString().Replace("'", "''");
         }
 
         private void ClearEditor()
