@@ -2,7 +2,9 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.IO;
+using System.Linq;
 using System.Windows.Forms;
+using DocumentFormat.OpenXml.Spreadsheet;
 using Xunit;
 
 namespace LorveLio.Tests
@@ -47,6 +49,53 @@ namespace LorveLio.Tests
             Assert.Equal("XE THÁNG", cells["A13"]);
             Assert.Equal(new[] { "1", "3", "Lê Văn A", "Công ty B", "0007654321", "18/12/2026 08:05", "77N9-8618", "Xe máy", "nv2", "MAY2" },
                 new[] { cells["A15"], cells["B15"], cells["C15"], cells["D15"], cells["E15"], cells["F15"], cells["G15"], cells["H15"], cells["I15"], cells["J15"] });
+        }
+
+        [Fact]
+        public void ThongKeTQ_WritesColumnWidthsThatDoNotOverlap()
+        {
+            DataTable types = new DataTable();
+            foreach (string column in new[] { "name", "xevao", "xera", "xeton", "tien", "xemt", "tienmt" })
+                types.Columns.Add(column);
+            types.Rows.Add("Ô tô", "3", "2", "1", "30000", "0", "0");
+            DataSet data = new DataSet();
+            data.Tables.Add(types);
+            string path = Path.Combine(folder, "tong-quat.xlsx");
+
+            ExcelFileController.Excel_ThongKeTQ("BÁO CÁO TỔNG QUÁT DOANH THU", "NGÀY 18/12/2026", data, null, path);
+
+            List<Column> columns = XlsxCells.ReadSheet(path).Descendants<Column>().OrderBy(c => c.Min.Value).ToList();
+            for (int i = 1; i < columns.Count; i++)
+                Assert.True(columns[i].Min.Value > columns[i - 1].Max.Value, "columns " + columns[i - 1].Min + "-" + columns[i - 1].Max + " and " + columns[i].Min + "-" + columns[i].Max + " overlap");
+            Dictionary<string, string> cells = XlsxCells.Read(path);
+            Assert.Equal(new[] { "Ô tô", "30000" }, new[] { cells["A7"], cells["E7"] });
+        }
+
+        [Fact]
+        public void ThongKeCT_WritesEachRowOnceWithMonthlyAndCasualTotals()
+        {
+            DataTable cars = new DataTable();
+            foreach (string column in new[] { "STT", "ID", "DIGIT", "TIMESTART", "TIMEEND", "IDPART", "COST", "MATTHE", "IDOUT", "IDIN", "ACCOUNT", "IDTICKETMONTH", "SUBDATE", "NAME", "COMPANY" })
+                cars.Columns.Add(column, column.StartsWith("TIME") ? typeof(DateTime) : typeof(string));
+            cars.Rows.Add("1", "0007654321", "77N9-8618", new DateTime(2026, 12, 18, 7, 0, 0), new DateTime(2026, 12, 18, 9, 0, 0), "1", "0", "0", "nv2", "nv2", "admin", "7", "2H0", "Lê Văn A", "Công ty B");
+            cars.Rows.Add("2", "0001234567", "59A-12345", new DateTime(2026, 12, 18, 7, 30, 0), new DateTime(2026, 12, 18, 9, 0, 0), "1", "15000", "0", "nv1", "nv1", "admin", "", "1H30", "", "");
+            DataTable parts = new DataTable();
+            parts.Columns.Add("idpart");
+            parts.Columns.Add("name");
+            parts.Rows.Add("1", "Ô tô");
+            DataSet data = new DataSet();
+            data.Tables.Add(cars);
+            data.Tables.Add(parts);
+            string path = Path.Combine(folder, "chi-tiet.xlsx");
+
+            ExcelFileController.Excel_ThongKeCT("BÁO CÁO CHI TIẾT", "NGÀY 18/12/2026", path, data, 0);
+
+            List<uint> rows = XlsxCells.ReadSheet(path).Descendants<Row>().Select(r => r.RowIndex.Value).ToList();
+            Assert.Equal(rows.Distinct().OrderBy(r => r), rows);
+            Dictionary<string, string> cells = XlsxCells.Read(path);
+            Assert.Equal(new[] { "Ô tô", "Lê Văn A", "TỔNG CỘNG", "0" }, new[] { cells["A8"], cells["C9"], cells["A10"], cells["I10"] });
+            Assert.Equal(new[] { "Ô tô", "59A-12345", "15000", "TỔNG CỘNG", "15000", "TIỀN THU TỔNG CỘNG", "15000" },
+                new[] { cells["A14"], cells["C15"], cells["G15"], cells["A16"], cells["G16"], cells["A17"], cells["G17"] });
         }
 
         [Fact]

@@ -22,5 +22,16 @@ namespace LorveLio.Tests
                         : c.InnerText);
             }
         }
+
+        /// <summary>A copy of one sheet of an .xlsx file, for what it holds beside its cells (rows, columns).</summary>
+        public static Worksheet ReadSheet(string path, int sheet = 0)
+        {
+            using (SpreadsheetDocument document = SpreadsheetDocument.Open(path, false))
+            {
+                WorkbookPart workbook = document.WorkbookPart;
+                Sheet entry = workbook.Workbook.Sheets.Elements<Sheet>().ElementAt(sheet);
+                return (Worksheet)((WorksheetPart)workbook.GetPartById(entry.Id)).Worksheet.CloneNode(true);
+            }
+        }
     }
 }
