@@ -150,6 +150,90 @@ namespace LorveLio.Tests
             }
         }
 
+        // Unpaid tickets of one vehicle type, listed on the ticket tab's search and edit page.
+        static void OnTicketEditPage(string part, string[] cards, string[] notes, Action<MainForm1, DataGridView> act)
+        {
+            int rowId = 800000000 + Math.Abs(Guid.NewGuid().GetHashCode()) % 100000000;
+            for (int i = 0; i < cards.Length; i++)
+                Screens.Query(@"insert into TicketMonth (RowID, STT, ID, ProcessDate, Digit, TenKH, CMND, Company, EMail, Address, CarKind, IDPart,
+                        DateStart, DateEnd, Note, Amount, ChargesAmount, Status, Account, Images, DayUnLimit)
+                        values (@p0, 1, @p1, '2020-01-01', '51A99999', N'Khách MainForm1', '', N'Công ty A', '', '', '', @p2, '2020-01-01', '2020-01-31', @p3, '0', '0', 0, 'mf1', '', '2020-01-01')",
+                    rowId + i, cards[i], int.Parse(part), notes[i]);
+            try
+            {
+                AsUserWithCodes(AllCodes, user => Open(user, form =>
+                {
+                    Field<ToolStripItem>(form, "riQuanLyVeThang").PerformClick();
+                    Field<TabControl>(form, "tabControlVT").SelectedTab = Field<TabItem>(form, "tabtaoVT");
+                    Field<Button>(form, "btn_ReloadVT").PerformClick();
+                    Field<TabControl>(form, "tabControl6").SelectedTab = Field<TabItem>(form, "tabTimVeThang");
+                    act(form, Field<DataGridView>(form, "gridViewQLTT"));
+                }));
+            }
+            finally
+            {
+                foreach (string card in cards)
+                {
+                    Screens.Query("delete from TicketMonth where ID = @p0", card);
+                    Screens.Query("delete from TicketLog where ID = @p0", card);
+                }
+            }
+        }
+
+        static void SelectTickets(DataGridView grid, params string[] cards)
+        {
+            DataGridViewRow[] rows = cards.Select(card => grid.Rows.Cast<DataGridViewRow>().Single(r => Convert.ToString(r.Cells["ID"].Value) == card)).ToArray();
+            grid.ClearSelection();
+            grid.CurrentCell = rows[0].Cells["ID"];
+            foreach (DataGridViewRow row in rows) row.Selected = true;
+        }
+
+        [Fact]
+        public void MonthlyTicketEdit_SavesAChangedEndDateAndACompanyGivenToSeveralTickets()
+        {
+            string part = Screens.NewPart(), first = "MF1" + Screens.Key(7), second = "MF1" + Screens.Key(7);
+            try
+            {
+                OnTicketEditPage(part, new[] { first, second }, new[] { "", "" }, (form, grid) =>
+                {
+                    Button save = Field<Button>(form, "btCSVT_GN");
+                    SelectTickets(grid, first);
+                    save.PerformClick();
+                    Field<DateTimePicker>(form, "tbCSVT_NHH").Value = new DateTime(2020, 3, 31);
+                    Assert.Empty(Screens.Answer(DialogResult.OK, save.PerformClick));
+                    Assert.Equal(new DateTime(2020, 3, 31, 23, 59, 59), Screens.Query("select DateEnd from TicketMonth where ID = @p0", first).Rows[0][0]);
+
+                    SelectTickets(grid, first, second);
+                    save.PerformClick();
+                    Field<ComboBox>(form, "tbCSVT_Congty").Text = "Công ty B";
+                    Assert.Equal(new[] { "Đã cập nhật" }, Screens.Answer(DialogResult.OK, save.PerformClick));
+                    Assert.Equal(new object[] { "Công ty B", "Công ty B" }, Screens.Query("select Company from TicketMonth where ID in (@p0, @p1)", first, second).Rows.Cast<System.Data.DataRow>().Select(r => r[0]));
+                });
+            }
+            finally
+            {
+                Screens.DeletePart(part);
+            }
+        }
+
+        [Fact]
+        public void MonthlyTicketSearch_FindsTheTicketWhoseNoteHoldsThePercentSignTyped()
+        {
+            string part = Screens.NewPart(), key = Screens.Key(), wanted = "MF1" + Screens.Key(7), other = "MF1" + Screens.Key(7);
+            try
+            {
+                OnTicketEditPage(part, new[] { wanted, other }, new[] { "Giảm 50% " + key, "Giảm 50 " + key }, (form, grid) =>
+                {
+                    Field<TextBox>(form, "tbCSVT_TIM").Text = "50% " + key;
+                    Assert.Equal(new[] { wanted }, Screens.Rows(grid).Select(r => r["id"].ToString()));
+                });
+            }
+            finally
+            {
+                Screens.DeletePart(part);
+            }
+        }
+
         [Fact]
         public void AttendanceTab_ListsARangeOfDaysAndItsExportNamesTheStaffMember()
         {
@@ -242,6 +326,45 @@ namespace LorveLio.Tests
             {
                 Screens.DeletePart(part);
             }
+        }
+
+        [Fact]
+        public void ProgressiveFormulaTab_SavesAFormulaThatAddsNoBands()
+        {
+            string part = Screens.NewPart();
+            Screens.Query("insert into Computer (ID, IDPart, Normal1, Normal2, Normal3, Night, HourBegin, HourEnd, HourBeginPT, HourEndPT, Normal4, IsAdd, UnitTicket, MoneyTicket) values (2, @p0, 2000, 4000, 1000, 0, 1, 2, 0, 0, 1, 1, 0, 0)", int.Parse(part));
+            try
+            {
+                AsUserWithCodes(AllCodes, user => Open(user, form =>
+                {
+                    Field<ToolStripItem>(form, "riQuanLyDoanhThu").PerformClick();
+                    Field<TabControl>(form, "tabControlDT").SelectedTab = Field<TabItem>(form, "tab_CongThucTinhTienEvleVan");
+                    Field<Button>(form, "btChinhSuaTT2").PerformClick();
+                    ComboBox types = Field<ComboBox>(form, "comLoaiXe_CapNhat");
+                    types.SelectedIndex = -1;
+                    types.SelectedValue = int.Parse(part);
+                    Field<TextBox>(form, "txtGio1").Text = "3000";
+                    Field<TextBox>(form, "txtGio2").Text = "5000";
+                    Field<TextBox>(form, "txtGio3").Text = "1000";
+                    Field<RadioButton>(form, "cbDonmoc").Checked = true;
+                    Assert.Equal(new[] { "Đã cập nhật" }, Screens.Answer(DialogResult.OK, Field<Button>(form, "btnCapNhat_GiaTien").PerformClick));
+                    Assert.Equal(new object[] { 3000.0, 0 }, Screens.Query("select Normal1, IsAdd from Computer where ID = 2 and IDPart = @p0", int.Parse(part)).Rows[0].ItemArray);
+                }));
+            }
+            finally
+            {
+                Screens.DeletePart(part);
+            }
+        }
+
+        [Fact]
+        public void MonthlyTicketInOutTab_ExportBeforeASearchEndsQuietly()
+        {
+            AsUserWithCodes(AllCodes, user => Open(user, form =>
+            {
+                // What XUẤT EXCEL runs on its own thread, where an exception ends the program.
+                typeof(MainForm1).GetMethod("pbtExcelChiTietVR", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, null);
+            }));
         }
 
         [Fact]
