@@ -114,6 +114,24 @@ namespace LorveLio.Tests
         }
 
         [Fact]
+        public void TheCollapsedSidebar_ShowsLogout_WhichAsksBeforeClosing()
+        {
+            using (ModernMainForm main = OpenMainWindow())
+            {
+                Find<Button>(main, "btnToggleSidebar").PerformClick();
+                Application.DoEvents();
+                FlowLayoutPanel strip = Find<FlowLayoutPanel>(main, "navFlow");
+                Button logout = Find<Button>(main, "btnLogout");
+                Assert.True(strip.Visible && logout.Visible);
+                Assert.Same(strip, logout.Parent);
+                Assert.True(strip.ClientRectangle.Contains(logout.Bounds), "logout outside the strip: " + logout.Bounds);
+                List<string> shown = Screens.Answer(DialogResult.No, logout.PerformClick);
+                Assert.Equal(new[] { "Bạn có chắc chắn muốn đóng phần mềm không?" }, shown);
+                Assert.True(main.Visible);
+            }
+        }
+
+        [Fact]
         public void ClosingTheLeftScreensTab_ShowsTheDashboard_AndTheOtherScreenStillShows()
         {
             using (ModernMainForm main = OpenMainWindow())

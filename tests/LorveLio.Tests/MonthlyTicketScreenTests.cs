@@ -126,6 +126,53 @@ namespace LorveLio.Tests
         }
 
         [Fact]
+        public void ManagementScreen_UpdatesTheShownTicket_WhenTheNextChosenCannotBeLoaded()
+        {
+            string shown = Card("EA"), lost = Card("EB");
+            Ticket(shown, DateTime.Today.AddDays(20));
+            Ticket(lost, DateTime.Today.AddDays(20));
+            object lostRow = Latest(lost)["RowID"];
+            var form = Screens.Open(new MonthlyTicketManagementForm(new UserCar { NameUser = "test" }));
+            try
+            {
+                Screens.Find<TextBox>(form, "txtSearch").Text = key;
+                var grid = Screens.Find<DataGridView>(form, "gridTickets");
+                Action<string> choose = card => grid.CurrentCell = grid.Rows.Cast<DataGridViewRow>()
+                    .Single(r => ((DataRowView)r.DataBoundItem).Row["id"].ToString() == card).Cells.Cast<DataGridViewCell>().First(c => c.Visible);
+                choose(shown);
+                // Another desk reports the second card lost while this list still shows it.
+                Exec("update TicketMonth set Status = 3 where ID = @p0", lost);
+                choose(lost);
+                Screens.Find<TextBox>(Screens.Find<MonthlyTicketEditorControl>(form, "editEditor"), "txtCustomer").Text = "Khách mới";
+                Assert.Equal(new[] { "Đã cập nhật vé tháng." }, Screens.Answer(DialogResult.OK, () => Click(form, "btnUpdate")));
+            }
+            finally
+            {
+                Screens.Close(form);
+            }
+            DataRow untouched = Screens.Query("select * from TicketMonth where RowID = @p0", lostRow).Rows[0];
+            Assert.Equal(new[] { lost, "Khách thử", "3" }, new[] { "ID", "TenKH", "Status" }.Select(c => untouched[c].ToString()));
+            Assert.Equal("Khách mới", Latest(shown)["TenKH"].ToString());
+        }
+
+        [Fact]
+        public void ManagementScreen_FindsATicketByACompanyNameWithAPercentSign()
+        {
+            string card = Card("CT");
+            Ticket(card, DateTime.Today.AddDays(20), "Công ty 100% vốn " + key);
+            var form = Screens.Open(new MonthlyTicketManagementForm(new UserCar { NameUser = "test" }));
+            try
+            {
+                Screens.Find<TextBox>(form, "txtSearch").Text = "100% vốn " + key;
+                Assert.Equal(new[] { card }, Screens.Rows(Screens.Find<DataGridView>(form, "gridTickets")).Select(r => r["id"].ToString()));
+            }
+            finally
+            {
+                Screens.Close(form);
+            }
+        }
+
+        [Fact]
         public void LostCard_MovesTheTicketOntoAFreeCardOnly()
         {
             string old = Card("OLD"), free = Card("FREE"), taken = Card("USED");
