@@ -61,16 +61,17 @@ namespace LorveLio
         private void textBoxTimVT_TextChanged(object sender, EventArgs e)
         {
             if (tbDSMatthe == null) return;
-            string text = textBoxTimVT.Text;
+            string text = textBoxTimVT.Text.Replace("'", "''");
+            string like = text.Replace("[", "[[]").Replace("%", "[%]").Replace("*", "[*]");
             int number;
             try
             {
                 if (text == "")
                     tbDSMatthe.DefaultView.RowFilter = "status in (0,1,2,3)";
                 else if (!int.TryParse(text, out number))
-                    tbDSMatthe.DefaultView.RowFilter = "id= '" + text + "'  or address like '%" + text + "%' or tenkh like '%" + text + "%' or digit like '%" + text + "%'";
+                    tbDSMatthe.DefaultView.RowFilter = "id= '" + text + "'  or address like '%" + like + "%' or tenkh like '%" + like + "%' or digit like '%" + like + "%'";
                 else
-                    tbDSMatthe.DefaultView.RowFilter = "id= '" + text + "' or stt='" + text + "' or address like '%" + text + "%' or tenkh like '%" + text + "%' or digit like '%" + text + "%'";
+                    tbDSMatthe.DefaultView.RowFilter = "id= '" + text + "' or stt='" + text + "' or address like '%" + like + "%' or tenkh like '%" + like + "%' or digit like '%" + like + "%'";
             }
             catch { }
         }
