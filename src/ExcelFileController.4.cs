@@ -306,6 +306,7 @@ namespace LorveLio
             catch (Exception e)
             {
                 Trace.WriteLine("Failed, exception thrown: " + e.Message);
+                throw;
             }
         }
 

@@ -203,7 +203,7 @@ namespace LorveLio
             {
 
                 Trace.WriteLine("Failed, exception thrown: " + ex.Message);
-
+                throw;
             }
         }
 
