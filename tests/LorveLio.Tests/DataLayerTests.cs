@@ -87,6 +87,80 @@ namespace LorveLio.Tests
             Assert.Equal("1000", exit.Car.Cost);
         }
 
+        // The fees of the stays given (start, end, start, end, ...) for a new vehicle type priced by the formula.
+        static int[] Fees(Computer formula, params DateTime[] stays)
+        {
+            formula.IdPart = NewPart();
+            Assert.Equal(ComputerProcess.computerStatus.themthanhcong, new ComputerProcess { computer = formula }.accessData());
+            SetCard settings = SetCardProcess.getSetCard();
+            string kind = settings.Kind;
+            settings.Kind = formula.ID;
+            Assert.True(SetCardProcess.updateSetCard(settings, new UserCar { NameUser = "test" }));
+            try
+            {
+                int[] fees = new int[stays.Length / 2];
+                for (int i = 0; i < fees.Length; i++)
+                    fees[i] = MoneyProcess.GetCost(new Car { IdPart = formula.IdPart, TimeStart = stays[2 * i], TimeEnd = stays[2 * i + 1], ticketMonth = new TicketMonth { isTicketmoth = false } });
+                return fees;
+            }
+            finally
+            {
+                settings.Kind = kind;
+                SetCardProcess.updateSetCard(settings, new UserCar { NameUser = "test" });
+            }
+        }
+
+        [Fact]
+        public void OfficialFormula_ChargesEachCycleBeyondTheDayAndNightSpan_APartOneToo()
+        {
+            // Night 18h-6h; day and night span 4 h; 5000, plus 10000 a day in the lot, plus 2000 for
+            // each 3-hour cycle past the span. 8:00 to 16:00 is 4 h past it: one cycle and a part.
+            Computer formula = new Computer
+            {
+                ID = "1", Normal1 = "5000", Normal2 = "2000", Normal3 = "10000", Night = "4",
+                HourBegin = "18", HourEnd = "6", PhuThuBD = "30", PhuThuKT = "3", PhuThuCost = "1000",
+                IsCongDon = "0", UnitTicketLimit = "0", MoneyTicketLimit = "0"
+            };
+            DateTime day = new DateTime(2024, 3, 4);
+            Assert.Equal(new[] { 19000 }, Fees(formula, day.AddHours(8), day.AddHours(16)));
+        }
+
+        [Fact]
+        public void ProgressiveFormula_RoundsUpAPartHourAndAPartCycle()
+        {
+            // 5000 up to 2 h, 3000 more up to 4 h, then 1000 for each 3-hour cycle past both.
+            Computer formula = new Computer
+            {
+                ID = "2", Normal1 = "5000", Normal2 = "3000", Normal3 = "1000", HourBegin = "2", HourEnd = "2",
+                PhuThuCost = "3", IsCongDon = "2", Night = "0", PhuThuBD = "0", PhuThuKT = "0",
+                UnitTicketLimit = "0", MoneyTicketLimit = "0"
+            };
+            DateTime day = new DateTime(2024, 3, 4);
+            Assert.Equal(new[] { 8000, 10000 }, Fees(formula,
+                // 2 h and 20 s: three hours begun
+                day.AddHours(8).AddSeconds(50), day.AddHours(10).AddSeconds(70),
+                // 9 h: 5 h past both thresholds, one cycle and a part
+                day.AddHours(8), day.AddHours(17)));
+        }
+
+        [Fact]
+        public void CombinedFormula_WithANightThatStartsAtMidnight_PricesTheDayAndTheNight()
+        {
+            // Night 0h-6h at 20000; by day 5000 up to 2 h, 3000 more up to 4 h, then 1000 an hour.
+            Computer formula = new Computer
+            {
+                ID = "3", PhuThuBD = "0", PhuThuKT = "6", Night = "20000", HourBegin = "2", HourEnd = "2",
+                Normal1 = "5000", Normal2 = "3000", Normal3 = "1000", PhuThuCost = "1", IsCongDon = "2",
+                UnitTicketLimit = "0", MoneyTicketLimit = "0"
+            };
+            DateTime day = new DateTime(2024, 3, 4);
+            Assert.Equal(new[] { 8000, 36000 }, Fees(formula,
+                // 14:00 to 18:00: four day hours
+                day.AddHours(14), day.AddHours(18),
+                // 20:00 to 9:00 the next day: four day hours, the night, three day hours
+                day.AddHours(20), day.AddHours(33)));
+        }
+
         [Fact]
         public void ReportTotal_CountsTheCarsOfTheDayAndTheirFees()
         {
@@ -143,6 +217,29 @@ namespace LorveLio.Tests
             Assert.Equal("01/02/30", log.Rows[1]["datestart"]);
             UsingSql.Proccess("delete from ticketlog where id = '" + card + "'");
             UsingSql.Proccess("delete from ticketmonth where id = '" + card + "'");
+        }
+
+        [Fact]
+        public void MonthlyTicketImport_RefusesACodeStoredWithTheLeadingZerosItLacks()
+        {
+            string card = "00" + (100000 + new Random().Next(900000));
+            Assert.Equal(1, UsingSql.Proccess("insert into ticketmonth (rowid, stt, id, status, datestart, dateend) values (" + TicketMonthProcess.getMaxRowIDTicketMonth() + ", 1, '" + card + "', 0, '2030-01-01', '2030-01-31')"));
+            // The sheet's first nine rows are its heading; the row's code came through as a number.
+            DataTable sheet = new DataTable();
+            for (int i = 0; i < 9; i++)
+                sheet.Columns.Add();
+            for (int i = 0; i < 9; i++)
+                sheet.Rows.Add();
+            sheet.Rows.Add("7", card.TrimStart('0'), "30F" + Screens.Key(5), "Khách", "", "Ô tô", NewPart("300000"), "2030-02-01", "2030-02-28");
+            try
+            {
+                Assert.Equal(" STT7\n", TicketMonthProcess.importExcel(sheet, "test"));
+                Assert.Equal(1, Convert.ToInt32(UsingSql.GetQuery("select count(*) from ticketmonth where id = '" + card + "'").Rows[0][0]));
+            }
+            finally
+            {
+                UsingSql.Proccess("delete from ticketmonth where id = '" + card + "'");
+            }
         }
 
         [Fact]

@@ -116,6 +116,29 @@ namespace LorveLio.Tests
         }
 
         [Fact]
+        public async Task SoapProvider_GetsTheAmountInWords_AndACombinedInvoiceLeavesAnInvoicedTicketAlone()
+        {
+            Assert.Equal(1, UsingSql.Proccess("insert into dbo.invoice (isIkey, [user], [password], CCuser, CCpassword, [url], urlDemo, location, Serial, Pattern, Thuesuat) " +
+                "values (1, N'vt', N'mk', N'hd" + tag + "', N'mk', N'" + provider.BaseUrl + "PublishService.asmx', N'0312345678', N'VT', N'C26TVT', N'1', 10)"));
+            int alone = NewTicketLog("An", "Công ty Ánh Dương", "0312345678");
+            int first = NewTicketLog("Bình", "Công ty Ánh Dương", "0312345678");
+            int second = NewTicketLog("Chi", "Công ty Ánh Dương", "0312345678");
+            var keys = MonthlyTicketInvoiceProcess.PrepareCandidates(new[] { alone.ToString(), first.ToString(), second.ToString() }, "Thêm vé tháng")
+                .Select(candidate => candidate.InvoiceKey).ToArray();
+
+            var result = await MonthlyTicketInvoiceProcess.PublishAsync(keys[0]);
+            Assert.True(result.Success, result.Message);
+            Assert.Contains("<AmountInWords>một triệu hai trăm nghìn đồng chẵn</AmountInWords>", provider.Find(keys[0]).Xml);
+            object number = TicketLog(alone)["notax"];
+
+            result = await MonthlyTicketInvoiceProcess.PublishCombinedAsync(keys,
+                new MonthlyInvoiceCustomerInfo { CompanyName = "Công ty Ánh Dương", TaxCode = "0312345678", IsCompanyInvoice = true });
+            Assert.True(result.Success, result.Message);
+            Assert.Equal(number, TicketLog(alone)["notax"]);
+            Assert.Equal(result.InvoiceNumber, TicketLog(first)["notax"]);
+        }
+
+        [Fact]
         public void StatisticsScreen_APendingRowTickedByHand_MovesTheCountersAndTheSinglePublishButton()
         {
             int rowId = NewTicketLog("Nguyễn Văn An", "Công ty " + tag, "");
