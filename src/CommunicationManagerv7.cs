@@ -10,7 +10,6 @@ using System;
 using System.IO.Ports;
 using System.Linq;
 using LorveLio.C.Other.RfidInterface;
-using MasterRDImprot = LorveLio.RfidSdk;
 using System.Windows.Forms;
 using System.Threading;
 namespace LorveLio
@@ -81,7 +80,7 @@ namespace LorveLio
             {
                 // rf_init_com returns 0 on success. The call always passes 19200, and any
                 // exception is replaced by a new Exception that does not carry the original.
-                int iRet = MasterRDImprot.rf_init_com(comNo, 19200);
+                int iRet = RfidSdk.rf_init_com(comNo, 19200);
                 return iRet != 0 ? false : true;
             }
             catch
