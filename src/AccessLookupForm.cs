@@ -195,7 +195,7 @@ namespace LorveLio
         {
             if (e.KeyData == Keys.P)
             {
-                PrintController.Print_Info_Paking();
+                PrintController.Print_Info_Parking();
             }
             else if (e.KeyData == Keys.Delete)
             {

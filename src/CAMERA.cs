@@ -148,7 +148,7 @@ namespace LorveLio
                     snapIntPtr = Marshal.AllocHGlobal(Marshal.SizeOf(typeof(NETDEV_SNAP_CFG)) * (int)32);
                     for (int i = 0; i < 32; ++i)
                     {
-                        Marshal.StructureToPtr(m_stuSnapCfg[i], (IntPtr)((long)snapIntPtr + i * Marshal.SizeOf(typeof(NETDEV_SNAP_CFG))), false);
+                        Marshal.StructureToPtr(m_stuSnapCfg[i], snapIntPtr + i * Marshal.SizeOf(typeof(NETDEV_SNAP_CFG)), false);
                     }
                     NETClient.NETSetDevConfig(loginid, CONFIG_COMMAND.NET_SNAP_CFG, cam.defaulcam, snapIntPtr, (uint)(Marshal.SizeOf(typeof(NETDEV_SNAP_CFG)) * (int)32), 1000);
                     Marshal.FreeHGlobal(snapIntPtr);

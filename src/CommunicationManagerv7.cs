@@ -41,7 +41,7 @@ namespace LorveLio
             ushort comNo = Convert.ToUInt16(name.ToString().Substring(3));
             if (OpenCom(comNo, 19200))
             {
-                Thread t = new Thread(ConnenctDeviceThread);
+                Thread t = new Thread(ConnectDeviceThread);
                 t.Start();
             }
 
@@ -61,7 +61,7 @@ namespace LorveLio
             ushort comNo = Convert.ToUInt16(name.ToString().Substring(3));
             if (OpenCom(comNo, 19200))
             {
-                Thread t = new Thread(ConnenctDeviceThread);
+                Thread t = new Thread(ConnectDeviceThread);
                 t.IsBackground = true;
                 t.Start();
                 return true;
@@ -183,7 +183,7 @@ namespace LorveLio
         /// <summary>
         /// Connect Thread
         /// </summary>
-        public static void ConnenctDeviceThread()
+        public static void ConnectDeviceThread()
         {
             StartReadingTags();
         }

@@ -128,7 +128,7 @@ namespace LorveLio
 
             try
             {
-                Image logo = string.IsNullOrWhiteSpace(card.Logo) ? null : SaveDb.ShowTictketImages("HinhLogo", card.Logo);
+                Image logo = string.IsNullOrWhiteSpace(card.Logo) ? null : SaveDb.ShowTicketImages("HinhLogo", card.Logo);
                 // The PictureBox gets its own Bitmap built from the loaded image, and any failure
                 // while loading simply shows no logo.
                 qlLogo.Image = logo == null ? null : new Bitmap(logo);
@@ -207,7 +207,7 @@ namespace LorveLio
             {
                 using (Bitmap logo = new Bitmap(qlLogo.Image))
                 {
-                    SaveDb.SaveTictketImages("HinhLogo", card.Logo, logo);
+                    SaveDb.SaveTicketImages("HinhLogo", card.Logo, logo);
                 }
             }
 

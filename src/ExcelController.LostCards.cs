@@ -32,20 +32,20 @@ namespace LorveLio
                 rangeoneCell(xlWorkSheet, "C5", "LƯỢNG XE MẤT THẺ", blue, 3, true);
                 rangeoneCell(xlWorkSheet, "D5", "TIỀN PHẠT", blue, 3, true);
                 Microsoft.Office.Interop.Excel.Range oRange;
-                string[] strngS;
+                string[] columnLetters;
 
                 int i = 5;
                 foreach (DataRow row in xematthe.Tables[1].Rows)
                 {
                     i++;
-                    strngS = new string[] { "B", "C", "D" };
+                    columnLetters = new string[] { "B", "C", "D" };
                     for (int j = 0; j <= 2; j++)
                     {
-                        string rg = strngS[j].ToString() + i.ToString();
+                        string rg = columnLetters[j].ToString() + i.ToString();
                         oRange = xlWorkSheet.get_Range(rg, rg);
                         try
                         {
-                            switch (strngS[j].ToString())
+                            switch (columnLetters[j].ToString())
                             {
                                 case "B":
                                     if (row["name"].ToString().Contains("Tổng"))
@@ -86,7 +86,7 @@ namespace LorveLio
                 rangeoneCell(xlWorkSheet, "J" + i.ToString(), "NGƯỜI XỬ LÝ", blue, 3, true);
                 rangeoneCell(xlWorkSheet, "K" + i.ToString(), "TIỀN PHẠT", blue, 3, true);
                 rangeoneCell(xlWorkSheet, "L" + i.ToString(), "TÊN MÁY", blue, 3, true);
-                strngS = new string[] { "A", "B", "C", "D", "E", "F", "G", "H", "I", "J", "K", "L"};
+                columnLetters = new string[] { "A", "B", "C", "D", "E", "F", "G", "H", "I", "J", "K", "L"};
 
                 xematthe.Tables[0].DefaultView.RowFilter = "IDTICKETMONTH = ''";
                 rangeFormatManyCells(xlWorkSheet, "A" + (i + 1).ToString(), "A" + (xematthe.Tables[0].DefaultView.ToTable().Rows.Count + i).ToString(), blue, true);
@@ -109,11 +109,11 @@ namespace LorveLio
                     t++;
                     for (int j = 0; j <= 11; j++)
                     {
-                        string rg = strngS[j].ToString() + i.ToString();
+                        string rg = columnLetters[j].ToString() + i.ToString();
                         oRange = xlWorkSheet.get_Range(rg, rg);
                         try
                         {
-                            switch (strngS[j].ToString())
+                            switch (columnLetters[j].ToString())
                             {
                                 case "A":
                                     rangeoneCell(xlWorkSheet, rg, t.ToString());
@@ -177,7 +177,7 @@ namespace LorveLio
                 rangeoneCell(xlWorkSheet, "L" + i.ToString(), "NGƯỜI XỬ LÝ", blue, 3, true);
                 rangeoneCell(xlWorkSheet, "M" + i.ToString(), "TIỀN PHẠT", blue, 3, true);
                 rangeoneCell(xlWorkSheet, "N" + i.ToString(), "TÊN MÁY", blue, 3, true);
-                strngS = new string[] { "A", "B", "C", "D", "E", "F", "G", "H", "I", "J", "K", "L", "M", "N" };
+                columnLetters = new string[] { "A", "B", "C", "D", "E", "F", "G", "H", "I", "J", "K", "L", "M", "N" };
 
                 xematthe.Tables[0].DefaultView.RowFilter = "IDTICKETMONTH <> ''";
                 rangeFormatManyCells(xlWorkSheet, "A" + (i + 1).ToString(), "A" + (xematthe.Tables[0].DefaultView.ToTable().Rows.Count + i).ToString(), green, true);
@@ -200,11 +200,11 @@ namespace LorveLio
                     i++;
                     for (int j = 0; j <= 13; j++)
                     {
-                        string rg = strngS[j].ToString() + i.ToString();
+                        string rg = columnLetters[j].ToString() + i.ToString();
                         oRange = xlWorkSheet.get_Range(rg, rg);
                         try
                         {
-                            switch (strngS[j].ToString())
+                            switch (columnLetters[j].ToString())
                             {
                                 case "A":
                                     rangeoneCell(xlWorkSheet, rg, row["STT"].ToString());

@@ -8,7 +8,7 @@ namespace LorveLio
 {
     partial class ExcelController
     {
-        public static void Excel_ThongKeTQ(string titlte, string date, DataTable table, DataSet tableGetTicket)
+        public static void Excel_ThongKeTQ(string title, string date, DataTable table, DataSet tableGetTicket)
         {
             System.Globalization.CultureInfo oldCI = System.Threading.Thread.CurrentThread.CurrentCulture;
             System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("en-US");
@@ -19,7 +19,7 @@ namespace LorveLio
                 oExcel = new Excel.Application();
                 Excel._Workbook oBook = (Excel._Workbook)(oExcel.Workbooks.Add(System.Reflection.Missing.Value));
                 Excel._Worksheet oSheet = (Excel._Worksheet)oBook.Worksheets[1];
-                rangeManyCells(oSheet, "A1", "G2", 14, "E46D0A", true, titlte + "\r\n" + SetCardProcess.getSetCard().TitleReport, 2, 3, 20, 20, false);
+                rangeManyCells(oSheet, "A1", "G2", 14, "E46D0A", true, title + "\r\n" + SetCardProcess.getSetCard().TitleReport, 2, 3, 20, 20, false);
                 rangeManyCells(oSheet, "A3", "G3", 12, "E46D0A", true, date);
                 rangeoneCell(oSheet, "A4", "LOẠI\r\nXE", "043CAC", 3, 22, 35);
                 rangeoneCell(oSheet, "B4", "   XE\r\nVÀO   ", "043CAC", 3, 8, 35);
@@ -210,7 +210,7 @@ namespace LorveLio
                 ReleaseHiddenExcelApp(oExcel);
             }
         }
-        public static void Excel_ThongKeTQ(string titlte, string date, DataTable table)
+        public static void Excel_ThongKeTQ(string title, string date, DataTable table)
         {
             System.Globalization.CultureInfo oldCI = System.Threading.Thread.CurrentThread.CurrentCulture;
             System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("en-US");
@@ -221,7 +221,7 @@ namespace LorveLio
                 oExcel = new Excel.Application();
                 Excel._Workbook oBook = (Excel._Workbook)(oExcel.Workbooks.Add(System.Reflection.Missing.Value));
                 Excel._Worksheet oSheet = (Excel._Worksheet)oBook.Worksheets[1];
-                rangeManyCells(oSheet, "A1", "D2", 14, "E46D0A", true, titlte+" "+ SetCardProcess.getSetCard().TitleReport);
+                rangeManyCells(oSheet, "A1", "D2", 14, "E46D0A", true, title+" "+ SetCardProcess.getSetCard().TitleReport);
                 rangeManyCells(oSheet, "A3", "D3", 12, "E46D0A", true, date);
                 rangeoneCell(oSheet, "A4", "LOẠI XE", "043CAC", 3);
                 rangeoneCell(oSheet, "B4", "   XE VÀO   ", "043CAC", 3);

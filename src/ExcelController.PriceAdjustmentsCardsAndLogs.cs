@@ -161,8 +161,7 @@ namespace LorveLio
                             da.SelectCommand = cmn;
                             DataSet ds = new DataSet();
                             da.Fill(ds);
-                            DataTable dt = ds.Tables[0];
-                            return dt;
+                            return ds.Tables[0];
                         }
                         finally
                         {
@@ -248,7 +247,7 @@ namespace LorveLio
 
 
         }
-        public static void Excel_ThongKeNhatkyHT(string title, string date, string codition, DataTable DataSource)
+        public static void Excel_ThongKeNhatkyHT(string title, string date, string condition, DataTable DataSource)
         {
             CultureInfo oldCI = System.Threading.Thread.CurrentThread.CurrentCulture;
 
@@ -268,7 +267,7 @@ namespace LorveLio
                 rangeManyCells(excelWorkSheet, "A1", "F2",14, "F46D0A", true, title + " " + SetCardProcess.getSetCard().TitleReport, 2, 3, false);
 
                 rangeManyCells(excelWorkSheet, "A3", "F3", 12, "F46D0A", true, date, 2, 3, false);
-                rangeManyCells(excelWorkSheet, "A4", "F4", 12, "F46D0A", true, codition, 2, 3, false);
+                rangeManyCells(excelWorkSheet, "A4", "F4", 12, "F46D0A", true, condition, 2, 3, false);
                 //cau truc cot
                 rangeoneCell(excelWorkSheet, "A5", "STT", "043CAC", 3, true);
                 rangeoneCell(excelWorkSheet, "B5", "LOẠI XỬ LÝ", "043CAC", 3, true);
@@ -336,7 +335,7 @@ namespace LorveLio
                 ReleaseHiddenExcelApp(excelApp);
             }
         }
-        public static void Excel_ThongKeNhatky(string title, string date, string codition, DataTable DataSource)
+        public static void Excel_ThongKeNhatky(string title, string date, string condition, DataTable DataSource)
         {
 
             CultureInfo oldCI = System.Threading.Thread.CurrentThread.CurrentCulture;
@@ -357,7 +356,7 @@ namespace LorveLio
                 rangeManyCells(excelWorkSheet, "A1", "Q2",14, "E46D0A", true, title + " "+ SetCardProcess.getSetCard().TitleReport, 2, 3, false);
 
                 rangeManyCells(excelWorkSheet, "A3", "Q3", 12, "E46D0A", true, date, 2, 3, false);
-                rangeManyCells(excelWorkSheet, "A4", "Q4", 12, "E46D0A", true, codition, 2, 3, false);
+                rangeManyCells(excelWorkSheet, "A4", "Q4", 12, "E46D0A", true, condition, 2, 3, false);
                 //cau truc cot
                 rangeoneCell(excelWorkSheet, "A5", "STT", "043CAC", 3, true);
                 rangeoneCell(excelWorkSheet, "B5", "LOẠI XỬ LÝ", "043CAC", 3, true);

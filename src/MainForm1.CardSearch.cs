@@ -128,7 +128,7 @@ namespace LorveLio
                     }
                     if (card.smartCard.Type != themCu.Type)
                     {
-                        lg.thongTin += "\n   -Loại thẻ : " + tenLoaiCu + " -> " + cbLoaiXeTim.Text.ToString();
+                        lg.thongTin += "\n   -Loại thẻ : " + tenLoaiCu + " -> " + cbLoaiXeTim.Text;
                         thaydoi = true;
                     }
                     if (card.smartCard.Using != themCu.Using)

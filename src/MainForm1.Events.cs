@@ -420,7 +420,7 @@ namespace LorveLio
                     try
                     {
                         if (rowchosed["Images"].ToString() != "")
-                            tbCSVT_Images.Image = (Image)SaveDb.ShowTictketImages("HinhVeThang", rowchosed["Images"].ToString());
+                            tbCSVT_Images.Image = (Image)SaveDb.ShowTicketImages("HinhVeThang", rowchosed["Images"].ToString());
                         else
                             tbCSVT_Images.Image = null;
                     }
@@ -558,7 +558,7 @@ namespace LorveLio
                             {
                                 Bitmap map = (Bitmap)tbCSVT_Images.Image;
                                 map = (Bitmap)(map.Clone());
-                                SaveDb.SaveTictketImages("HinhVeThang", ticketMonthProcess.ticketMonth.Images, map);
+                                SaveDb.SaveTicketImages("HinhVeThang", ticketMonthProcess.ticketMonth.Images, map);
                             }
                         }
                         databyrow = ticketMonthProcess.updateVeThang(databyrow["rowid"].ToString(), nhanvien.NameUser);

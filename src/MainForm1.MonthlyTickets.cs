@@ -53,7 +53,7 @@ namespace LorveLio
                     if (ptTVT_HinhAnh.Image != null)
                     {
                         Bitmap bbmp = (Bitmap)ptTVT_HinhAnh.Image.Clone();
-                        SaveDb.SaveTictketImages("HinhVeThang", ticketMonthPro.ticketMonth.Images, bbmp);
+                        SaveDb.SaveTicketImages("HinhVeThang", ticketMonthPro.ticketMonth.Images, bbmp);
                     }
                 }
 
@@ -177,22 +177,22 @@ namespace LorveLio
                         return;
                     DataRow drSelect = (dtgRowSelect.DataBoundItem as DataRowView).Row;
                     int tm = 0;
-                    string chargesAmout = "0";
+                    string chargesAmount = "0";
                     if (tbCSVTDaThu.Text == "0" || !int.TryParse(tbCSVTDaThu.Text, out tm))
-                        chargesAmout = drSelect["amount"].ToString();
+                        chargesAmount = drSelect["amount"].ToString();
                     else
-                        chargesAmout = tbCSVTDaThu.Text;
+                        chargesAmount = tbCSVTDaThu.Text;
                     int chargesbefore = 0;
                     int.TryParse(drSelect["chargesAmount"].ToString(), out chargesbefore);
                     if (chargesbefore > 0)
                         if (MessageBox.Show(this, "Vé đã thanh toán, bạn có muốn tiếp tục ?", "Thông báo", MessageBoxButtons.YesNo) == DialogResult.No)
                             return;
-                    if (TicketMonthProcess.updateAmount(drSelect["rowid"].ToString(), chargesAmout.ToString(), nhanvien.NameUser))
+                    if (TicketMonthProcess.updateAmount(drSelect["rowid"].ToString(), chargesAmount.ToString(), nhanvien.NameUser))
                     {
 
-                        drSelect["ChargesAmount"] = int.Parse(chargesAmout.ToString()) + chargesbefore;
+                        drSelect["ChargesAmount"] = int.Parse(chargesAmount.ToString()) + chargesbefore;
                         gridViewQLTT.AutoGenerateColumns = false;
-                        tbCSVTDaThu.Text = chargesAmout.ToString();
+                        tbCSVTDaThu.Text = chargesAmount.ToString();
                         gridViewQLTT.DataSource = tblDSVeThang.DefaultView.Table;
                     }
 
@@ -427,7 +427,7 @@ namespace LorveLio
                 {
                     try
                     {
-                        Bitmap bbmp = SaveDb.ShowTictketImages("HinhVeThang", drSelect["Images"].ToString());
+                        Bitmap bbmp = SaveDb.ShowTicketImages("HinhVeThang", drSelect["Images"].ToString());
                         if (bbmp != null) PicImages.Image = (Image)bbmp;
                         else PicImages.Image = null;
                     }
@@ -530,7 +530,7 @@ namespace LorveLio
                 try
                 {
                     if (logo.ToString() != "")
-                        qlLogo.Image = (Bitmap)SaveDb.ShowTictketImages("HinhLogo", logo).Clone();
+                        qlLogo.Image = (Bitmap)SaveDb.ShowTicketImages("HinhLogo", logo).Clone();
                     else
                         qlLogo.Image = null;
                 }
@@ -626,7 +626,7 @@ namespace LorveLio
                     if (qlLogo.Image != null)
                     {
                         Bitmap bbmp = (Bitmap)qlLogo.Image.Clone();
-                        SaveDb.SaveTictketImages("HinhLogo", setcard.Logo, bbmp);
+                        SaveDb.SaveTicketImages("HinhLogo", setcard.Logo, bbmp);
 
                     }
 

@@ -131,13 +131,13 @@ namespace LorveLio
                     UpdateUserCarProcess.UserCar.Sex = true;
                 else
                     UpdateUserCarProcess.UserCar.Sex = false;
-                InserUserCarStatus statusInsertUserCarProcess;
+                InsertUserCarStatus statusInsertUserCarProcess;
                 statusInsertUserCarProcess = UpdateUserCarProcess.InsertUserCar();
-                if (statusInsertUserCarProcess == InserUserCarStatus.trungusername)
+                if (statusInsertUserCarProcess == InsertUserCarStatus.trungusername)
                     MessageBox.Show(this, "Trùng tên tài khoản");
-                else if (statusInsertUserCarProcess == InserUserCarStatus.trungmathe)
+                else if (statusInsertUserCarProcess == InsertUserCarStatus.trungmathe)
                     MessageBox.Show(this, "Trùng mã thẻ");
-                else if (statusInsertUserCarProcess == InserUserCarStatus.thatbai)
+                else if (statusInsertUserCarProcess == InsertUserCarStatus.thatbai)
                     MessageBox.Show(this, "Thêm thất bại");
                 else
                 {
@@ -196,18 +196,18 @@ namespace LorveLio
                     string matkhaucu = UserCarProcess.getPassword(UpdateUserCarProcess.UserCar.Id);
                     if (matkhaucu == i_CSNV_MatKhau.Text)
                     {
-                        InserUserCarStatus statusInsertUserCarProcess = UpdateUserCarProcess.UpdateUserCarNoPass();
-                        if (statusInsertUserCarProcess == InserUserCarStatus.trungusername)
+                        InsertUserCarStatus statusInsertUserCarProcess = UpdateUserCarProcess.UpdateUserCarNoPass();
+                        if (statusInsertUserCarProcess == InsertUserCarStatus.trungusername)
                         {
                             MessageBox.Show(this, "Trùng tên tài khoản");
                             return;
                         }
-                        else if (statusInsertUserCarProcess == InserUserCarStatus.trungmathe)
+                        else if (statusInsertUserCarProcess == InsertUserCarStatus.trungmathe)
                         {
                             MessageBox.Show(this, "Trùng mã thẻ");
                             return;
                         }
-                        else if (statusInsertUserCarProcess == InserUserCarStatus.thatbai)
+                        else if (statusInsertUserCarProcess == InsertUserCarStatus.thatbai)
                         {
                             MessageBox.Show(this, "Thêm thất bại");
                             return;
@@ -215,18 +215,18 @@ namespace LorveLio
                     }
                     else
                     {
-                        InserUserCarStatus statusInsertUserCarProcess = UpdateUserCarProcess.UpdateUserCar();
-                        if (statusInsertUserCarProcess == InserUserCarStatus.trungusername)
+                        InsertUserCarStatus statusInsertUserCarProcess = UpdateUserCarProcess.UpdateUserCar();
+                        if (statusInsertUserCarProcess == InsertUserCarStatus.trungusername)
                         {
                             MessageBox.Show(this, "Trùng tên tài khoản");
                             return;
                         }
-                        else if (statusInsertUserCarProcess == InserUserCarStatus.trungmathe)
+                        else if (statusInsertUserCarProcess == InsertUserCarStatus.trungmathe)
                         {
                             MessageBox.Show(this, "Trùng mã thẻ");
                             return;
                         }
-                        else if (statusInsertUserCarProcess == InserUserCarStatus.thatbai)
+                        else if (statusInsertUserCarProcess == InsertUserCarStatus.thatbai)
                         {
                             MessageBox.Show(this, "Thêm thất bại");
                             return;
@@ -268,18 +268,18 @@ namespace LorveLio
         private void btDoChamcong_Click(object sender, EventArgs e)
         {
 
-            DateTime timeSatrt;
+            DateTime timeStart;
             DateTime timeEnd;
             if (raDayOne.Checked)
             {
-                timeSatrt = timeEnd = Convert.ToDateTime(InputDayOnly.Value);
+                timeStart = timeEnd = Convert.ToDateTime(InputDayOnly.Value);
             }
             else
             {
-                timeSatrt = Convert.ToDateTime(InputDayBegin.Value);
+                timeStart = Convert.ToDateTime(InputDayBegin.Value);
                 timeEnd = Convert.ToDateTime(InputDayEnd.Value);
             }
-            string begin = timeSatrt.ToString("yyyyMMdd");
+            string begin = timeStart.ToString("yyyyMMdd");
             string end = timeEnd.ToString("yyyyMMdd");
             if (GridViewHumanKeeper.SelectedRows.Count == 0)
                 return;
@@ -339,7 +339,7 @@ namespace LorveLio
                 return false;
             UserCarProcess Updatecarprocesss = new UserCarProcess();
             Updatecarprocesss.UserCar.Id = i_CSNV_MaThe.Text;
-            if (Updatecarprocesss.DeleteUserCar() == InserUserCarStatus.thanhcong)
+            if (Updatecarprocesss.DeleteUserCar() == InsertUserCarStatus.thanhcong)
                 if (GridViewHuman.SelectedRows.Count > 0)
                     GridViewHuman.Rows.Remove(GridViewHuman.SelectedRows[0]);
 
@@ -610,25 +610,25 @@ namespace LorveLio
             UpdatePartProcess.part.Sign = i_TaoLoaiXe_Kyhieu.Text.Trim();
             UpdatePartProcess.part.Amount = i_TaoLoaiXe_tien.Text;
             UpdatePartProcess.part.Limit = i_TaoLoaiXe_Limit.Text;
-            PartStatus insertPartSatus;
-            insertPartSatus = UpdatePartProcess.InsertPart();
+            PartStatus insertPartStatus;
+            insertPartStatus = UpdatePartProcess.InsertPart();
 
-            if (insertPartSatus == PartStatus.trungten)
+            if (insertPartStatus == PartStatus.trungten)
             {
                 MessageBox.Show(this, "Trùng tên");
                 return;
             }
-            else if (insertPartSatus == PartStatus.trungmathe)
+            else if (insertPartStatus == PartStatus.trungmathe)
             {
                 MessageBox.Show(this, "Trùng mã thẻ");
                 return;
             }
-            else if (insertPartSatus == PartStatus.trungkyhieu)
+            else if (insertPartStatus == PartStatus.trungkyhieu)
             {
                 MessageBox.Show(this, "Trùng ký hiệu");
                 return;
             }
-            else if (insertPartSatus == PartStatus.thatbai)
+            else if (insertPartStatus == PartStatus.thatbai)
             {
                 MessageBox.Show(this, "Thất bại");
                 return;

@@ -61,7 +61,7 @@ namespace LorveLio
             txtNgayBDNK.Text = row["datestart"].ToString();
             txtNgayKTNK.Text = row["dateend"].ToString();
             txtGhiChuNK.Text = row["note"].ToString();
-            try { PicImages.Image = row["Images"].ToString() == "" ? null : SaveDb.ShowTictketImages("HinhVeThang", row["Images"].ToString()); }
+            try { PicImages.Image = row["Images"].ToString() == "" ? null : SaveDb.ShowTicketImages("HinhVeThang", row["Images"].ToString()); }
             catch { PicImages.Image = null; }
         }
 

@@ -77,12 +77,12 @@ namespace LorveLio
             process.UserCar.Pass = i_TNV_MatKhau.Text;
             process.UserCar.IdFunct = i_TNV_ChucVu.SelectedValue.ToString();
             process.UserCar.Sex = i_TNV_GioiTinh.Text.ToLower() == "nam";
-            InserUserCarStatus status = process.InsertUserCar();
-            if (status == InserUserCarStatus.trungusername)
+            InsertUserCarStatus status = process.InsertUserCar();
+            if (status == InsertUserCarStatus.trungusername)
                 MessageBox.Show(this, "Trùng tên tài khoản");
-            else if (status == InserUserCarStatus.trungmathe)
+            else if (status == InsertUserCarStatus.trungmathe)
                 MessageBox.Show(this, "Trùng mã thẻ");
-            else if (status == InserUserCarStatus.thatbai)
+            else if (status == InsertUserCarStatus.thatbai)
                 MessageBox.Show(this, "Thêm thất bại");
             else
             {
@@ -157,20 +157,20 @@ namespace LorveLio
             process.UserCar.Pass = i_CSNV_MatKhau.Text;
             process.UserCar.IdFunct = i_CSNV_ChucVu.SelectedValue.ToString();
             process.UserCar.Sex = i_CSNV_GioiTinh.Text.ToLower() == "nam";
-            InserUserCarStatus status = UserCarProcess.getPassword(process.UserCar.Id) == i_CSNV_MatKhau.Text
+            InsertUserCarStatus status = UserCarProcess.getPassword(process.UserCar.Id) == i_CSNV_MatKhau.Text
                 ? process.UpdateUserCarNoPass()
                 : process.UpdateUserCar();
-            if (status == InserUserCarStatus.trungusername)
+            if (status == InsertUserCarStatus.trungusername)
             {
                 MessageBox.Show(this, "Trùng tên tài khoản");
                 return;
             }
-            if (status == InserUserCarStatus.trungmathe)
+            if (status == InsertUserCarStatus.trungmathe)
             {
                 MessageBox.Show(this, "Trùng mã thẻ");
                 return;
             }
-            if (status == InserUserCarStatus.thatbai)
+            if (status == InsertUserCarStatus.thatbai)
             {
                 MessageBox.Show(this, "Thêm thất bại");
                 return;
@@ -269,7 +269,7 @@ namespace LorveLio
                 return false;
             UserCarProcess process = new UserCarProcess();
             process.UserCar.Id = i_CSNV_MaThe.Text;
-            if (process.DeleteUserCar() == InserUserCarStatus.thanhcong && GridViewHuman.SelectedRows.Count > 0)
+            if (process.DeleteUserCar() == InsertUserCarStatus.thanhcong && GridViewHuman.SelectedRows.Count > 0)
                 GridViewHuman.Rows.Remove(GridViewHuman.SelectedRows[0]);
             return true;
         }

@@ -59,7 +59,7 @@ namespace LorveLio
         Limit//7
     }
 
-    public enum InserUserCarStatus
+    public enum InsertUserCarStatus
     {
         trungmathe,
         trungusername,

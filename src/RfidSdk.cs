@@ -217,9 +217,9 @@ namespace LorveLio
             IntPtr buffer2;
 
             buffer2 = Marshal.AllocHGlobal(1024);
-            byte lenght = 0;
-            retval = rf_M1_read(icdev, (byte)(sectorAddr * 4), buffer2, ref lenght);
-            if (retval != 0 || lenght != 16)
+            byte length = 0;
+            retval = rf_M1_read(icdev, (byte)(sectorAddr * 4), buffer2, ref length);
+            if (retval != 0 || length != 16)
             {
                 Marshal.FreeHGlobal(buffer2);
                 return "";
@@ -385,9 +385,9 @@ namespace LorveLio
             //Read
             for (int i = 0; i < 4; i++)
             {
-                byte lenght = 0;
-                retval = rf_M1_read(icdev, (byte)(secnr * 4 + i), buffer2, ref lenght);
-                if (retval != 0 || lenght != 16)
+                byte length = 0;
+                retval = rf_M1_read(icdev, (byte)(secnr * 4 + i), buffer2, ref length);
+                if (retval != 0 || length != 16)
                 {
                     Marshal.FreeHGlobal(buffer2);
                     return false;

@@ -345,7 +345,7 @@ namespace LorveLio
         /// Uses the same target choice, counting and disposal of data as ThreadProcSafe, but writes
         /// the file straight into FolderName\path with no date subfolder.
         /// </summary>
-        public static bool SaveTictketImages(string path, string img, System.Drawing.Bitmap data)
+        public static bool SaveTicketImages(string path, string img, System.Drawing.Bitmap data)
         {
             System.Drawing.Bitmap bmp = null;
             try
@@ -436,11 +436,11 @@ namespace LorveLio
         }
 
         /// <summary>
-        /// Loads path\image.jpg from the layout without a date folder that SaveTictketImages
+        /// Loads path\image.jpg from the layout without a date folder that SaveTicketImages
         /// writes. It always returns a new Bitmap, either the image it found or a blank 320x480
         /// one, and never null.
         /// </summary>
-        public static System.Drawing.Bitmap ShowTictketImages(string path, string image)
+        public static System.Drawing.Bitmap ShowTicketImages(string path, string image)
         {
             System.Drawing.Bitmap bmpImage = null;
             string ServerFolder = @"\\" + MyServerConfig.serverConfigObj.ServerAdd + @"\" + MyServerConfig.serverConfigObj.FolderName + @"\" + path + @"\" + image + ".jpg";
@@ -562,7 +562,7 @@ namespace LorveLio
 
         /// <summary>
         /// Works like the TimeStart overload but takes the date folder directly and checks
-        /// File.Exists before each share read, as ShowTictketImages does. datetime must use the
+        /// File.Exists before each share read, as ShowTicketImages does. datetime must use the
         /// yyyy-MM-dd form that the save methods create.
         /// </summary>
         public static System.Drawing.Bitmap ShowImage(string path, string datetime, string image)

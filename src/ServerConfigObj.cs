@@ -25,8 +25,8 @@ namespace LorveLio
 
         public String TicketType
         {
-            get { return sTictkettype; }
-            set { sTictkettype = value; }
+            get { return sTickettype; }
+            set { sTickettype = value; }
         }
 
         public String Version
@@ -149,7 +149,7 @@ namespace LorveLio
 
         private String _filename = null;
         private XmlDocument _xmlDocument = null;
-        private String sTictkettype = "0";
+        private String sTickettype = "0";
         private String sVersion = "C";
         private String sServerAdd = "192.168.1.39";
         private String sServerAdd2 = "192.168.1.39";

@@ -312,7 +312,7 @@ order by Identify;", connection))
              return dt;
         }
 
-        public static limitTicket getLitmitStatus(string id)
+        public static limitTicket getLimitStatus(string id)
         {
             limitTicket t = new limitTicket();
             t.isLimit = 0;

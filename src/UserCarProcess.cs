@@ -174,24 +174,24 @@ namespace LorveLio
         /// insert useCar
         /// </summary>
         /// <returns>status of the insert</returns>
-        public InserUserCarStatus InsertUserCar()
+        public InsertUserCarStatus InsertUserCar()
         {
             string sql = "select top 1 '1' from usercar where id = '" + SqlValue(usercar.Id) + "' union" +
                 " select top 1 '2' from usercar where nameuser = '" + SqlValue(usercar.NameUser) + "'";
             DataTable tbl = UsingSql.GetQuery(sql);
             if (tbl != null && tbl.Rows.Count > 0)
                 if (tbl.Rows[0][0].ToString() == "1")
-                    return InserUserCarStatus.trungmathe;
+                    return InsertUserCarStatus.trungmathe;
                 else
-                    return InserUserCarStatus.trungusername;
+                    return InsertUserCarStatus.trungusername;
             else
             {
                 sql = "insert into usercar values('" + SqlValue(usercar.Id) + "',N'" + SqlValue(usercar.Account) +
                     "','" + SqlValue(usercar.Pass) + "','" + SqlValue(usercar.NameUser) + "','" + usercar.Sex.ToString() + "','True','" + SqlValue(usercar.IdFunct) + "',newid())";
                 if (UsingSql.Proccess(UsingSql.insertQuery("usercar", sql)) > 0)
-                    return InserUserCarStatus.thanhcong;
+                    return InsertUserCarStatus.thanhcong;
                 else
-                    return InserUserCarStatus.thatbai;
+                    return InsertUserCarStatus.thatbai;
             }
         }
 
@@ -199,23 +199,23 @@ namespace LorveLio
         /// update UserCar
         /// </summary>
         /// <returns>status of the update</returns>
-        public InserUserCarStatus UpdateUserCar()
+        public InsertUserCarStatus UpdateUserCar()
         {
             string sql = "update usercar set  account= N'" + SqlValue(usercar.Account) + "', pass='" + SqlValue(usercar.Pass) + "',nameuser='" +
                 SqlValue(usercar.NameUser) + "', sex='" + usercar.Sex.ToString()+ "',idfunct = '" + SqlValue(usercar.IdFunct) + "' where id = '" + SqlValue(usercar.Id) + "'";
             if (UsingSql.Proccess(sql) > 0)
-                return InserUserCarStatus.thanhcong;
+                return InsertUserCarStatus.thanhcong;
             else
-                return InserUserCarStatus.thatbai;
+                return InsertUserCarStatus.thatbai;
         }
 
-        public InserUserCarStatus DeleteUserCar()
+        public InsertUserCarStatus DeleteUserCar()
         {
             string sql = "delete usercar where id = '" + SqlValue(usercar.Id) + "'";
             if (UsingSql.Proccess(sql) > 0)
-                return InserUserCarStatus.thanhcong;
+                return InsertUserCarStatus.thanhcong;
             else
-                return InserUserCarStatus.thatbai;
+                return InsertUserCarStatus.thatbai;
         }
 
         public static DataTable getWorkAssign(string id, string timeStart, string timeEnd)
@@ -235,22 +235,21 @@ namespace LorveLio
         {
             string sql = "select pass from usercar where id = '" + SqlValue(id) + "'";
             DataTable pass1 = UsingSql.GetQuery(sql);
-            string pass2 = (pass1 != null && pass1.Rows.Count > 0) ? pass1.Rows[0][0].ToString() : "";
-            return pass2;
+            return (pass1 != null && pass1.Rows.Count > 0) ? pass1.Rows[0][0].ToString() : "";
 
         }
         /// <summary>
         /// update UserCar
         /// </summary>
         /// <returns>status of the update</returns>
-        public InserUserCarStatus UpdateUserCarNoPass()
+        public InsertUserCarStatus UpdateUserCarNoPass()
         {
             string sql = "update usercar set  account= N'" + SqlValue(usercar.Account) + "',nameuser='" +
                 SqlValue(usercar.NameUser) + "', sex='" + usercar.Sex.ToString() + "',idfunct = '" + SqlValue(usercar.IdFunct) + "' where id = '" + SqlValue(usercar.Id) + "'";
             if (UsingSql.Proccess(sql) > 0)
-                return InserUserCarStatus.thanhcong;
+                return InsertUserCarStatus.thanhcong;
             else
-                return InserUserCarStatus.thatbai;
+                return InsertUserCarStatus.thatbai;
         }
     }
 }

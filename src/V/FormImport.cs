@@ -392,9 +392,9 @@ namespace LorveLio.V
                         return;
                     }
 
-                    string InputFilePatch = saveFileDialog1.FileName;
+                    string InputFilePath = saveFileDialog1.FileName;
 
-                    File.Copy(Path.Combine(pathStartup, "filethechip.xlsx"), Path.Combine(InputFilePatch, saveFileDialog1.FileName), true);
+                    File.Copy(Path.Combine(pathStartup, "filethechip.xlsx"), Path.Combine(InputFilePath, saveFileDialog1.FileName), true);
                     MessageBox.Show("Tải thành công!");
                 }
                 catch (Exception ex)
@@ -419,9 +419,9 @@ namespace LorveLio.V
                     {
                         return;
                     }
-                    string InputFilePatch = saveFileDialog1.FileName;
+                    string InputFilePath = saveFileDialog1.FileName;
 
-                    File.Copy(Path.Combine(pathStartup, "filevt.xlsx"), Path.Combine(InputFilePatch, saveFileDialog1.FileName), true);
+                    File.Copy(Path.Combine(pathStartup, "filevt.xlsx"), Path.Combine(InputFilePath, saveFileDialog1.FileName), true);
                     MessageBox.Show("Tải thành công!");
                 }
                 catch (Exception ex)
@@ -501,7 +501,7 @@ namespace LorveLio.V
                         {
                             try
                             {
-                                int gettIDTable = TicketMonthProcess.getMaxRowIDTicketMonth();
+                                int maxRowId = TicketMonthProcess.getMaxRowIDTicketMonth();
 
                                 string idTable = rows[i][0];
                                 string cusDriverIdNumber = rows[i][1];
@@ -512,7 +512,7 @@ namespace LorveLio.V
                                         cusDriverIdNumber = "0" + cusDriverIdNumber;
                                     }
 
-                                    query = "insert into ticketmonth values ('" + gettIDTable.ToString() + "','" + SqlText(rows[i][0]) + "','" + SqlText(cusDriverIdNumber) + "',getDate(),'" + SqlText(rows[i][2]) + "',N'" + SqlText(rows[i][3].Replace(".", "")) + "','',N'" + SqlText(rows[i][4]) + "','','',N'" + SqlText(rows[i][5]) + "','" + SqlText(rows[i][6]) + "','" + SqlText(rows[i][7]) + "','" + SqlText(rows[i][8]) + "',N'" + SqlText(rows[i][9]) + "','" + SqlText(rows[i][10]) + "','','','" + usertxt + "','" + SqlText(cusDriverIdNumber) + "',getDate())";
+                                    query = "insert into ticketmonth values ('" + maxRowId.ToString() + "','" + SqlText(rows[i][0]) + "','" + SqlText(cusDriverIdNumber) + "',getDate(),'" + SqlText(rows[i][2]) + "',N'" + SqlText(rows[i][3].Replace(".", "")) + "','',N'" + SqlText(rows[i][4]) + "','','',N'" + SqlText(rows[i][5]) + "','" + SqlText(rows[i][6]) + "','" + SqlText(rows[i][7]) + "','" + SqlText(rows[i][8]) + "',N'" + SqlText(rows[i][9]) + "','" + SqlText(rows[i][10]) + "','','','" + usertxt + "','" + SqlText(cusDriverIdNumber) + "',getDate())";
                                     if (UsingSql.Proccess(UsingSql.insertQuery("ticketmonth", query)) == 0)
                                     {
                                         error = error + idTable + ",";
@@ -555,7 +555,7 @@ namespace LorveLio.V
                             {
                                 string profileID = rows[i][0];
                                 string licenseDate = rows[i][1];
-                                string persionName = rows[i][2];
+                                string personName = rows[i][2];
                                 string customerPhone = rows[i][3];
                                 string address = rows[i][4];
                                 if (licenseDate != "")
@@ -564,7 +564,7 @@ namespace LorveLio.V
                                     {
                                         licenseDate = "0" + licenseDate;
                                     }
-                                    query = "insert into car values('" + SqlText(licenseDate) + "','" + SqlText(persionName) + "',NULL,'" + SqlText(customerPhone.ToUpper()) + "','ksv','NULL',\r\n            '0','NULL','0','NULL','" + SqlText(address) + "',\r\n            'NULL', 'NULL','NULL','NULL','0','NULL',NULL,NULL,0,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL)";
+                                    query = "insert into car values('" + SqlText(licenseDate) + "','" + SqlText(personName) + "',NULL,'" + SqlText(customerPhone.ToUpper()) + "','ksv','NULL',\r\n            '0','NULL','0','NULL','" + SqlText(address) + "',\r\n            'NULL', 'NULL','NULL','NULL','0','NULL',NULL,NULL,0,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL)";
                                     if (UsingSql.Proccess(UsingSql.insertQuery("car", query)) == 0)
                                     {
                                         error = error + i.ToString() + ",";

@@ -34,7 +34,7 @@ namespace LorveLio.Tests
             string name = "nv" + Screens.Key();
             UserCarProcess staff = new UserCarProcess();
             staff.UserCar = new UserCar { Id = Screens.Key(), Account = "Nhân viên", NameUser = name, Pass = "mk123", Sex = true, IdFunct = "nh" };
-            Assert.Equal(InserUserCarStatus.thanhcong, staff.InsertUserCar());
+            Assert.Equal(InsertUserCarStatus.thanhcong, staff.InsertUserCar());
 
             UserCar signedIn = new UserCarProcess(name.ToUpperInvariant(), "mk123").UserCar;
             Assert.Equal(UserCarStatus.Exist, signedIn.Status);

@@ -108,7 +108,7 @@ namespace LorveLio.Tests
             DateTime day = new DateTime(2024, 5, 20);
             var staff = new UserCarProcess();
             staff.UserCar = new UserCar { Id = id, Account = "Ca", NameUser = id.ToLowerInvariant(), Pass = "x", Sex = true, IdFunct = "nh" };
-            Assert.Equal(InserUserCarStatus.thanhcong, staff.InsertUserCar());
+            Assert.Equal(InsertUserCarStatus.thanhcong, staff.InsertUserCar());
             UsingSql.Proccess("insert into workassign (id, timestart, timeend, computer) values ('" + id + "', '2024-05-20 07:00:00', '2024-05-20 11:30:00', 'PC1')");
             UsingSql.Proccess("insert into workassign (id, timestart, timeend, computer) values ('" + id + "', '2024-05-18 22:00:00', '2024-05-19 06:15:00', 'PC2')");
             using (var form = new PersonnelInformationForm(null))
@@ -146,13 +146,13 @@ namespace LorveLio.Tests
             string first = Screens.Key(), second = Screens.Key(), name = "Lê Văn " + Screens.Key();
             var staff = new UserCarProcess();
             staff.UserCar = new UserCar { Id = first, Account = "Nguyễn Văn Một", NameUser = first.ToLowerInvariant(), Pass = "x", Sex = true, IdFunct = "nh" };
-            Assert.Equal(InserUserCarStatus.thanhcong, staff.InsertUserCar());
+            Assert.Equal(InsertUserCarStatus.thanhcong, staff.InsertUserCar());
             var form = Screens.Open(new PersonnelInformationForm(null));
             try
             {
                 var grid = Screens.Find<DataGridView>(form, "GridViewHuman");
                 staff.UserCar = new UserCar { Id = second, Account = name, NameUser = second.ToLowerInvariant(), Pass = "x", Sex = false, IdFunct = "nh" };
-                Assert.Equal(InserUserCarStatus.thanhcong, staff.InsertUserCar());
+                Assert.Equal(InsertUserCarStatus.thanhcong, staff.InsertUserCar());
                 Assert.Null(GridRow(grid, second));
                 Screens.Find<Button>(form, "btnReload").PerformClick();
                 Assert.NotNull(GridRow(grid, first));
@@ -174,7 +174,7 @@ namespace LorveLio.Tests
             string id = Key(), account = id.ToLowerInvariant();
             var staff = new UserCarProcess();
             staff.UserCar = new UserCar { Id = id, Account = "Người đổi", NameUser = account, Pass = "cu", Sex = true, IdFunct = "nh" };
-            Assert.Equal(InserUserCarStatus.thanhcong, staff.InsertUserCar());
+            Assert.Equal(InsertUserCarStatus.thanhcong, staff.InsertUserCar());
             try
             {
                 using (var form = new ChangePasswordForm(new UserCarProcess(account, "cu").UserCar))

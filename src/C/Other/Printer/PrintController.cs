@@ -9,7 +9,7 @@ namespace LorveLio.C.Other.Printer
     {
         public static Car car = null;
         #region in thu
-        public static void Print_Info_Paking()
+        public static void Print_Info_Parking()
         {
             try
             {
@@ -39,8 +39,8 @@ namespace LorveLio.C.Other.Printer
             string notDot = " : ";
 
             // title
-            string[] lstTItle = SetCardProcess.getSetCard().Title.Split(new[] { ";" }, StringSplitOptions.None);
-            foreach (string title in lstTItle)
+            string[] titleLines = SetCardProcess.getSetCard().Title.Split(new[] { ";" }, StringSplitOptions.None);
+            foreach (string title in titleLines)
             {
                 printFont = new System.Drawing.Font("Times New Roman", 9, System.Drawing.FontStyle.Bold);
                 g.DrawString(title, printFont, Brushes.Black, kcachSoDauTrang, sumary);
@@ -51,7 +51,7 @@ namespace LorveLio.C.Other.Printer
             try
             {
                 Image im;
-                Bitmap temp = SaveDb.ShowTictketImages("HinhLogo", SetCardProcess.getSetCard().Logo);
+                Bitmap temp = SaveDb.ShowTicketImages("HinhLogo", SetCardProcess.getSetCard().Logo);
                 im = temp;
                 Point loc = new Point(10, sumary);
                 ev.Graphics.DrawImage(im, loc);
