@@ -226,7 +226,7 @@ namespace LorveLio
                 catch { }
             }
         }
-        private static string EscapeLikeValue(string value)
+        internal static string EscapeLikeValue(string value)
         {
             System.Text.StringBuilder sb = new System.Text.StringBuilder();
             foreach (char c in value)

@@ -62,7 +62,7 @@ namespace LorveLio
         {
             if (tbDSMatthe == null) return;
             string text = textBoxTimVT.Text.Replace("'", "''");
-            string like = text.Replace("[", "[[]").Replace("%", "[%]").Replace("*", "[*]");
+            string like = MainForm1.EscapeLikeValue(textBoxTimVT.Text);
             int number;
             try
             {

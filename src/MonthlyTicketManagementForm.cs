@@ -770,7 +770,7 @@ namespace LorveLio
         private void ApplyFilter()
         {
             if (tickets == null) return;
-            string keyword = EscapeLikeValue(txtSearch.Text);
+            string keyword = MainForm1.EscapeLikeValue(txtSearch.Text);
             bool previousSuppression = suppressSelection;
             suppressSelection = true;
             try
@@ -786,19 +786,6 @@ namespace LorveLio
             {
                 suppressSelection = previousSuppression;
             }
-        }
-
-        private static string EscapeLikeValue(string value)
-        {
-            var builder = new System.Text.StringBuilder(value.Length);
-            foreach (char c in value)
-            {
-                if (c == '*' || c == '%' || c == '[' || c == ']')
-                    builder.Append('[').Append(c).Append(']');
-                else
-                    builder.Append(c);
-            }
-            return builder.ToString().Replace("'", "''");
         }
 
         /// <summary>

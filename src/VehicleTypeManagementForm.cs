@@ -7,7 +7,6 @@
  */
 using System;
 using System.Data;
-using System.Text;
 using System.Windows.Forms;
 
 namespace LorveLio
@@ -167,21 +166,10 @@ namespace LorveLio
             // Doubling a single quote keeps it inside the quoted literal of the filter, so O'Neil
             // becomes O''Neil. Because the code is converted to a string, typing "1" matches codes
             // 1, 10 and 21.
-            var value = EscapeLikeValue(txtSearch.Text);
+            var value = MainForm1.EscapeLikeValue(txtSearch.Text);
             data.DefaultView.RowFilter = string.IsNullOrWhiteSpace(value)
                 ? string.Empty
                 : "Convert(id, 'System.String') LIKE '%" + value + "%' OR name LIKE '%" + value + "%' OR sign LIKE '%" + value + "%'";
-        }
-
-        private static string EscapeLikeValue(string text)
-        {
-            var sb = new StringBuilder();
-            foreach (char c in text)
-            {
-                if (c == '*' || c == '%' || c == '[' || c == ']') sb.Append('[').Append(c).Append(']');
-                else sb.Append(c);
-            }
-            return sb.ToString().Replace("'", "''");
         }
 
         private void ClearEditor()
