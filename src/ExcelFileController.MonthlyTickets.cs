@@ -243,13 +243,13 @@ namespace LorveLio
                                         AppendTextCells(excelColumnName[i] + section.ToString(), dr["amount"].ToString(), 3, ref writer);
                                         break;
                                     case "O":
-                                        AppendTextCells(excelColumnName[i] + section.ToString(), dr["chargesamount"].ToString(), 3, ref writer);
-                                        break;
-                                    case "P":
                                         AppendTextCells(excelColumnName[i] + section.ToString(), dr["status"].ToString(), 3, ref writer);
                                         break;
-                                    case "Q":
+                                    case "P":
                                         AppendTextCells(excelColumnName[i] + section.ToString(), dr["account"].ToString(), 3, ref writer);
+                                        break;
+                                    case "Q":
+                                        AppendTextCells(excelColumnName[i] + section.ToString(), dr["images"].ToString(), 3, ref writer);
                                         break;
                                     case "R":
                                         AppendTextCells(excelColumnName[i] + section.ToString(), dr["dayunlimit"].ToString(), 3, ref writer);

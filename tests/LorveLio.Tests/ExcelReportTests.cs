@@ -52,6 +52,30 @@ namespace LorveLio.Tests
         }
 
         [Fact]
+        public void MonthlyTicketList_WritesTheStatusAccountAndImageUnderTheirHeaders()
+        {
+            string card = "XT" + Screens.Key(6);
+            Screens.Query(@"insert into TicketMonth (RowID, STT, ID, ProcessDate, Digit, TenKH, CMND, Company, EMail, Address, CarKind, IDPart,
+                    DateStart, DateEnd, Note, Amount, ChargesAmount, Status, Account, Images, DayUnLimit)
+                    values (@p0, 1, @p1, '2026-12-01', '51A99999', N'Khách xuất', '', '', '', '', '', 1, '2026-12-01', '2026-12-31', '', '300000', '50000', 1, 'nvxuat', 'anh.jpg', '2026-12-31')",
+                800000000 + Math.Abs(Guid.NewGuid().GetHashCode()) % 100000000, card);
+            try
+            {
+                string path = Path.Combine(folder, "ve-thang.xlsx");
+                ExcelFileController.Excel_ExportVeThang("DANH SÁCH VÉ THÁNG", TicketMonthProcess.getExportList(), path);
+
+                Dictionary<string, string> cells = XlsxCells.Read(path);
+                string row = cells.Single(c => c.Key.StartsWith("C") && c.Value == card).Key.Substring(1);
+                Assert.Equal(new[] { "Đã Thu", "Trạng Thái", "Tài Khoản", "Hình Ảnh", "300000", "1", "nvxuat", "anh.jpg" },
+                    new[] { cells["N10"], cells["O10"], cells["P10"], cells["Q10"], cells["N" + row], cells["O" + row], cells["P" + row], cells["Q" + row] });
+            }
+            finally
+            {
+                Screens.Query("delete from TicketMonth where ID = @p0", card);
+            }
+        }
+
+        [Fact]
         public void ThongKeTQ_WritesColumnWidthsThatDoNotOverlap()
         {
             DataTable types = new DataTable();
