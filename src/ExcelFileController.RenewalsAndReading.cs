@@ -131,7 +131,7 @@ namespace LorveLio
                                         AppendNumericCell(columnNames[i] + rowIndex.ToString(), (rowIndex - 3).ToString(), ref writer);
                                         break;
                                     case "B":
-                                        AppendNumericCell(columnNames[i] + rowIndex.ToString(), record["status"].ToString(), ref writer);
+                                        AppendTextCells(columnNames[i] + rowIndex.ToString(), record["status"].ToString(), 3, ref writer);
                                         break;
                                     case "C":
                                         AppendTextCells(columnNames[i] + rowIndex.ToString(), record["songay"].ToString(), 3, ref writer);
@@ -156,9 +156,12 @@ namespace LorveLio
                                         AppendTextCells(columnNames[i] + rowIndex.ToString(), record["company"].ToString(), 3, ref writer);
                                         break;
                                     case "I":
-                                        AppendNumericCells(columnNames[i] + rowIndex.ToString(), record["amount"].ToString(), 8, ref writer);
+                                        AppendTextCells(columnNames[i] + rowIndex.ToString(), record["address"].ToString(), 3, ref writer);
                                         break;
                                     case "J":
+                                        AppendNumericCells(columnNames[i] + rowIndex.ToString(), record["amount"].ToString(), 8, ref writer);
+                                        break;
+                                    case "K":
                                         AppendTextCells(columnNames[i] + rowIndex.ToString(), ((DateTime)record["datestart"]).ToString("dd/MM/yyyy HH:mm"), 3, ref writer);
                                         break;
                                     case "L":

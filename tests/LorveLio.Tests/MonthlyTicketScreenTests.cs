@@ -73,7 +73,7 @@ namespace LorveLio.Tests
         {
             string card = Card("GH");
             DateTime end = DateTime.Today.AddDays(2);
-            Ticket(card, end);
+            Ticket(card, end, address: "12 Lê Lợi");
             using (var form = new MonthlyTicketRenewalForm())
             {
                 form.Show();
@@ -82,6 +82,15 @@ namespace LorveLio.Tests
                 Click(form, "btTimHH");
                 var grid = Screens.Find<DataGridView>(form, "gridViewDT");
                 Assert.Equal(1, grid.Rows.Count);
+                // The list's export puts the address, the amount and the start date under their headers,
+                // and the lock state as text.
+                string path = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "gia-han-" + key + ".xlsx");
+                Assert.Empty(Screens.Answer(DialogResult.OK, () => Click(form, "btExcelTTGH"), path));
+                var cells = XlsxCells.Read(path);
+                Assert.Equal(new[] { "Địa Chỉ", "Tiền Thu", "Ngày Đăng Ký", "12 Lê Lợi", "300000", end.AddDays(-30).ToString("dd/MM/yyyy 00:00") },
+                    new[] { cells["I3"], cells["J3"], cells["K3"], cells["I4"], cells["J4"], cells["K4"] });
+                Assert.NotEqual(DocumentFormat.OpenXml.Spreadsheet.CellValues.Number, XlsxCells.ReadSheet(path).Descendants<DocumentFormat.OpenXml.Spreadsheet.Cell>().Single(c => c.CellReference == "B4").DataType.Value);
+                System.IO.File.Delete(path);
                 // Each renewal searches again; without the day limit the renewed ticket stays listed.
                 Screens.Find<TextBox>(form, "textBoxHH").Text = "";
 
