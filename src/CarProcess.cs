@@ -1356,8 +1356,8 @@ where ID = @ID and TimeStart = @TimeStart;",
 
         public static System.Data.DataTable getMaster(string timestart, string timeend)
         {
-            string sql = "select top 10 * from car c where idpart = '9' and idpart='99' order by timestart desc";
-            return UsingSql.GetQuery(sql);
+            string sql = "select top 10 * from car c where idpart in ('9','99') and timestart between @timestart and @timeend order by timestart desc";
+            return UsingSql.Query(sql, new System.Data.SqlClient.SqlParameter("@timestart", System.Convert.ToDateTime(timestart)), new System.Data.SqlClient.SqlParameter("@timeend", System.Convert.ToDateTime(timeend)));
         }
 
         public static bool updateDigitCar(string id, string digit,System.DateTime timeStart)

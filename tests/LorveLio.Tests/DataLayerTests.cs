@@ -1,5 +1,6 @@
 using System;
 using System.Data;
+using System.Linq;
 using LorveLio.C.Controller;
 using Xunit;
 
@@ -173,6 +174,43 @@ namespace LorveLio.Tests
             DataRow row = report.Select("id = '" + idPart + "'")[0];
             Assert.Equal(2, int.Parse(row["xevao"].ToString()));
             Assert.Equal(2000, int.Parse(row["tien"].ToString(), System.Globalization.NumberStyles.Any));
+        }
+
+        [Fact]
+        public void SignOff_StoresTheEndTimeInTheGregorianYear_UnderACultureWithAnotherCalendar()
+        {
+            string id = Screens.Key();
+            System.Globalization.CultureInfo culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+            try
+            {
+                Assert.NotNull(WorkAssignProcess.GetLogOn(id));
+                System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("th-TH");
+                Assert.Equal(WorkAssignStatus.Success, WorkAssignProcess.GetLogOff(id));
+                System.Threading.Thread.CurrentThread.CurrentCulture = culture;
+                Assert.Equal(DateTime.Now.Year, ((DateTime)Screens.Query("select TimeEnd from WorkAssign where ID = @p0", id).Rows[0][0]).Year);
+            }
+            finally
+            {
+                System.Threading.Thread.CurrentThread.CurrentCulture = culture;
+                Screens.Query("delete from WorkAssign where ID = @p0", id);
+            }
+        }
+
+        [Fact]
+        public void MasterEntries_AreTheCarsOfTypes9And99ThatEnteredWithinTheRange()
+        {
+            string key = Screens.Key(6);
+            foreach (string[] car in new[] { new[] { "1", "2031-05-01 08:00", "9" }, new[] { "2", "2031-05-01 09:00", "99" }, new[] { "3", "2031-05-01 10:00", "1" }, new[] { "4", "2031-06-01 08:00", "9" } })
+                Screens.Query("insert into Car (ID, TimeStart, IDPart) values (@p0, @p1, @p2)", key + car[0], DateTime.Parse(car[1]), car[2]);
+            try
+            {
+                DataTable master = CarProcess.getMaster("2031-05-01 00:00:00", "2031-05-01 23:59:59");
+                Assert.Equal(new[] { key + "2", key + "1" }, master.Rows.Cast<DataRow>().Select(r => r["ID"].ToString()));
+            }
+            finally
+            {
+                Screens.Query("delete from Car where ID like @p0", key + "%");
+            }
         }
 
         [Fact]
