@@ -171,7 +171,7 @@ namespace LorveLio.V
                         {
                             dataTable.Columns.Add(value);
                         }
-                        else
+                        else if (columnIndex < dataTable.Columns.Count)
                         {
                             dataRow[columnIndex] = value;
                         }
@@ -204,11 +204,12 @@ namespace LorveLio.V
                     foreach (DocumentFormat.OpenXml.Spreadsheet.Cell cell in row.Elements<DocumentFormat.OpenXml.Spreadsheet.Cell>())
                     {
                         string value = GetCellValue(cell, sharedStrings);
+                        if (cell.CellReference != null) columnIndex = cell.CellReference.Value.TakeWhile(char.IsLetter).Aggregate(0, (n, c) => n * 26 + c - 'A' + 1) - 1;
                         if (row.RowIndex == 1) // Assuming first row contains headers
                         {
                             dataTable.Columns.Add(value);
                         }
-                        else
+                        else if (columnIndex < dataTable.Columns.Count)
                         {
                             if (columnIndex == 2 && !string.IsNullOrEmpty(value))
                             {
@@ -525,7 +526,7 @@ namespace LorveLio.V
                             }
                             catch
                             {
-
+                                error = error + rows[i][0] + ",";
                             }
                         }
                         else
@@ -577,7 +578,7 @@ namespace LorveLio.V
                             }
                             catch
                             {
-
+                                error = error + rows[i][0] + ",";
                             }
                         }
                         else

@@ -87,9 +87,9 @@ namespace LorveLio.Tests
         }
 
         // The template the build puts in File/ beside the program ("TẢI FILE MẪU" hands it out), three
-        // rows filled in under its header as Excel writes them (an empty cell left out), chosen with
-        // "CHỌN FILE EXCEL" and stored by "BẮT ĐẦU IMPORT"; the third, whose "Mã Xe" the database
-        // refuses, is named in the message.
+        // rows filled in under its header as Excel writes them (an empty cell left out, a word typed past
+        // the last column), chosen with "CHỌN FILE EXCEL" and stored by "BẮT ĐẦU IMPORT"; the third,
+        // whose "Mã Xe" the database refuses, is named in the message.
         [Fact]
         public void ImportMonthlyTickets_FromTheTemplateStoresTheGoodRowsAndNamesARefusedOne()
         {
@@ -105,6 +105,7 @@ namespace LorveLio.Tests
                 for (int i = 0; i < rows.Length; i++)
                     sheet.Append(new Xlsx.Row(rows[i].Select((v, c) => new Xlsx.Cell { CellReference = (char)('A' + c) + (i + 2).ToString(), DataType = Xlsx.CellValues.String, CellValue = new Xlsx.CellValue(v) })
                         .Where(cell => cell.CellValue.Text != "")) { RowIndex = (uint)i + 2 });
+                sheet.Elements<Xlsx.Row>().Single(r => r.RowIndex == 2).Append(new Xlsx.Cell { CellReference = "L2", DataType = Xlsx.CellValues.String, CellValue = new Xlsx.CellValue("ghi thêm") });
             }
             LorveLio.V.FormImport form = Screens.Open(new LorveLio.V.FormImport(LorveLio.V.FormImport.ImportMode.MonthlyTicket));
             // As in the card import; the file dialog's controls would put Mono's own context back.
