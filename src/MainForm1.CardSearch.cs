@@ -85,7 +85,7 @@ namespace LorveLio
             string strId = row.Cells[2].Value.ToString();
             SmartCardM themCu = SmartCardProcess.getSmartCardbyId(strId);
             DataRow dr = tbDSThe.Select("id='" + strId + "'")[0];
-            if (dr == null) return;
+            if (dr == null || themCu == null) return;
             try
             {
                 SmartCardProcess card = new SmartCardProcess();              
@@ -142,7 +142,10 @@ namespace LorveLio
                 else
                     lbltrungmathetim.Text = "(*) trùng mã thẻ";
             }
-            catch { }
+            catch
+            {
+                MessageBox.Show(this, "Vui lòng kiểm tra thông tin");
+            }
         }
     }
 }

@@ -215,7 +215,7 @@ namespace LorveLio
                         thongTin = "Chỉnh sửa thông tin thẻ : " + strId + thongTin
                     });
             }
-            catch (FormatException) { }
+            catch (FormatException) { MessageBox.Show(this, "Vui lòng kiểm tra thông tin"); }
         }
 
         private void btImportDSXe_KeyDown(object sender, KeyEventArgs e)

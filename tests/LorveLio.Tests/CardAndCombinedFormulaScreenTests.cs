@@ -65,6 +65,9 @@ namespace LorveLio.Tests
                 DataGridView list = Screens.Find<DataGridView>(form, "btImportDSXe");
                 Assert.Equal(new[] { code }, list.Rows.Cast<DataGridViewRow>().Select(r => r.Cells["tmathe"].Value.ToString()));
                 Assert.Equal(code, Screens.Find<TextBox>(form, "tb_timKiemTheChipMa").Text);
+                Screens.Find<TextBox>(form, "tbTimTheChipSTT").Text = "x1";
+                Assert.Equal(new[] { "Vui lòng kiểm tra thông tin" }, Screens.Answer(DialogResult.OK, () => Screens.Find<Button>(form, "btTimTheChipLuu").PerformClick()));
+                Screens.Find<TextBox>(form, "tbTimTheChipSTT").Text = "1";
                 Screens.Find<CheckBox>(form, "cbTimTheChipUsing").Checked = false;
                 Assert.Empty(Screens.Answer(DialogResult.OK, () => Screens.Find<Button>(form, "btTimTheChipLuu").PerformClick()));
                 Assert.False(SmartCardProcess.getSmartCardbyId(code).Using);
