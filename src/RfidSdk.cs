@@ -273,6 +273,8 @@ namespace LorveLio
                 return false;
             }
             //Write
+            if (data.Length > 16)
+                return false;
             for (int i = data.Length; i < 32; i++)
                 data = data + " ";
 

@@ -272,6 +272,8 @@ namespace LorveLio
                 return false;
 
 
+            if (data.Length > 16)
+                return false;
             for (int i = data.Length; i < 32; i++) data += " ";
             KeyBytes = Encoding.ASCII.GetBytes(data);
             data = ToHexString(KeyBytes);
