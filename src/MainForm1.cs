@@ -28,8 +28,8 @@ namespace LorveLio
         DataTable tbChucVu = new DataTable();
         DataTable tbNhanVien = new DataTable();
         DataTable tbLoaiXe;
-        DataTable tbDSThe = new DataTable();
-        DataTable tbDSTongThe = new DataTable();
+        DataTable tbDSThe;
+        DataTable tbDSTongThe;
         DataTable tbGiaTriTien;
         DataSet excelCa = new DataSet();
         DataTable tblDSVeThang = new DataTable();

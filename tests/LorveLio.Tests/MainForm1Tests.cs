@@ -308,6 +308,30 @@ namespace LorveLio.Tests
         }
 
         [Fact]
+        public void CardSearchTab_AsksToCheckTheEntries_WhenTheCardNumberIsNotANumber()
+        {
+            string part = Screens.NewPart(), card = Screens.Key();
+            Screens.Query("insert into SmartCard (Identify, ID, [Using], [Type]) values (1, @p0, 1, @p1)", card, int.Parse(part));
+            try
+            {
+                AsUserWithCodes(AllCodes, user => Open(user, form =>
+                {
+                    Field<ToolStripItem>(form, "riQuanLyTheXe").PerformClick();
+                    Field<TabControl>(form, "groupNhanDangTheChip").SelectedTab = Field<DevComponents.DotNetBar.TabControlPanel>(form, "tabControlPanel10").TabItem;
+                    Field<TextBox>(form, "tb_timKiemTheChip").Text = card;
+                    Assert.Equal(card, Field<TextBox>(form, "tb_timKiemTheChipMa").Text);
+                    Field<TextBox>(form, "tbTimTheChipSTT").Text = "x1";
+                    Assert.Equal(new[] { "Vui lòng kiểm tra thông tin" }, Screens.Answer(DialogResult.OK, Field<Button>(form, "btTimTheChipLuu").PerformClick));
+                }));
+            }
+            finally
+            {
+                Screens.Query("delete from SmartCard where ID = @p0", card);
+                Screens.DeletePart(part);
+            }
+        }
+
+        [Fact]
         public void RevenueTab_ShowsTheSavedFormulaOfTheChosenType()
         {
             string part = Screens.NewPart();
